@@ -1,0 +1,198 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace ALVIRIO.Framework.Win.Controls.GanttChart
+{
+	/// <summary>
+	/// Summary description for Chart.
+	/// </summary>
+	public class Chart : System.Windows.Forms.UserControl
+	{
+		/// <summary>
+		/// Width at the last rescale; ControlRePaint scales bars by the new width divided by this
+		/// one.
+		/// </summary>
+		private int nXposSize;
+
+		/// <summary> 
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.Container components = null;
+
+		public Chart()
+		{
+			// This call is required by the Windows.Forms Designer.
+			InitializeComponent();
+			nXposSize = this.Size.Width;
+		}
+
+		/// <summary> 
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Component Designer generated code
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			// 
+			// Chart
+			// 
+			this.BackColor = System.Drawing.Color.FromArgb((System.Byte)235, (System.Byte)235, (System.Byte)235);
+			this.Name = "Chart";
+			this.Size = new System.Drawing.Size(496, 24);
+			this.SizeChanged += new System.EventHandler(Chart_sizechange);
+		}
+		#endregion
+
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			System.Drawing.Pen	p		= new System.Drawing.Pen(Color.FromArgb(70,177,193));
+			System.Drawing.Graphics	g		= System.Drawing.Graphics.FromHwnd(this.Handle);
+			float	height = this.Size.Height;
+			float   width = this.Size.Width; 
+			// Fifteen equal hour columns; with CalHourLoc's offset of 8 the left edge is 08:00 and
+			// the right edge 23:00.
+			float   strokeSize  = width / 15.0f;
+
+			for(int i = 1; i < 16; i ++)
+			{
+				g.DrawLine(p,(float)(( i) * strokeSize ),(float)1,(float)(( i ) * strokeSize),(float)height);
+			}
+			g.DrawLine(p,(float)1,(float)1,(float)width,(float)1);
+			g.DrawLine(p,(float)1,(float)height -1,(float)width,(float)height -1);
+			g.DrawLine(p,(float)1,(float)1,(float)1,(float)height);
+			g.DrawLine(p,(float)width -1,(float)1,(float)width -1 ,(float)height);
+		}
+
+		private void Chart_sizechange(object sender, System.EventArgs e)
+		{
+			this.Invalidate();
+			ControlRePaint();
+		}
+
+		private void ControlRePaint()
+		{
+			float width			= 0.0f;
+			float xPos			= 0.0f;
+			float chartWidth	= 0.0f;
+			float chartXPos		= 0.0f;
+			float changeWidth	= 0.0f;
+			float changeXPos    = 0.0f;
+
+			foreach(object o in this.Controls)
+			{
+				if(!o.GetType().Name.Equals("Button"))
+					continue;
+				try
+				{
+					Button ctr          = (Button)o;
+					width				= ctr.Size.Width;
+					xPos                = ctr.Location.X;
+					chartWidth			= this.Size.Width;
+					chartXPos			= this.Location.X;
+					// Growing from 496 to 992 doubles the ratio, so a bar at x=33 and 66 wide
+					// moves to x=66 and becomes 132 wide.
+					changeWidth			= (float)(width * (float)(chartWidth / nXposSize));
+					changeXPos          = (float)(xPos  * (float)(chartWidth / nXposSize));
+					ctr.Size			= new Size((int)changeWidth,ctr.Size.Height);
+					ctr.Location		= new Point((int)changeXPos,ctr.Location.Y);
+				}
+				catch( Exception Ex)
+				{
+					throw Ex;
+				}
+			}
+			// This must be stored after the loop so the next resize scales from the current width,
+			// not the original one.
+			nXposSize = this.Size.Width;
+		}
+
+
+		public void Control_paint(object sender , System.Windows.Forms.PaintEventArgs  e)
+		{
+			this.Invalidate();
+		}
+
+		/// <summary>
+		/// A bar is 21 high at y=3, which fits inside the default height of 24.
+		/// </summary>
+		public void Add(DateTime startDT,DateTime endDT)
+		{
+			Button button1		= new System.Windows.Forms.Button();
+			button1.Size		= new System.Drawing.Size(CalSize (startDT , endDT),21);
+			button1.Location	= new System.Drawing.Point(CalLoc(startDT),3);
+			button1.FlatStyle	= System.Windows.Forms.FlatStyle.Flat;
+			button1.BackColor	= System.Drawing.Color.FromArgb((System.Byte)125, (System.Byte)161, (System.Byte)213);
+			this.Controls.Add(button1);
+			button1.BringToFront();
+		}
+
+
+		private int CalHourPos(int hourTime)
+		{
+			// The integer division truncates first: a width of 496 gives 33, not 33.07, so bars
+			// drift slightly left of the drawn grid lines.
+			float unitSize		= this.Size.Width / 15;
+			float calHourPos    = (float)hourTime * unitSize;
+
+			return Convert.ToInt32(calHourPos);
+		}
+
+		// calhour
+		private int CalHourLoc(int hourTime)
+		{
+			float unitSize		= this.Size.Width / 15;
+			// For example, 09:30 is (9-8)*33 + 17 = 50 pixels from the left at width 496.
+			float calHourLoc    = (float)(hourTime - 8) * unitSize;
+
+			return Convert.ToInt32(calHourLoc);
+
+		}
+		// calminus
+		private int CalMinPos(int minTime)
+		{
+			float unitSize		= this.Size.Width / 15;
+			float minTimef      = minTime;
+			float reminMinute   = minTimef/60f;
+			float calHourPos    = (float)unitSize * reminMinute;
+
+			return Convert.ToInt32(calHourPos);
+
+		}
+		//calloc
+		private int CalLoc(DateTime nowTime)
+		{
+			return (int)CalHourLoc(nowTime.Hour) + CalMinPos(nowTime.Minute);
+		}
+		// calsize
+		private int CalSize(DateTime startTime, DateTime endTime)
+		{
+			// Only Hours and Minutes are used, so any whole days in the span do not add to the bar
+			// length.
+			TimeSpan sub = endTime.Subtract(startTime);
+			return (int)CalHourPos(sub.Hours) + CalMinPos(sub.Minutes);
+		}
+
+		public void Clear()
+		{
+			Controls.Clear();
+		}
+	}
+}

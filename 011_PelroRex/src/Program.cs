@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Diagnostics;
+
+namespace PelroRex
+{
+    /// <summary>
+    /// Updater run after the main program exits: moves every file from the staging folder into the
+    /// install folder, then restarts the program.
+    /// </summary>
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            if (args.Length < 3)
+            {
+                Console.WriteLine("사용법:" + "실행할파일명 " + "복사할소스디렉토리 " + "타겟티렉토리");
+            }
+            else
+            {
+                Console.WriteLine("프로그램을 업데이트하고 있습니다.....");
+                // Fixed wait so the main program can exit and release its files; an overwrite of a
+                // file still in use throws and is only reported.
+                Thread.Sleep(7000);
+
+                System.String sYesFileName = args[0];
+                System.String sSource = args[1];
+                System.String sTarget = args[2];
+                System.String sCopyFileName = "";
+
+                Console.WriteLine(sSource);
+                System.IO.DirectoryInfo oYesDir = new System.IO.DirectoryInfo(sSource);
+                System.IO.FileInfo[] oYesFiles = oYesDir.GetFiles();
+
+                foreach (System.IO.FileInfo oYesFile in oYesFiles)
+                {
+                    try
+                    {
+                        Console.WriteLine(oYesFile.FullName);
+                        sCopyFileName = sTarget + @"\" + oYesFile.Name;
+
+                        // Overwrites the installed file; the source is deleted only after a
+                        // successful copy, so a failed file stays in staging.
+                        System.IO.File.Copy(oYesFile.FullName, sCopyFileName, true);
+
+                        System.IO.File.Delete(oYesFile.FullName);
+                    }
+                    catch (Exception e)
+                    {
+                        System.String sException = e.ToString();
+                        Console.WriteLine(sException);
+                    }
+                }
+
+                Console.WriteLine("프로그램 업데이트가 완료 되었습니다");
+                Thread.Sleep(2000);
+                // Runs even when some files failed to copy.
+                Process.Start(sTarget + @"\" + sYesFileName, "");
+            }
+        }
+    }
+}
