@@ -876,17 +876,17 @@ namespace ALVIRIO.Win.Util
         /// 간편화 TmMessage 메소드(독스크린01) + DisplayTime
         /// </summary>
         /// <param name= strMessage></param>
-        public static int TmMessage(int iMode, string strMessage, string strBtnMsgs)
+        public static DialogResult TmMessage(int iMode, string strMessage, string strBtnMsgs)
         {
             switch (iMode)
             {
                 case 0:
-                    return MessageHandler.DisplaySelectMessage(SubSystem.ALVIRIO, strMessage, strBtnMsgs);
+                    return (DialogResult)MessageHandler.DisplaySelectMessage(SubSystem.ALVIRIO, strMessage, strBtnMsgs);
                 case 1:
-                    return MessageHandler.DisplayCodeSelectMessage(SubSystem.ALVIRIO, strMessage, strBtnMsgs);
+                    return (DialogResult)MessageHandler.DisplayCodeSelectMessage(SubSystem.ALVIRIO, strMessage, strBtnMsgs);
 
                 default:
-                    return MessageHandler.DisplaySelectMessage(SubSystem.ALVIRIO, strMessage, strBtnMsgs);
+                    return (DialogResult)MessageHandler.DisplaySelectMessage(SubSystem.ALVIRIO, strMessage, strBtnMsgs);
             }
         }
 
