@@ -84,7 +84,7 @@ namespace ALVIRIO.XTQ.Client.Win
             else if (Program.examInfo["CurriCode"].Equals("GI01") || Program.examInfo["CurriCode"].Equals("GI02") || Program.examInfo["CurriCode"].Equals("GI03"))
                 tmC1FlexGridEx1.Rows.Count = 4;
             else
-                tmC1FlexGridEx1.Rows.Count = 2;
+                tmC1FlexGridEx1.Rows.Count = 7;
             // Files fill rows in gtqFileNames order. getIndex must map each name to the same row
             // this loop gives it.
             foreach (string GtqAnsFileName in FrmExamineeMain.gtqFileNames)

@@ -213,8 +213,8 @@ namespace ALVIRIO.XTQ.Client.Win
 
             else
             {
-                // Any other version value uses the jpg/psp mapping.
-                curFileName = fileName.Substring(fileName.Length - 5);
+                // Any other version value uses the jpg/psp mapping (페인트샵 names end in .pspimage).
+                curFileName = fileName.Substring(fileName.LastIndexOf('-') + 1, 5);
                 if (curFileName.Equals("1.jpg"))
                     result = 1;
                 else if (curFileName.Equals("1.psp"))

@@ -723,7 +723,7 @@ namespace ALVIRIO.XTQ.Client.Win
                     Program.WriteLog("고사실서버에서 답안파일 가져오기 실패 - " + fileName);
                 }
             }
-            dialog.Close();
+            dialog.BeginInvoke(new MethodInvoker(dialog.Close));
         }
 
         /// <summary>
