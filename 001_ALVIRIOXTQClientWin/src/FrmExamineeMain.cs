@@ -7,6 +7,7 @@ using System.Runtime.InteropServices ;
 using System.Text;
 using System.Threading ;
 using System.Windows.Forms;
+using ALVIRIO.Common.Code;
 using ALVIRIO.Common.Util ;
 using ALVIRIO.Framework.Win;
 using ALVIRIO.Win.Control;

@@ -111,7 +111,7 @@ namespace ALVIRIO.XTQ.Client.Win
                 Program.examInfo["spexamclass"] = spEXACLS.ToString();
                 Program.examInfo["spsubexamclass"] = spSUBCLS.ToString();
 
-                Program.examInfo["selVersion"] = selVER.ToString();
+                Program.examInfo["version"] = selVER.ToString();
                 Program.examInfo["cCode"] = cCODE.ToString();
                 Program.examInfo["sCode"] = sCODE.ToString();
                 Program.examInfo["CurriCode"] = sCURR.ToString();
@@ -175,7 +175,7 @@ namespace ALVIRIO.XTQ.Client.Win
                                                         + "\\";
 
                     // Every listed GTQ course gets 5400 seconds; a course code not listed here
-                    // sets no RemainTime and, for GA and others, no "version".
+                    // sets no RemainTime.
                     if (Program.examInfo["CurriCode"].Equals("GI01") || Program.examInfo["CurriCode"].Equals("GI02"))
                     {
                         Program.examInfo["version"]    = "일러스트";
