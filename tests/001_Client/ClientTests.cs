@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ALVIRIO.Common.Util;
+using ALVIRIO.Win.Forms;
+using ALVIRIO.XTQ.Client.Win;
+using Xunit;
+
+namespace ALVIRIO.Tests.Client
+{
+    public class ClientTests
+    {
+        [Fact]
+        public void PasswordDialogRefusesAWrongOrEmptyPasswordAndAcceptsTheSupervisors()
+        {
+            UtilManager.setRegistryValue("AdminPassword", "pw-1234");
+            List<string> messages = new List<string>();
+            FrmPassword frm = new FrmPassword("관리자 버튼을 활성화/비활성화 하시겠습니까?");
+            DialogResult result = ClientUi.Run(frm, messages,
+                () => ClientUi.Click(frm, "btnOK"),
+                () => { ClientUi.Find<TMTextBox>(frm, "txtPassword").Text = "wrong"; ClientUi.Click(frm, "btnOK"); },
+                () => { ClientUi.Find<TMTextBox>(frm, "txtPassword").Text = "pw-1234"; ClientUi.Click(frm, "btnOK"); });
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(new[] { "비밀번호를 입력하세요.", "비밀번호가 맞지 않습니다." }, messages);
+        }
+
+        [Fact]
+        public void WriteLogAppendsLinesToTheExamineesLogFromAnyThread()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "alvirio-log-" + Guid.NewGuid().ToString("N") + ".txt");
+            Program.examInfo["LogFile"] = file;
+            try
+            {
+                Thread[] threads = Enumerable.Range(0, 4).Select(t => new Thread(() =>
+                {
+                    for (int i = 0; i < 25; i++) Program.WriteLog("시험시작 " + t);
+                })).ToArray();
+                foreach (Thread t in threads) t.Start();
+                foreach (Thread t in threads) t.Join();
+
+                string[] lines = File.ReadAllText(file, Encoding.GetEncoding("euc-kr")).Split(new[] { "\r\n" }, StringSplitOptions.None);
+                Assert.Equal(101, lines.Length);
+                Assert.Equal("", lines[100]);
+                Assert.All(lines.Take(100), l => Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d 시험시작 [0-3]$", l));
+            }
+            finally
+            {
+                Program.examInfo["LogFile"] = "";
+                File.Delete(file);
+            }
+        }
+    }
+}
