@@ -87,9 +87,7 @@ namespace ALVIRIO.Common.Util
                     // "a.txt@@b.txt@@".
                     ret = ret + Path.GetFileName(ds) + "@@";
                 }
-                // The second folder is listed with "*.*", so every file there is included,
-                // whatever the examinee.
-                string[] strFile2 = Directory.GetFiles(dir2, "*.*", SearchOption.AllDirectories);
+                string[] strFile2 = Directory.GetFiles(dir2, filepath, SearchOption.AllDirectories);
                 foreach (string ss in strFile2)
                 {
                     ret = ret + Path.GetFileName(ss) + "@@";

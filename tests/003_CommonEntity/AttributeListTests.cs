@@ -1,0 +1,64 @@
+using System.Data;
+using ALVIRIO.Common.Entity;
+using Xunit;
+
+namespace ALVIRIO.Tests.CommonEntity
+{
+    public class AttributeListTests
+    {
+        [Fact]
+        public void KeepsOrderTrimsAndReadsMissingNamesAsEmpty()
+        {
+            AttributeList list = new AttributeList();
+            list[" LicenseNumber "] = "  A001-0001 ";
+            list["spName"] = "홍길동";
+            list["LicenseNumber"] = "A001-0002";   // overwrite keeps the first position
+            list["Empty"] = null;
+
+            Assert.Equal(3, list.Count);
+            Assert.Equal("LicenseNumber", list.GetName(0));
+            Assert.Equal("A001-0002", list["LicenseNumber"]);
+            Assert.Equal("", list["Empty"]);
+            Assert.Equal("", list["version"]);
+            Assert.Equal(1, list.IndexOf(" spName"));
+
+            list.RemoveAt(0);
+            Assert.Equal("spName", list.GetName(0));
+        }
+
+        [Fact]
+        public void BridgesDataRowsAndTables()
+        {
+            DataTable table = new DataTable("codes");
+            table.Columns.Add("code");
+            table.Columns.Add("name");
+            table.Rows.Add("A001", " ITQ ");
+            table.Rows.Add("G001", "GTQ");
+
+            AttributeList byRow = AttributeList.FromDataRow(table.Rows[0]);
+            Assert.Equal("ITQ", byRow["name"]);
+
+            AttributeList byKey = AttributeList.FromDataTable(table, "code", "name");
+            Assert.Equal("GTQ", byKey["G001"]);
+
+            DataTable back = byKey.ToDataTable(true);
+            Assert.Equal(2, back.Rows.Count);
+        }
+
+        [Fact]
+        public void SerializesAndParsesBack()
+        {
+            AttributeList list = new AttributeList();
+            list["RemoteDir"] = "정상\\";
+            list["Time"] = "10:30";   // a ':' inside a value survives
+
+            string serial = list.Serialize();
+            Assert.Equal(">RemoteDir:정상\\|Time:10:30|", serial);
+
+            AttributeList back = AttributeList.Deserialize(serial);
+            Assert.Equal("10:30", back["Time"]);
+            Assert.Equal("정상\\", back["RemoteDir"]);
+            Assert.Null(AttributeList.Deserialize("  "));
+        }
+    }
+}
