@@ -244,7 +244,6 @@ namespace ALVIRIO.Framework.Win.Controls
 				if(last == 0 )
 					dateLabel[0].ForeColor = Color.Red;
 			}
-			totalCounter --;
 			//------------------
 			int xsub                = panel2.Size.Width;
 			int ysub                = panel2.Size.Height;
