@@ -35,7 +35,11 @@ namespace ALVIRIO.Win.Control
 				// The collection is created on first access so designer serialization and code
 				// share one instance.
 				if (_tabPages == null)
+				{
 					_tabPages = new TMButtonTabPageCollection(this);
+					_tabPages.IListItemInsertedEvent += new IListItemInsertedEventHandler(TabPages_Changed);
+					_tabPages.IListItemRemovedEvent += new IListItemRemovedEventHandler(TabPages_Changed);
+				}
 
 				return _tabPages;
 			}
@@ -206,7 +210,7 @@ namespace ALVIRIO.Win.Control
 				{
 					Rectangle cr = new Rectangle(0, 21, cx, cy);
 
-					Point[] parrPoint = Common.GetBorderPointsByCC(0, 21, cx, cy, new CornerCut(2, 1, 1, 1));
+					Point[] parrPoint = Forms.Common.GetBorderPointsByCC(0, 21, cx, cy, new CornerCut(2, 1, 1, 1));
 
 					// Shrinking by 2 on each side puts the highlight rectangle inside the polygon
 					// border, so the two lines never overlap it.
@@ -261,6 +265,13 @@ namespace ALVIRIO.Win.Control
 				TabStyleChanged (sender, e);
 		}
 	
+		// 페이지가 추가되거나 삭제되면 선택된 페이지가 없을 때 첫 페이지를 선택하고 버튼을 다시 놓는다.
+		private void TabPages_Changed(object sender, EventArgs e)
+		{
+			if (SelectedIndex == -1) SelectedIndex = 0;
+			ButtonSort();
+		}
+
 		public void ButtonSort()
 		{
 			if (TabPages.Count == 0)

@@ -145,6 +145,8 @@ namespace ALVIRIO.Win.Control
             // draw.
             InitializeComponent();
             InitializeDesign();
+            // Pads the tab side so docked pages leave the tab strip visible.
+            OnTabAlignmentChanged(new TabAlignmentEventArgs(_alignment));
         }
 
         /// <summary>
@@ -389,9 +391,9 @@ namespace ALVIRIO.Win.Control
 				}
 			}
 
-			if ( page == null && this.Cursor.Equals(Cursors.Hand)) this.Cursor = Cursors.Default;
+			if ( _etPage == null && this.Cursor.Equals(Cursors.Hand)) this.Cursor = Cursors.Default;
             else
-    			if ( page != null && this.Cursor.Equals(Cursors.Default)) this.Cursor = Cursors.Hand;
+    			if ( _etPage != null && this.Cursor.Equals(Cursors.Default)) this.Cursor = Cursors.Hand;
 		}
 
 		/// <summary>
@@ -406,7 +408,7 @@ namespace ALVIRIO.Win.Control
 			// Reset _dnPage
 			_dnPage = null;
 			
-			if ( e.Button.Equals(MouseButtons.Left) == false && TabPages.Count < 2) return;
+			if ( e.Button.Equals(MouseButtons.Left) == false || TabPages.Count < 2) return;
 
 			TMImageTabPage page = null;
 			bool bEnter	= false;
@@ -444,7 +446,7 @@ namespace ALVIRIO.Win.Control
 			// Reset _upPage
 			_upPage = null;
 			
-			if ( e.Button.Equals(MouseButtons.Left) == false && TabPages.Count < 2) return;
+			if ( e.Button.Equals(MouseButtons.Left) == false || TabPages.Count < 2) return;
 
 			TMImageTabPage page = null;
 			bool bEnter	= false;
@@ -667,9 +669,9 @@ namespace ALVIRIO.Win.Control
 															  new Drawing.Point(Width - 1, 4)});
 			
 			gr.DrawLines(Drawing.Pens.Black,new Drawing.Point[]{
-															  new Drawing.Point(Width - 5, this.Bottom - 1), 
-															  new Drawing.Point(Width - 1, this.Bottom - 1),
-															  new Drawing.Point(Width - 1, this.Bottom - 5)});
+															  new Drawing.Point(Width - 5, this.Height - 1), 
+															  new Drawing.Point(Width - 1, this.Height - 1),
+															  new Drawing.Point(Width - 1, this.Height - 5)});
 		}
 
 		

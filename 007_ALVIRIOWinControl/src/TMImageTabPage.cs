@@ -384,7 +384,8 @@ namespace ALVIRIO.Win.Control
 		void RePaint(Rectangle clipRect)
 		{
 			// The page is painted at once with the parent's Graphics instead of being invalidated.
-			// With no parent that Graphics is null, and OnPaint returns before using it.
+			// With no parent there is nothing to paint on.
+			if ( _parent == null ) return;
 			OnPaint(new PaintEventArgs(CreateGraphics(), clipRect));
 		}
 		#endregion
@@ -431,7 +432,7 @@ namespace ALVIRIO.Win.Control
 					drawFormat.LineAlignment = StringAlignment.Center;
 					if(Text == string.Empty) sText = "탭";
 					else sText = Text;
-					szText = Size.Ceiling(g.MeasureString(Text, _parent.Font));
+					szText = Size.Ceiling(g.MeasureString(sText, _parent.Font));
 					rctButton = new Rectangle(0, _parent.TabStart, _parent.TabHeight, _parent.TabHeight + szText.Width);
 					// Width and height are laid out swapped because the transpose in GetTab turns
 					// them back.

@@ -32,6 +32,8 @@ namespace ALVIRIO.Win.Control
 		///////////////////////////////////////////////////////////////////////////////
 		protected override void Dispose( bool disposing )
 		{
+			// Ends the blink loop so it does not outlive the control.
+			bContinue=false ;
 			if( disposing ) {
 				if( components != null ) {
 					components.Dispose();
@@ -134,6 +136,7 @@ namespace ALVIRIO.Win.Control
 			bContinue=true ;
 			// Each call starts another thread running Run.
 			Thread t=new Thread(new System.Threading.ThreadStart(this.Run)); 
+			t.IsBackground=true ;
 			t.Start(); 
 		}
 		public void Stop(){

@@ -1,12 +1,6 @@
 using System.Windows.Forms;
 
 namespace ALVIRIO.Win.Control {
-	#region Delegates
-	/// <summary>
-	/// TabAlignmentEventArgs is not declared here; this only fixes the handler signature.
-	/// </summary>
-	public delegate void TabAlignmentEventHandler(object sender, TabAlignmentEventArgs e);
-	#endregion
 	#region TMTabControlStyle
 	public enum TMTabControlStyle {
 		/// <summary>상세조회</summary>

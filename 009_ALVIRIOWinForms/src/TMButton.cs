@@ -812,7 +812,7 @@ namespace ALVIRIO.Win.Forms
 			
 			if (_selected)
 			{
-				g.DrawLine(pen_outer, new Point(Width-1, Bottom-5), new Point(Width-1, Bottom));
+				g.DrawLine(pen_outer, new Point(Width-1, Height-5), new Point(Width-1, Height));
 				
 				g.DrawLines(pen1, new Point[]{
 												new Point(r.X+2 , r.Y - 1), 
