@@ -10,7 +10,7 @@ namespace ALVIRIO.Tests.Client
     {
         /// <summary>
         /// Shows dlg modally. On each timer tick an open message box is recorded in messages and answered
-        /// with its first button; otherwise the next step runs. After the steps, or 20 s, the dialog is closed.
+        /// with its first button; otherwise the next step is posted to the dialog. After the steps, or 20 s, the dialog is closed.
         /// </summary>
         public static DialogResult Run(Form dlg, List<string> messages, params Action[] steps)
         {
@@ -27,7 +27,7 @@ namespace ALVIRIO.Tests.Client
                         messages.Add(box.Controls.Find("lblMessage", true)[0].Text);
                         ((Button)box.Controls.Find("btn0", true)[0]).PerformClick();
                     }
-                    else if (next < steps.Length) steps[next++]();
+                    else if (next < steps.Length) dlg.BeginInvoke(steps[next++]); // a modal box opened inside Tick would stop the timer
                     else if (ticks > 130 || next == steps.Length) { next++; if (dlg.Visible) dlg.Close(); }
                 };
                 timer.Start();
