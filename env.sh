@@ -7,3 +7,4 @@ export FONTCONFIG_FILE="$ALVIRIO_ROOT/config/fonts.conf"
 export PATH="$ALVIRIO_ROOT/stubs/bin:$PATH"
 export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 export DOTNET_CLI_UI_LANGUAGE=en
+export ALVIRIO_ROOM="$ALVIRIO_ROOT/stubs/room"          # the exam-room server stand-in (stubs/native/room.h)
