@@ -40,7 +40,8 @@ static int post_message(void *hwnd, int msg, void *lparam)
     MonoImage *swf = NULL;
     MonoObject *exc = NULL, *ret;
     void *wparam = NULL, *args[4];
-    mono_thread_attach(mono_get_root_domain());
+    /* 서비스는 Start 를 부른 관리 스레드에서 돌므로 그 도메인(테스트의 AppDomain 등)에서 부름 */
+    if (!mono_domain_get()) mono_thread_attach(mono_get_root_domain());
     if (!post) {
         MonoMethodDesc *desc = mono_method_desc_new("System.Windows.Forms.XplatUI:PostMessage", 1);
         mono_assembly_foreach((MonoFunc)find_swf, &swf);
