@@ -49,6 +49,13 @@ namespace ALVIRIO.XTQ.Client.Win
 
                     try
                     {
+                        // PC 제어 서비스는 주 화면의 핸들로 프로그램이 끝날 때까지 돈다
+                        // (등록 화면의 연결 테스트도 서버가 이 서비스로 되걸어 온다).
+                        FrmExamineeMain frmMain = new FrmExamineeMain();
+                        mainHandle = frmMain.Handle;
+                        thMain = new Thread(new ThreadStart(Thread_Func));
+                        thMain.Start();
+
                         // 시작 화면 (스스로 닫힌다)
                         Application.Run(new LoginForm());
 
@@ -60,19 +67,13 @@ namespace ALVIRIO.XTQ.Client.Win
                             FrmThisExamineeInfo frmInfo = new FrmThisExamineeInfo();
                             frmInfo.ShowDialog();
 
-                            FrmExamineeMain frmMain = new FrmExamineeMain();
-                            mainHandle = frmMain.Handle;
-
-                            thMain = new Thread(new ThreadStart(Thread_Func));
-                            thMain.Start();
-
                             Application.Run(frmMain);
-
-                            // Stopping the service lets the background thread's start call return, so
-                            // the Join below can finish.
-                            WinAPIManager.PcControlServiceStop();
-                            thMain.Join();
                         }
+
+                        // Stopping the service lets the background thread's start call return, so
+                        // the Join below can finish.
+                        WinAPIManager.PcControlServiceStop();
+                        thMain.Join();
                         mutexObject.ReleaseMutex();
                     }
                     catch (Exception ex)
