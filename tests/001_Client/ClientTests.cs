@@ -17,16 +17,39 @@ namespace ALVIRIO.Tests.Client
         [Fact]
         public void PasswordDialogRefusesAWrongOrEmptyPasswordAndAcceptsTheSupervisors()
         {
-            UtilManager.setRegistryValue("AdminPassword", "pw-1234");
+            ClientUi.UseSampleRoom();
             List<string> messages = new List<string>();
             FrmPassword frm = new FrmPassword("관리자 버튼을 활성화/비활성화 하시겠습니까?");
             DialogResult result = ClientUi.Run(frm, messages,
                 () => ClientUi.Click(frm, "btnOK"),
                 () => { ClientUi.Find<TMTextBox>(frm, "txtPassword").Text = "wrong"; ClientUi.Click(frm, "btnOK"); },
-                () => { ClientUi.Find<TMTextBox>(frm, "txtPassword").Text = "pw-1234"; ClientUi.Click(frm, "btnOK"); });
+                () => { ClientUi.Find<TMTextBox>(frm, "txtPassword").Text = "1234"; ClientUi.Click(frm, "btnOK"); });
 
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal(new[] { "비밀번호를 입력하세요.", "비밀번호가 맞지 않습니다." }, messages);
+        }
+
+        [Fact]
+        public void LoginAcceptsARosterNumberAndRefusesUnknownAndEmptyOnes()
+        {
+            ClientUi.UseSampleRoom();
+            Program.examInfo["LicenseNumber"] = "";
+            List<string> messages = new List<string>();
+            FrmExamineeReg frm = new FrmExamineeReg();
+            Assert.Equal(DialogResult.Cancel, ClientUi.Run(frm, messages, () => ClientUi.Click(frm, "btnOK"), () => ClientUi.Click(frm, "btnCancel")));
+            Assert.Equal(new[] { "수험번호를 입력하세요." }, messages);
+
+            frm = new FrmExamineeReg();
+            Assert.Equal(DialogResult.No, ClientUi.Run(frm, messages, () => { ClientUi.Find<TMTextBox>(frm, "txtLicenseNumber").Text = "x9999"; ClientUi.Click(frm, "btnOK"); }));
+            Assert.Equal("등록되지 않은 수험번호입니다. (X9999)", messages.Last());
+
+            frm = new FrmExamineeReg();
+            Assert.Equal("X9999", ClientUi.Find<TMTextBox>(frm, "txtLicenseNumber").Text);
+            Assert.Equal(DialogResult.OK, ClientUi.Run(frm, messages, () => { ClientUi.Find<TMTextBox>(frm, "txtLicenseNumber").Text = "i0001"; ClientUi.Click(frm, "btnOK"); }));
+            Assert.Equal(new[] { "I0001", "홍길동", "ITQ 아래한글", "01", "2010", "정상\\", "3600" },
+                new[] { "LicenseNumber", "spName", "sTitle", "spSeat", "version", "RemoteDir", "RemainTime" }.Select(k => Program.examInfo[k]));
+            Assert.EndsWith("\\I0001-홍길동-3고사실-1교시-Message.txt", Program.examInfo["LogFile"]);
+            Program.examInfo["LogFile"] = "";
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -36,6 +37,25 @@ namespace ALVIRIO.Tests.Client
                 dlg.Dispose();
                 return result;
             }
+        }
+
+        /// <summary>
+        /// A fresh copy of the sample room (stubs/room) as ALVIRIO_ROOM, and the client's settings
+        /// (001_ALVIRIOXTQClientWin/registry.txt) in the registry; returns the room folder.
+        /// </summary>
+        public static string UseSampleRoom()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "ALVIRIO.slnx"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            string room = Path.Combine(Path.GetTempPath(), "client-room-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(room, "Send"));
+            foreach (string f in new[] { "roster.txt", "version.txt", "examtime.txt", "Send/SendFile.zip" })
+                File.Copy(Path.Combine(root, "stubs/room", f), Path.Combine(room, f));
+            Environment.SetEnvironmentVariable("ALVIRIO_ROOM", room);
+            foreach (string line in File.ReadAllLines(Path.Combine(root, "001_ALVIRIOXTQClientWin/registry.txt")))
+                if (!line.StartsWith("#") && line.Contains("="))
+                    ALVIRIO.Common.Util.UtilManager.setRegistryValue(line.Substring(0, line.IndexOf('=')), line.Substring(line.IndexOf('=') + 1));
+            return room;
         }
 
         public static T Find<T>(Form form, string name) where T : Control
