@@ -71,7 +71,7 @@ namespace ALVIRIO.Framework.Win.Util
 
 
 
-				string[] sPathArr = sPath.Split('\\');
+				string[] sPathArr = sPath.Split('\\', '/');
 
 
 

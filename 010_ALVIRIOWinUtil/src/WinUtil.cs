@@ -305,7 +305,7 @@ namespace ALVIRIO.Win.Util
             if (con.Controls.Count > 0)
             {
                 foreach (Control tmpCon in con.Controls)
-                    ApplyFontForControl(tmpCon, font);
+                    ApplyFontForControl(tmpCon, font, exType);
             }
 
             if (exType != null && exType.Length > 0)
