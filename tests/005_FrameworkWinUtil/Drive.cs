@@ -49,7 +49,8 @@ namespace ALVIRIO.Tests.FrameworkWinUtil
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    Control[] lbl = f.Controls.Find("lblMessage", true);
+                    // Only the window this test's thread opened (other tests may run alongside).
+                    Control[] lbl = f.InvokeRequired ? new Control[0] : f.Controls.Find("lblMessage", true);
                     if (lbl.Length == 0) continue;
                     shown = lbl[0].Text;
                     if (answer == null) return;
