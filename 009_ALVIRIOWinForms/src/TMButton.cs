@@ -1118,8 +1118,8 @@ namespace ALVIRIO.Win.Forms
 			Point ptTextOffSet = this._textDrawOffset;
 			Brush b = null;
 			Brush c = null;
-			// Normal and disabled states draw text in fixed colours; ForeColor is used only while
-			// the button is hovered or pressed. Common draws a white copy one pixel down and right
+			// Normal and disabled states draw text in fixed colours (TestTab2 in ForeColor);
+			// otherwise ForeColor is used while the button is hovered or pressed. Common draws a white copy one pixel down and right
 			// first, then dark gray on top.
 			if (this.ButtonState == TMButtonState.Normal || !this.Enabled)
 			{
@@ -1137,6 +1137,11 @@ namespace ALVIRIO.Win.Forms
 					case TMButtonStyle.Test2:
 					case TMButtonStyle.TestTab1:
 						b = new SolidBrush(System.Drawing.Color.FromArgb(206, 215, 222));
+						g.DrawString(this.Text, this.Font, b, ptTextOffSet.X + ptText.X, ptTextOffSet.Y + ptText.Y);
+						b.Dispose(); b = null;
+						break;
+					case TMButtonStyle.TestTab2:
+						b = new SolidBrush(this.ForeColor);
 						g.DrawString(this.Text, this.Font, b, ptTextOffSet.X + ptText.X, ptTextOffSet.Y + ptText.Y);
 						b.Dispose(); b = null;
 						break;
