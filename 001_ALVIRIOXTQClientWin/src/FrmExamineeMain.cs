@@ -444,7 +444,7 @@ namespace ALVIRIO.XTQ.Client.Win
         private void tmBtnFolderView_Click(object sender, EventArgs e)
         {
             Program.WriteLog("첨부파일 폴더 보기 버튼");
-            System.Diagnostics.Process.Start("explorer.exe", Program.examInfo["LocalDir"]);
+            System.Diagnostics.Process.Start("explorer.exe", "\"" + Program.examInfo["LocalDir"].TrimEnd('\\') + "\"");
         }
 
         private void tmBtnPhotoLoad_Click(object sender, EventArgs e)
@@ -697,7 +697,7 @@ namespace ALVIRIO.XTQ.Client.Win
 
             FrmMessage msg = new FrmMessage("전송한 답안 파일을 가져 왔습니다.\r\n\r\n(전송한 답안 파일이 없을 경우 파일이 표시 되지 않습니다)");
             msg.ShowDialog();
-            System.Diagnostics.Process.Start("explorer.exe", AnsFilePath);
+            System.Diagnostics.Process.Start("explorer.exe", "\"" + AnsFilePath.TrimEnd('\\') + "\"");
         }
 
         //level B, C
@@ -724,7 +724,6 @@ namespace ALVIRIO.XTQ.Client.Win
                     Program.WriteLog("고사실서버에서 답안파일 가져오기 실패 - " + fileName);
                 }
             }
-            dialog.BeginInvoke(new MethodInvoker(dialog.Close));
         }
 
         /// <summary>
@@ -741,6 +740,7 @@ namespace ALVIRIO.XTQ.Client.Win
             Thread thr = new Thread(new ParameterizedThreadStart(thrFuncGTQ) );
             thr.Start(dialog);
             thr.Join();
+            dialog.Close();
         }
 
         /// <summary>
