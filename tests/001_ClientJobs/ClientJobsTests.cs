@@ -21,6 +21,7 @@ namespace ALVIRIO.Tests.ClientJobs
         readonly string room = Tmp(), local = Tmp() + "/", logDir = Tmp();
         readonly string no = "T" + Guid.NewGuid().ToString("N").Substring(0, 7).ToUpper();
         readonly List<string> messages = new List<string>();
+        readonly string roomBefore = Environment.GetEnvironmentVariable("ALVIRIO_ROOM");
 
         public ClientJobsTests()
         {
@@ -36,6 +37,7 @@ namespace ALVIRIO.Tests.ClientJobs
 
         public void Dispose()
         {
+            Environment.SetEnvironmentVariable("ALVIRIO_ROOM", roomBefore);
             foreach (string d in new[] { room, local, logDir }) Directory.Delete(d, true);
         }
 
@@ -64,12 +66,12 @@ namespace ALVIRIO.Tests.ClientJobs
         /// <summary>Acts once on the first open form that matches (e.g. a nested modal dialog), from its own timer.</summary>
         static void When(Func<Form, bool> match, Action<Form> act)
         {
-            Timer t = new Timer { Interval = 100 };
+            Timer t = new Timer { Interval = 50 };
             int ticks = 0;
             t.Tick += delegate
             {
                 Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x));
-                if (f == null && ++ticks < 200) return;
+                if (f == null && ++ticks < 400) return;
                 t.Stop(); t.Dispose();
                 if (f != null) act(f);
             };
