@@ -139,7 +139,6 @@ namespace ALVIRIO.XTQ.Client.Win
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.pnlTop);
-            this.Font = new System.Drawing.Font("돋움", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

@@ -15,7 +15,7 @@ namespace ALVIRIO.XTQ.Client.Win
         #region 폼 디자이너에서 생성한 코드
 
         private Panel pnlTop;
-        private Label lblTop1;
+        protected Label lblTop1;
         private ALVIRIO.Win.Forms.TMLabel lblMessage;
         public Button btnOK;
 
@@ -119,7 +119,6 @@ namespace ALVIRIO.XTQ.Client.Win
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.pnlTop);
-            this.Font = new System.Drawing.Font("돋움", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
