@@ -61,6 +61,11 @@ namespace ALVIRIO.Tests.ClientJobs
             return names;
         }
 
+        static string Sample(string file) { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/room", file); }
+
+        /// <summary>Puts this test's examinee on the room's roster (as the sample's I0001).</summary>
+        void OnRoster() { File.WriteAllText(room + "/roster.txt", File.ReadAllText(Sample("roster.txt")).Replace("I0001", no)); }
+
         string RoomFile(string name) { return Path.Combine(room, Program.examInfo["RemoteDir"].Replace('\\', '/'), name); }
 
         /// <summary>Acts once on the first open form that matches (e.g. a nested modal dialog), from its own timer.</summary>
@@ -264,6 +269,90 @@ namespace ALVIRIO.Tests.ClientJobs
             Assert.Equal(new[] { false, false, true, true }, menu);
             Assert.Equal(0, filesLeft);
             Assert.False(ticking);
+        }
+
+        [Fact]
+        public void ResumeLogLineAndCloseCommands()
+        {
+            Itq();
+            FrmExamineeMain main = new FrmExamineeMain();
+            bool sendEnabled = false, ticking = false;
+            ClientUi.Run(main, messages,
+                () => { Command(main, 1183); Command(main, 1137, "900"); sendEnabled = ClientUi.Find<Button>(main, "btnAnswerSend").Enabled; ticking = Ticking(main); },
+                () => Command(main, 1184, "고사실 로그 한 줄", true),
+                () => Command(main, 1187));
+
+            Assert.True(sendEnabled && ticking);
+            Assert.Equal("900", Program.examInfo["RemainTime"]);
+            Assert.Contains("고사실 로그 한 줄", File.ReadAllText(Program.examInfo["LogFile"], System.Text.Encoding.GetEncoding("euc-kr")));
+            Assert.True(main.IsDisposed);
+            Assert.Contains("잠금화면 해제", File.ReadAllText(room + "/room.log"));
+        }
+
+        [Fact]
+        public void FetchingAttachmentsUnpacksTheRoomsPicturesIntoTheWorkFolder()
+        {
+            Itq();
+            FrmExamineeMain main = new FrmExamineeMain();
+            ClientUi.Run(main, messages, () => { Directory.CreateDirectory(room + "/Send"); File.Copy(Sample("Send/SendFile.zip"), room + "/Send/SendFile.zip"); ClientUi.Click(main, "tmBtnPhotoLoad"); });
+
+            Assert.True(File.Exists(local + "Picture/logo.jpg"));
+            Assert.Single(messages);
+        }
+
+        [Fact]
+        public void CandidateExitUploadsTheLogLocksThePcAndTellsTheRoom()
+        {
+            Itq(); OnRoster();
+            FrmExamineeMain main = new FrmExamineeMain();
+            ClientUi.Run(main, messages, () => { Program.WriteLog("시험 중"); Command(main, 1183); },
+                () => { When(f => f is FrmExamExitMsgConf, f => ClientUi.Click(f, "btnOK")); ClientUi.Click(main, "tmBtnExamExit"); });
+
+            string log = File.ReadAllText(room + "/room.log");
+            Assert.Contains("ExamAcceptExit " + no, log);
+            Assert.Contains("잠금화면 수험자 시험 종료", log);
+            Assert.True(File.Exists(room + "/LogData/" + no + "-Message.txt"));
+        }
+
+        [Fact]
+        public void SupervisorButtonsNeedThePasswordThenStopTheExamAndExit()
+        {
+            Itq(); OnRoster();
+            UtilManager.setRegistryValue("AdminPassword", "1234");
+            FrmExamineeMain main = new FrmExamineeMain();
+            bool shown = false;
+            ClientUi.Run(main, messages,
+                () =>
+                {
+                    When(f => f is FrmPassword, f => { ClientUi.Find<TextBox>(f, "txtPassword").Text = "1234"; ClientUi.Click(f, "btnOK"); });
+                    ClientUi.Click(main, "btnAdminButton");
+                    shown = ClientUi.Find<Button>(main, "tmBtnTestStop").Visible;
+                },
+                () => ClientUi.Click(main, "tmBtnTestStop"),
+                () => ClientUi.Click(main, "tmBtnProgramStop"));
+
+            string log = File.ReadAllText(room + "/room.log");
+            Assert.True(shown);
+            Assert.Contains("ExamExit " + no, log);
+            Assert.Contains("AppExit " + no, log);
+            Assert.True(main.IsDisposed);
+        }
+
+        [Fact]
+        public void ViewFolderOpensTheWorkFolderInTheFileBrowser()
+        {
+            Itq();
+            string bin = Tmp(), asked = bin + "/asked.txt", path = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(bin + "/explorer.exe", "#!/bin/sh\necho \"$1\" > " + asked + "\n");
+            Process.Start("chmod", "+x " + bin + "/explorer.exe").WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            FrmExamineeMain main = new FrmExamineeMain();
+            try { ClientUi.Run(main, messages, () => ClientUi.Click(main, "tmBtnFolderView"), () => WaitFor(() => File.Exists(asked))); }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+            string opened = File.ReadAllText(asked).Trim();
+            Directory.Delete(bin, true);
+
+            Assert.Equal(local, opened);
         }
     }
 }
