@@ -20,18 +20,7 @@ namespace ALVIRIO.Tests.FrameworkWinControls
 
         static void Run(Action<Form> job, params Control[] controls)
         {
-            using (Form f = new Form())
-            {
-                f.ShowInTaskbar = false;
-                f.Size = new Size(700, 300);
-                f.StartPosition = FormStartPosition.Manual;
-                f.Location = new Point(560, 600);   // 다른 시험의 폼이 흔히 뜨는 왼쪽 위를 피한다
-                f.Controls.AddRange(controls);
-                f.Show();
-                Application.DoEvents();
-                job(f);
-                f.Close();
-            }
+            TestForm.Run(new Size(700, 300), new Point(560, 600), job, controls);   // 다른 시험의 폼이 흔히 뜨는 왼쪽 위를 피한다
         }
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }

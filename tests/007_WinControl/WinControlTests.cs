@@ -18,18 +18,7 @@ namespace ALVIRIO.Tests.WinControl
 
         static void Run(Action<Form> job, params System.Windows.Forms.Control[] controls)
         {
-            using (Form f = new Form())
-            {
-                f.ShowInTaskbar = false;
-                f.Size = new Size(700, 400);
-                f.StartPosition = FormStartPosition.Manual;
-                f.Location = new Point(300, 300);
-                f.Controls.AddRange(controls);
-                f.Show();
-                Application.DoEvents();
-                job(f);
-                f.Close();
-            }
+            TestForm.Run(new Size(700, 400), new Point(300, 300), job, controls);
         }
 
         static void Pump(int ms, Func<bool> until)

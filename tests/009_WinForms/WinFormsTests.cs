@@ -16,18 +16,7 @@ namespace ALVIRIO.Tests.WinForms
 
         static void Run(Action<Form> job, params Control[] controls)
         {
-            using (Form f = new Form())
-            {
-                f.ShowInTaskbar = false;
-                f.Size = new Size(500, 300);
-                f.StartPosition = FormStartPosition.Manual;
-                f.Location = new Point(300, 300);
-                f.Controls.AddRange(controls);
-                f.Show();
-                Application.DoEvents();
-                job(f);
-                f.Close();
-            }
+            TestForm.Run(new Size(500, 300), new Point(300, 300), job, controls);
         }
 
         static void Call(Control c, string method, EventArgs e)
