@@ -285,7 +285,6 @@ namespace ALVIRIO.XTQ.Client.Win
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(319, 335);
-            this.ControlBox = false;
             this.Controls.Add(this.btnClose);
             this.Controls.Add(this.btnTest);
             this.Controls.Add(this.groupBox1);
@@ -297,6 +296,7 @@ namespace ALVIRIO.XTQ.Client.Win
             this.Controls.Add(this.label1);
             this.Controls.Add(this.pnlTop);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.ControlBox = false;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmIPTest";

@@ -115,11 +115,11 @@ namespace ALVIRIO.XTQ.Client.Win
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(344, 210);
-            this.ControlBox = false;
             this.Controls.Add(this.btnOK);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.pnlTop);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.ControlBox = false;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmMessage";
