@@ -198,7 +198,6 @@ namespace ALVIRIO.XTQ.Client.Win
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(319, 227);
-            this.ControlBox = false;
             this.Controls.Add(this.btnLinkStatus);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.txtLicenseNumber);
@@ -210,6 +209,7 @@ namespace ALVIRIO.XTQ.Client.Win
             this.Controls.Add(this.label1);
             this.Controls.Add(this.pnlTop);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.ControlBox = false;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;

@@ -847,11 +847,15 @@ namespace ALVIRIO.Common.Entity
                 if (this.Count == list.Count)
                 {
                     // 값 비교
-                    if (this.oNameList.Equals(list.Names)
-                        && this.oValueList.Equals(list.Values))
+                    for (int i = 0; i < this.Count; i++)
                     {
-                        return true;
+                        if (!object.Equals(this.oNameList[i], list.Names[i])
+                            || !object.Equals(this.oValueList[i], list.Values[i]))
+                        {
+                            return false;
+                        }
                     }
+                    return true;
                 }
             }
 

@@ -38,7 +38,7 @@ namespace ALVIRIO.Framework.Win.Util
         /// <param name="grd"></param>
         public static void initializeDesign(C1FlexGrid grd, bool autoResize)
         {
-            initializeDesign(grd, false, false);
+            initializeDesign(grd, autoResize, false);
         }
 
         public static void initializeDesign(C1FlexGrid grd, bool autoResize, bool allowEditing)
@@ -683,9 +683,9 @@ namespace ALVIRIO.Framework.Win.Util
                 if (grd.Cols[grd.Cols.Count - 1].Name == "#select")
                     selectedTable.Columns.RemoveAt(selectedTable.Columns.Count - 1);
 
-                for (int row = 0; row < grd.Rows.Count - grd.Cols.Fixed; row++)
+                for (int row = 0; row < grd.Rows.Count - grd.Rows.Fixed; row++)
                 {
-                    rowIdx = row + grd.Cols.Fixed;
+                    rowIdx = row + grd.Rows.Fixed;
                     idx = grd.Cols.Count - 1;
                     selCell = grd[rowIdx, chkCol];
 

@@ -110,6 +110,7 @@ namespace ALVIRIO.Framework.Win.Util
                     btn.Name = "btn" + i;
                     btn.Text = captions[i].Trim();
                     btn.DialogResult = (DialogResult)(i + 1);
+                    btn.TabIndex = i; // 첫 버튼이 포커스를 받는다.
                     pnlButtons.Controls.Add(btn);
                     if (i == 0) AcceptButton = btn;
                 }

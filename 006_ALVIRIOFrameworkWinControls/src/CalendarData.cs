@@ -161,9 +161,7 @@ namespace ALVIRIO.Framework.Win.Controls
 		// 해당 월에 오늘날이 무슨 요일인지 구하기 
 		public int getDate()
 		{
-			// Adds the day to the weekday of the 1st, so this yields the weekday of the day after
-			// this.day.
-			return (this.getLastMonthDate()+this.day)%7;
+			return (this.getLastMonthDate()+this.day-1)%7;
 		}
 	} 
 }

@@ -27,6 +27,18 @@ namespace ALVIRIO.Tests.CommonEntity
         }
 
         [Fact]
+        public void EqualsComparesNamesAndValuesItemByItem()
+        {
+            AttributeList list = new AttributeList();
+            list["type"] = "ITQ";
+            list["seat"] = "01";
+            AttributeList copy = list.Clone();
+            Assert.True(list.Equals(copy));
+            copy["seat"] = "02";
+            Assert.False(list.Equals(copy));
+        }
+
+        [Fact]
         public void BridgesDataRowsAndTables()
         {
             DataTable table = new DataTable("codes");

@@ -42,6 +42,18 @@ namespace ALVIRIO.Tests.FrameworkWinUtil
         }
 
         [Fact]
+        public void AutoResizeSharesTheGridWidthByColumnWidth()
+        {
+            using (UserGrid g = Grid(2, 3))
+            {
+                g.Cols[0].Width = g.Cols[1].Width = 100;
+                g.Cols[2].Width = 200;
+                FlexGridUtil.initializeDesign(g, true);
+                Assert.Equal(191, g.Cols[2].Width);   // (400 - 18) * 200 / 400
+            }
+        }
+
+        [Fact]
         public void ColumnsFromGridCellInfoWithMergedHeaders()
         {
             using (UserGrid g = Grid(2, 4))
@@ -102,6 +114,23 @@ namespace ALVIRIO.Tests.FrameworkWinUtil
                 Assert.Equal("가", rows[0]["name"]);
                 Assert.Equal("라", rows[1]["name"]);
                 Assert.Equal(3, rows[1]["code"]);
+            }
+        }
+
+        [Fact]
+        public void SelectedRowsCountFromTheFixedRowsNotTheFixedColumns()
+        {
+            DataTable t = new DataTable();
+            t.Columns.Add("name", typeof(string));
+            t.Rows.Add("가");
+            t.Rows.Add("나");
+            using (UserGrid g = Grid(1, 1))
+            {
+                FlexGridUtil.SetDataGridBind(g, t, ChkPosition.Last, true);
+                g.Cols.Fixed = 2;
+                g[1, 2] = true;
+                g[2, 2] = true;
+                Assert.Equal(2, FlexGridUtil.GetSelectedRows(g).Length);
             }
         }
 

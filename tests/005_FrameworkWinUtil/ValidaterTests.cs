@@ -39,6 +39,22 @@ namespace ALVIRIO.Tests.FrameworkWinUtil
         }
 
         [Fact]
+        public void QuestionStartsOnItsFirstButtonSoReturnAnswersYes()
+        {
+            DialogResult answer = DialogResult.None;
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.ActiveControl is Button) { timer.Stop(); ((Button)f.ActiveControl).PerformClick(); return; }
+            };
+            timer.Start();
+            using (timer) answer = MessageHandler.DisplayQuestionMessage(SubSystem.COM, "위 지정 사항이 맞습니까?");
+            Assert.Equal(DialogResult.OK, answer);
+        }
+
+        [Fact]
         public void ValidInputPassesWithoutANotice()
         {
             TextBox tb = new TextBox();

@@ -89,6 +89,12 @@ namespace ALVIRIO.Tests.FrameworkWinControls
         }
 
         [Fact]
+        public void CalendarDataGivesTheWeekdayOfItsDay()
+        {
+            Assert.Equal(4, new CalendarData(2024, 2, 15).getDate());   // 목요일
+        }
+
+        [Fact]
         public void DatePickerEditsGroupByGroupWithDigitsAndArrows()
         {
             DatePicker dp = new DatePicker();
