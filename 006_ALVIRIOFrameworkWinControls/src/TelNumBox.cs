@@ -325,8 +325,7 @@ namespace ALVIRIO.Framework.Win.Controls
         {
             string strNum = TeleNum;
 
-            // e.Handled stays false, so the box's own Backspace still removes one more character
-            // after this. "02-" thus ends empty and "031-" ends as "0".
+            // Where the handler has made the edit itself, the box's own Backspace or Delete is suppressed.
             if (e.KeyData == Keys.Back)
             {
                 if (strNum.Length > 0)
@@ -341,6 +340,7 @@ namespace ALVIRIO.Framework.Win.Controls
                     {
                         TeleNum = strNum.Substring(0, (strNum.Length - 1));
                     }
+                    e.SuppressKeyPress = TeleNum != strNum;
                 }
             }
 
@@ -353,6 +353,7 @@ namespace ALVIRIO.Framework.Win.Controls
                 if (nBegin > 0 && teleNum.Length > nBegin)
                     teleNum = teleNum.Remove(nBegin - 1, 1);
                 TeleNum = teleNum;
+                e.SuppressKeyPress = true;
 
                 txtTelNum.Select(nBegin, 0);
             }

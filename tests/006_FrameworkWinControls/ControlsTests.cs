@@ -148,6 +148,21 @@ namespace ALVIRIO.Tests.FrameworkWinControls
         }
 
         [Fact]
+        public void TelNumBoxSuppressesTheBoxsOwnBackspaceWhereItEditedTheNumberItself()
+        {
+            TelNumBox tel = new TelNumBox();
+            Run(f =>
+            {
+                TextBox box = Field<TextBox>(tel, "txtTelNum");
+                Func<string, Keys, KeyEventArgs> press = (s, k) => { tel.Value = s; KeyEventArgs e = new KeyEventArgs(k); Call(box, "OnKeyDown", e); return e; };
+                Assert.True(press("02-", System.Windows.Forms.Keys.Back).SuppressKeyPress);
+                Assert.Equal("0", tel.Value);
+                Assert.False(press("031-123", System.Windows.Forms.Keys.Back).SuppressKeyPress);
+                Assert.True(press("031-1234-5678", System.Windows.Forms.Keys.Delete).SuppressKeyPress);
+            }, tel);
+        }
+
+        [Fact]
         public void ComboBoxKeepsValuesBesideNames()
         {
             ComboBox cb = new ComboBox();
