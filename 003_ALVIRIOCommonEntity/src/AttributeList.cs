@@ -250,10 +250,11 @@ namespace ALVIRIO.Common.Entity
                 // "SNO".
                 index = oNameList.IndexOf(key);
 
-                // Values are returned through ToString, so non-string values passed to the
-                // constructor come back as text, for example 0 as "0".
+                // Values are returned through GetValue, so non-string values passed to the
+                // constructor come back as text, for example 0 as "0", and a name past the end
+                // of the values reads as "".
                 if (index >= 0)
-                    return oValueList[index].ToString();
+                    return GetValue(index);
                 
                 return "";
             }
@@ -770,7 +771,7 @@ namespace ALVIRIO.Common.Entity
             /// </summary>
             public void Reset()
             {
-                _current = null;
+                _current = _list;
                 _index = -1;
             }
 
@@ -1388,9 +1389,9 @@ namespace ALVIRIO.Common.Entity
 
             foreach (AttributeListEntry entry in this)
             {
-                // Example: root "ROOT" with A=1 gives "<ROOT><A>1</A></ROOT>". Names and values
-                // are placed into the text as they are.
-                sb.Append(string.Format(format, entry.Name, entry.Value));
+                // Example: root "ROOT" with A=1 gives "<ROOT><A>1</A></ROOT>". Names are encoded
+                // as XML names and values escaped, so "a<b" is written as "a&lt;b".
+                sb.Append(string.Format(format, System.Xml.XmlConvert.EncodeName(entry.Name), System.Security.SecurityElement.Escape(entry.Value)));
             }
 
             // root tag

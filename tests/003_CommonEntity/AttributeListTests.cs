@@ -24,6 +24,18 @@ namespace ALVIRIO.Tests.CommonEntity
 
             list.RemoveAt(0);
             Assert.Equal("spName", list.GetName(0));
+
+            list.Values = new System.Collections.ArrayList { "김철수" };   // fewer values than names
+            Assert.Equal("", list["Empty"]);
+        }
+
+        [Fact]
+        public void GetXmlEscapesValuesAndEncodesNames()
+        {
+            AttributeList list = new AttributeList();
+            list["sTitle"] = "ITQ <한글> & 엑셀";
+            list["a b"] = "1";
+            Assert.Equal("<ROOT><sTitle>ITQ &lt;한글&gt; &amp; 엑셀</sTitle><a_x0020_b>1</a_x0020_b></ROOT>", list.GetXml(null));
         }
 
         [Fact]
