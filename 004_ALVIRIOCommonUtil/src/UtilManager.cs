@@ -195,12 +195,15 @@ namespace ALVIRIO.Common.Util
             {
                 // Returns null when the key is absent; callers cannot tell this from a missing
                 // value or an error.
-                if (areg.OpenSubKey("SOFTWARE\\ALVIRIO") == null)
+                using (RegistryKey check = areg.OpenSubKey("SOFTWARE\\ALVIRIO"))
                 {
-                    return null;
+                    if (check == null)
+                    {
+                        return null;
+                    }
                 }
 
-                // The key is opened a second time here; the first handle is not kept.
+                // The key is opened a second time here; the check's handle was closed above.
                 areg = areg.OpenSubKey("SOFTWARE\\ALVIRIO");
                 aobject = areg.GetValue(fsKeyName);
                 if (aobject == null)
@@ -374,11 +377,12 @@ namespace ALVIRIO.Common.Util
 			Byte[] Input = Encoding.GetEncoding("euc-kr").GetBytes(Msg1);
 			try 
 			{
-				System.IO.FileStream fs = new System.IO.FileStream(FimeName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write); 
-				// Seeking to the end makes OpenOrCreate append instead of overwriting.
-				fs.Seek(0, System.IO.SeekOrigin.End);
-				fs.Write(Input, 0, Input.Length); 
-				fs.Close();
+				using (System.IO.FileStream fs = new System.IO.FileStream(FimeName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
+				{
+					// Seeking to the end makes OpenOrCreate append instead of overwriting.
+					fs.Seek(0, System.IO.SeekOrigin.End);
+					fs.Write(Input, 0, Input.Length);
+				}
 			}
 			catch(Exception) 
 			{
@@ -391,10 +395,11 @@ namespace ALVIRIO.Common.Util
 			Byte[] Input = Encoding.GetEncoding("euc-kr").GetBytes(Msg1);
 			// FileMode.Create truncates any existing file, so this overwrites rather than appends,
 			// and errors are not caught.
-			System.IO.FileStream fs = new System.IO.FileStream(FimeName, System.IO.FileMode.Create, System.IO.FileAccess.Write); 
-			fs.Seek(0, System.IO.SeekOrigin.End);
-			fs.Write(Input, 0, Input.Length); 
-			fs.Close();
+			using (System.IO.FileStream fs = new System.IO.FileStream(FimeName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+			{
+				fs.Seek(0, System.IO.SeekOrigin.End);
+				fs.Write(Input, 0, Input.Length);
+			}
 		}
 
         public static ArrayList GenerateFileList(string directory, string fileType)

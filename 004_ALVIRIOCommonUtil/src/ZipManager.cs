@@ -58,11 +58,12 @@ namespace ALVIRIO.Common.Util
                         {
                             // Each file is read whole into memory, so the buffer size equals the
                             // file length.
-                            fs=File.OpenRead(file);                        
-                            buffer=new byte[fs.Length];                            
-                            fs.Read(buffer,0,buffer.Length);
-                            s.Write(buffer,0,buffer.Length);                                                
-                            fs.Close();
+                            using (fs=File.OpenRead(file))
+                            {
+                                buffer=new byte[fs.Length];
+                                fs.Read(buffer,0,buffer.Length);
+                                s.Write(buffer,0,buffer.Length);
+                            }
                         }                                                                                                
                     }                    
                     blnResult= true;                                           
@@ -81,8 +82,8 @@ namespace ALVIRIO.Common.Util
                     s.Close();                    
                 }
 
-                // 압축시 폴더 삭제 여부
-                if ( isDeleteFolder )
+                // 압축시 폴더 삭제 여부 (압축에 실패하면 폴더를 남긴다)
+                if ( isDeleteFolder && blnResult )
                 {
                     try
                     {                                            
@@ -147,11 +148,12 @@ namespace ALVIRIO.Common.Util
                         // Paths ending in "/" are stored as folder entries without content.
                         if ( !file.EndsWith("/") )
                         {
-                            fs=File.OpenRead(file);                        
-                            buffer=new byte[fs.Length];                            
-                            fs.Read(buffer,0,buffer.Length);
-                            s.Write(buffer,0,buffer.Length);                            
-                            fs.Close();
+                            using (fs=File.OpenRead(file))
+                            {
+                                buffer=new byte[fs.Length];
+                                fs.Read(buffer,0,buffer.Length);
+                                s.Write(buffer,0,buffer.Length);
+                            }
                         }                                                                                                
                     }                    
                     blnResult= true;                                           
@@ -170,8 +172,8 @@ namespace ALVIRIO.Common.Util
                     s.Close();                    
                 }
 
-                // 압축시 폴더 삭제 여부
-                if ( isDeleteFolder )
+                // 압축시 폴더 삭제 여부 (압축에 실패하면 폴더를 남긴다)
+                if ( isDeleteFolder && blnResult )
                 {
                     try
                     {                                            
@@ -274,21 +276,21 @@ namespace ALVIRIO.Common.Util
                         if ( fileName != String.Empty ) 
                         {     
                             // An existing file at the same path is overwritten.
-                            FileStream streamWriter= File.Create(targetPath);
-							
-                            int size= 2048;
-                            byte[] data= new byte[2048];                            
-                            while ( true ) 
-                            {   
-                                // Reading stops when the stream returns 0, which marks the end of
-                                // the current entry's data.
-                                size= s.Read(data, 0, data.Length);
-                                if ( size > 0 )                                                                                         
-                                    streamWriter.Write(data, 0, size);                                                                
-                                else
-                                    break;
-                            }                            
-                            streamWriter.Close();
+                            using (FileStream streamWriter= File.Create(targetPath))
+                            {
+                                int size= 2048;
+                                byte[] data= new byte[2048];                            
+                                while ( true ) 
+                                {   
+                                    // Reading stops when the stream returns 0, which marks the end of
+                                    // the current entry's data.
+                                    size= s.Read(data, 0, data.Length);
+                                    if ( size > 0 )                                                                                         
+                                        streamWriter.Write(data, 0, size);                                                                
+                                    else
+                                        break;
+                                }                            
+                            }
                         }        
                     }
                     blnResult= true;
@@ -354,19 +356,19 @@ namespace ALVIRIO.Common.Util
                         // 파일 생성 ( 폴더 항목은 넘어감 )
                         if ( fileName != String.Empty ) 
                         {     
-                            FileStream streamWriter= File.Create(targetPath);
-							
-                            int size= 2048;
-                            byte[] data= new byte[2048];                            
-                            while ( true ) 
-                            {   
-                                size= s.Read(data, 0, data.Length);
-                                if ( size > 0 )                                                                                         
-                                    streamWriter.Write(data, 0, size);                                                                
-                                else
-                                    break;
-                            }                            
-                            streamWriter.Close();
+                            using (FileStream streamWriter= File.Create(targetPath))
+                            {
+                                int size= 2048;
+                                byte[] data= new byte[2048];                            
+                                while ( true ) 
+                                {   
+                                    size= s.Read(data, 0, data.Length);
+                                    if ( size > 0 )                                                                                         
+                                        streamWriter.Write(data, 0, size);                                                                
+                                    else
+                                        break;
+                                }                            
+                            }
                         }        
                     }
                     blnResult= true;

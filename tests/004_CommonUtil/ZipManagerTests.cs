@@ -17,6 +17,9 @@ namespace ALVIRIO.Tests.CommonUtil
             File.WriteAllText(Path.Combine(answer, "sub", "b.txt"), "b");
             string zip = Path.Combine(root, "SendFile.zip");
 
+            using (File.Open(Path.Combine(answer, "1-1.jpg"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                Assert.False(ZipManager.ZipFiles(answer, zip, "alvirio", true));   // a file still open elsewhere
+            Assert.True(Directory.Exists(answer));
             Assert.True(ZipManager.ZipFiles(answer, zip, "alvirio", true));
             Assert.False(Directory.Exists(answer));
             Assert.True(ZipManager.GTQZipFilesCheck(zip, "alvirio", false));
@@ -48,6 +51,11 @@ namespace ALVIRIO.Tests.CommonUtil
             File.WriteAllText(bad, "not a zip");
             Assert.False(ZipManager.GTQZipFilesCheck(bad, "", false));
             Assert.False(ZipManager.UnZipFiles(Path.Combine(root, "none.zip"), outDir, "", false));
+
+            // a listed file that is gone: no archive, and the folder is kept although deletion was asked
+            Assert.False(ZipManager.ZipFiles(answer, new ArrayList { Path.Combine(answer, "1-2.psd") }, zip, "", true));
+            Assert.False(File.Exists(zip));
+            Assert.True(File.Exists(Path.Combine(answer, "1-1.psd")));
         }
     }
 }
