@@ -98,8 +98,15 @@ namespace ALVIRIO.XTQ.Client.Win
 
         public static void Thread_Func()
         {
-            int port = int.Parse(UtilManager.getRegistryValue("ITQCtrSrvPort"));
-            WinAPIManager.PcControlServiceStart(port, mainHandle);
+            try
+            {
+                int port = int.Parse(UtilManager.getRegistryValue("ITQCtrSrvPort"));
+                WinAPIManager.PcControlServiceStart(port, mainHandle);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
         }
 
         /// <summary>

@@ -90,10 +90,17 @@ namespace ALVIRIO.XTQ.ClientTestIP.Win
 
         public static void Thread_Func()
         {
-            // int.Parse throws on a missing or non-numeric registry value; on this thread that
-            // exception is not caught by Main's handlers.
-            int port = int.Parse(UtilManager.getRegistryValue("ITQCtrSrvPort"));
-            WinAPIManager.PcControlServiceStart(port, IntPtr.Zero);
+            // int.Parse throws on a missing or non-numeric registry value; it is shown here as
+            // Main's handlers show theirs, since they do not catch this thread's exceptions.
+            try
+            {
+                int port = int.Parse(UtilManager.getRegistryValue("ITQCtrSrvPort"));
+                WinAPIManager.PcControlServiceStart(port, IntPtr.Zero);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
         }
     }
 }

@@ -28,6 +28,7 @@ namespace PelroRex
                 System.String sSource = args[1];
                 System.String sTarget = args[2];
                 System.String sCopyFileName = "";
+                bool bFailed = false;
 
                 Console.WriteLine(sSource);
                 System.IO.DirectoryInfo oYesDir = new System.IO.DirectoryInfo(sSource);
@@ -50,12 +51,20 @@ namespace PelroRex
                     {
                         System.String sException = e.ToString();
                         Console.WriteLine(sException);
+                        bFailed = true;
                     }
+                }
+
+                // A file that failed to copy stays in staging, and the program is not started on a
+                // partly updated install.
+                if (bFailed)
+                {
+                    Console.WriteLine("프로그램 업데이트에 실패하였습니다");
+                    return;
                 }
 
                 Console.WriteLine("프로그램 업데이트가 완료 되었습니다");
                 Thread.Sleep(2000);
-                // Runs even when some files failed to copy.
                 Process.Start(sTarget + @"\" + sYesFileName, "");
             }
         }

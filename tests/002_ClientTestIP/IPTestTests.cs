@@ -66,6 +66,35 @@ namespace ALVIRIO.Tests.ClientTestIP
         }
 
         [Fact]
+        public void AMissingControlPortIsShownInsteadOfEndingTheProgram()
+        {
+            ClientUi.UseSampleRoom();
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ALVIRIO", true))
+                key.DeleteValue("ITQCtrSrvPort");
+            int shown = 0;
+            try
+            {
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += delegate
+                    {
+                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                        if (box != null) { shown++; box.Close(); }
+                    };
+                    timer.Start();
+                    // the service threads of 002 and of the client (001)
+                    Type.GetType("ALVIRIO.XTQ.ClientTestIP.Win.Program, ALVIRIO.XTQ.ClientTestIP.Win").GetMethod("Thread_Func").Invoke(null, null);
+                    Program.Thread_Func();
+                }
+            }
+            finally
+            {
+                ClientUi.UseSampleRoom();
+            }
+            Assert.Equal(2, shown);
+        }
+
+        [Fact]
         public void LoadFromConfigFallsBackToTheDefaultsOf002()
         {
             string engLocalHost, localHost, version, ssl;

@@ -42,6 +42,21 @@ namespace ALVIRIO.Tests.PelroRex
         }
 
         [Fact]
+        public void AFileThatCannotBeCopiedStaysStagedAndTheProgramIsNotStarted()
+        {
+            string root = UtilManagerTests.NewFolder();
+            string stage = Path.Combine(root, "stage");
+            Directory.CreateDirectory(stage);
+            File.WriteAllText(Path.Combine(stage, "a.dll"), "new");
+
+            string output = Run("app.sh", stage, Path.Combine(root, "missing"));
+
+            Assert.Contains("프로그램 업데이트에 실패하였습니다", output);
+            Assert.DoesNotContain("완료", output);
+            Assert.True(File.Exists(Path.Combine(stage, "a.dll")));
+        }
+
+        [Fact]
         public void PrintsUsageWithFewerThanThreeArguments()
         {
             Assert.StartsWith("사용법:", Run("app.sh", "stage"));
