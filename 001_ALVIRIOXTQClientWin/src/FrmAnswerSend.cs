@@ -115,6 +115,7 @@ namespace ALVIRIO.XTQ.Client.Win
                 Program.WriteLog(noFile);
                 FrmMessageBox frm1 = new FrmMessageBox(noFile);
                 frm1.ShowDialog();
+                frm1.Dispose();
                 return;
             }
 
@@ -169,6 +170,7 @@ namespace ALVIRIO.XTQ.Client.Win
                 // Same file as before: the sub form is shown modally so the candidate confirms or
                 // cancels a resend.
                 rslt = frmMultiSub.ShowDialog();
+                frmMultiSub.Dispose();
 
                 if (rslt == DialogResult.OK)
                 {

@@ -82,6 +82,7 @@ namespace ALVIRIO.XTQ.Client.Win
                 Program.WriteLog("이전 파일 용량과 동일함\r\n" + popMessage);
                 tmTopMessage = new FrmAnsSendMultiSub(topMessage, popMessage, tmpList);
                 dResult = tmTopMessage.ShowDialog();
+                tmTopMessage.Dispose();
             }
 
             // Any result other than OK, Cancel or No is shown as failure.
@@ -240,7 +241,7 @@ namespace ALVIRIO.XTQ.Client.Win
         public static string getEqualsChk(string fileName, out string outAnsFileSize, out string outAnsFileCreate)
         {
             // "2" means the stored name and size equal the current ones, "1" means stored values
-            // differ, and "0" means nothing is stored.
+            // differ, and "0" means the name, size and date are not all stored.
             string result = "";
             // LocalDir is joined to the name directly, so it must end with a path separator.
             FileInfo fi = new FileInfo(Program.examInfo["LocalDir"] + fileName);
@@ -258,7 +259,7 @@ namespace ALVIRIO.XTQ.Client.Win
             string readAnsFileDatebyReg = UtilManager.getRegistryValue(fileName + ".Create");
 
 
-            if (readAnsFileNamebyReg != null && readAnsFileSizebyReg != null || readAnsFileDatebyReg != null)
+            if (readAnsFileNamebyReg != null && readAnsFileSizebyReg != null && readAnsFileDatebyReg != null)
             {
                 if (readAnsFileSizebyReg.Equals(ansFileSize) && readAnsFileNamebyReg.Equals(fileName))
                     result = "2";

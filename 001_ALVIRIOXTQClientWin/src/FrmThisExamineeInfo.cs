@@ -32,11 +32,11 @@ namespace ALVIRIO.XTQ.Client.Win
             InitSpanTab();
 
             // The static flag is read after setup, so the table is filled even when the form
-            // closes at once. Closing inside the constructor happens before the handle exists, so
-            // whether the window still appears depends on how the caller shows it.
+            // closes at once. The form closes on Load, before it appears, so the caller's
+            // ShowDialog returns Cancel without showing it.
             if (MainOFF == false)
             {
-                this.Close();
+                this.Load += delegate { this.Close(); };
             }
         }
 

@@ -53,6 +53,29 @@ namespace ALVIRIO.Tests.Client
         }
 
         [Fact]
+        public void TheSummaryShowsTheCandidateUnlessItIsSwitchedOff()
+        {
+            Program.examInfo["LicenseNumber"] = "I0001";
+            Program.examInfo["spSeat"] = "01";
+            using (FrmThisExamineeInfo frm = new FrmThisExamineeInfo())
+            {
+                ALVIRIO.Win.Control.TMSpanTable2 table = ClientUi.Find<ALVIRIO.Win.Control.TMSpanTable2>(frm, "tmSTSumm");
+                Assert.Equal(new[] { "I0001", "01" }, new[] { table[0, 1], table[3, 1] });
+            }
+
+            FrmThisExamineeInfo.MainOFF = false;
+            try
+            {
+                using (FrmThisExamineeInfo off = new FrmThisExamineeInfo())
+                    Assert.Equal(DialogResult.Cancel, off.ShowDialog());
+            }
+            finally
+            {
+                FrmThisExamineeInfo.MainOFF = true;
+            }
+        }
+
+        [Fact]
         public void WriteLogAppendsLinesToTheExamineesLogFromAnyThread()
         {
             string file = Path.Combine(Path.GetTempPath(), "alvirio-log-" + Guid.NewGuid().ToString("N") + ".txt");

@@ -131,6 +131,15 @@ namespace ALVIRIO.Tests.ClientJobs
             Assert.Equal(new FileInfo(local + name).Length.ToString(), UtilManager.getRegistryValue(name + ".Size"));
             Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d$", UtilManager.getRegistryValue("AnswerFileCreate"));
             Assert.Equal(UtilManager.getRegistryValue("AnswerFileCreate"), UtilManager.getRegistryValue(name + ".Create"));
+
+            // with only the date left in the registry, the file counts as not sent before
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\ALVIRIO", true))
+            {
+                key.DeleteValue(name);
+                key.DeleteValue(name + ".Size");
+            }
+            string size, date;
+            Assert.Equal("0", FrmAnswerSendMulti.getEqualsChk(name, out size, out date));
         }
 
         [Fact]
