@@ -280,10 +280,10 @@ namespace ALVIRIO.Framework.Win.Controls
             //1월 31일에서
             //2월로 month를 옮기는 경우에는 31일 값을 29로 바꿔주어
             //2월 31일 같은 잘못된 입력이 되지 않게끔 한다.
-            if (group.Idx==1){
-                // Re-clamps the day with a zero step so a month change cannot leave a day such as
-                // 31 in a shorter month.
-                ChangeGroupString(GroupIdx.Day, 0);
+            if (group.Idx!=2){
+                // A month or year change steps the day back by what it passes the new month's
+                // last day, so 31 becomes 29 in February 2024 and February 29 becomes 28 in 2023.
+                ChangeGroupString(GroupIdx.Day, Math.Min(0, DateTime.DaysInMonth(this.Year, this.Month) - this.Day));
             }
         }
         private string GetGroupString(GroupIdx groupIdx){

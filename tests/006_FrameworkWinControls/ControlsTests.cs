@@ -113,6 +113,15 @@ namespace ALVIRIO.Tests.FrameworkWinControls
                 Type(dp, "02");
                 Type(dp, "30");
                 Assert.Equal(new DateTime(2024, 2, 1), dp.DateTime);
+                // 2월 29일에서 해를 내리거나 1월 31일에서 달을 올리면 그 달의 말일이 된다.
+                Type(dp, "29");
+                Keys(dp, System.Windows.Forms.Keys.Right, System.Windows.Forms.Keys.Down);
+                Assert.Equal(new DateTime(2023, 2, 28), dp.DateTime);
+                Keys(dp, System.Windows.Forms.Keys.Right);
+                Type(dp, "01");
+                Type(dp, "31");
+                Keys(dp, System.Windows.Forms.Keys.Left, System.Windows.Forms.Keys.Up);
+                Assert.Equal(new DateTime(2023, 2, 28), dp.DateTime);
             }, dp);
         }
 
