@@ -195,6 +195,13 @@ namespace ALVIRIO.Framework.Win.Controls
 			
 			// 변경된 크기(delta height)
 			int delta = height - oCells[row, 0].Size.Height;
+			// A merge starting on this row keeps the row's own height in OldSize, as its first cell
+			// spans more; Split puts that size back, so it takes the new height.
+			foreach(SpannedPos spanned in oSpanneds) {
+				if(spanned.Srow != row) continue;
+				if(spanned.Scol == 0) delta = height - spanned.OldSize.Height;
+				spanned.OldSize = new Size(spanned.OldSize.Width, height);
+			}
 			
 			// row가 병합되어 있을 경우, 첫 번째 그리드 사이즈 변경
 			for(int i=0; i<oSpanneds.Count; i++) {
@@ -205,13 +212,13 @@ namespace ALVIRIO.Framework.Win.Controls
 					oCells[spanned.Srow, spanned.Scol].Size = new Size(
 						oCells[spanned.Srow, spanned.Scol].Size.Width, 
 						oCells[spanned.Srow, spanned.Scol].Size.Height + delta);
-					break;
 				}
 			}
 			
 			// 변경 반영
 			for(int j=0; j<ColCount; j++) {
-				oCells[row, j].Size = new Size(oCells[row, j].Size.Width, height);
+				// A merge's first cell on this row keeps the height it spans below the row.
+				oCells[row, j].Size = new Size(oCells[row, j].Size.Width, oCells[row, j].Size.Height + delta);
 				// Every later row shifts by the delta so the one-pixel gaps stay intact.
 				for(int i=row+1; i<RowCount; i++) {
 					oCells[i, j].Location = new Point(oCells[i, j].Location.X, oCells[i, j].Location.Y + delta);
@@ -229,6 +236,13 @@ namespace ALVIRIO.Framework.Win.Controls
 			
 			// 변경된 크기(delta width)
 			int delta = width - oCells[0, col].Size.Width;
+			// A merge starting in this column keeps the column's own width in OldSize, as its first
+			// cell spans more; Split puts that size back, so it takes the new width.
+			foreach(SpannedPos spanned in oSpanneds) {
+				if(spanned.Scol != col) continue;
+				if(spanned.Srow == 0) delta = width - spanned.OldSize.Width;
+				spanned.OldSize = new Size(width, spanned.OldSize.Height);
+			}
 
 			// col이 병합되어 있을 경우, 첫 번째 그리드 사이즈 변경
 			for(int i=0; i<oSpanneds.Count; i++) {
@@ -239,13 +253,13 @@ namespace ALVIRIO.Framework.Win.Controls
 					oCells[spanned.Srow, spanned.Scol].Size = new Size(
 						oCells[spanned.Srow, spanned.Scol].Size.Width + delta, 
 						oCells[spanned.Srow, spanned.Scol].Size.Height);
-					break;
 				}
 			}
 
 			// 변경 반영
 			for(int i=0; i<RowCount; i++) {
-				oCells[i, col].Size = new Size(width, oCells[i, col].Size.Height);
+				// A merge's first cell in this column keeps the width it spans to the right.
+				oCells[i, col].Size = new Size(oCells[i, col].Size.Width + delta, oCells[i, col].Size.Height);
 				for(int j=col+1; j<ColCount; j++) {
 					oCells[i, j].Location = new Point(oCells[i, j].Location.X + delta, oCells[i, j].Location.Y);
 				}

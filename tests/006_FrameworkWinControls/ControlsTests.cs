@@ -229,6 +229,29 @@ namespace ALVIRIO.Tests.FrameworkWinControls
         }
 
         [Fact]
+        public void TablePanelResizesRowsAndColumnsUnderMerges()
+        {
+            TablePanel tbl = new TablePanel(3, 3, new Size(80, 22));
+            Run(f =>
+            {
+                // 두 세로 병합이 0, 1행에 걸친다: 각 행을 30으로 늘리면 병합 칸은 30+1+30이 된다.
+                tbl.Combine(0, 0, 1, 0);
+                tbl.Combine(0, 2, 1, 2);
+                tbl.ChangeRowSize(0, 30);
+                tbl.ChangeRowSize(1, 30);
+                Assert.Equal(new[] { 61, 61, 86, 63 }, new[] { tbl.Cells[0, 0].Height, tbl.Cells[0, 2].Height, tbl.Height, tbl.Cells[2, 0].Top });
+                tbl.Split(0, 0);
+                Assert.Equal(new Size(80, 30), tbl.Cells[0, 0].Size);
+                // 두 가로 병합이 0, 1열에 걸친다.
+                tbl.Combine(0, 0, 0, 1);
+                tbl.Combine(2, 0, 2, 1);
+                tbl.ChangeColSize(0, 90);
+                tbl.ChangeColSize(1, 90);
+                Assert.Equal(new[] { 181, 181, 264 }, new[] { tbl.Cells[0, 0].Width, tbl.Cells[2, 0].Width, tbl.Width });
+            }, tbl);
+        }
+
+        [Fact]
         public void GanttChartPlacesBarsOnTheHourStripUnderItsRuler()
         {
             Fonts ruler = new Fonts();
