@@ -149,8 +149,12 @@ namespace ALVIRIO.Framework.Win.Controls
         private void TelNumBox_Load(object sender, EventArgs e)
         {
             // Setting the index raises SelectedIndexChanged, so the box starts with the first
-            // item's code "02", which UpdateTelNum turns into "02-".
+            // item's code "02", which UpdateTelNum turns into "02-"; a number set before the
+            // control loaded is put back.
+            string value = TeleNum;
             cbxDomain.SelectedIndex = 0;
+            if (value != "")
+                Value = value;
 
             m_ToolTip.SetToolTip(this.txtTelNum, "");
             // Shows the tooltip even while the parent form is inactive.
@@ -283,8 +287,8 @@ namespace ALVIRIO.Framework.Win.Controls
         }
 
         /// <summary>
-        /// Drops a trailing character that is neither a digit nor '-', and collapses a doubled
-        /// trailing hyphen, before reformatting.
+        /// Drops every character that is neither a digit nor '-', wherever it was typed or pasted,
+        /// and collapses a doubled trailing hyphen, before reformatting.
         /// </summary>
         private void txtTelNum_TextChanged(object sender, EventArgs e)
         {
@@ -293,12 +297,13 @@ namespace ALVIRIO.Framework.Win.Controls
             if (teleNumber.Length > 0)
             {
                 char last = teleNumber.Substring(teleNumber.Length - 1, 1)[0];
+                string kept = new string(Array.FindAll(teleNumber.ToCharArray(), c => Char.IsDigit(c) || c == '-'));
 
-                if (!Char.IsNumber(last))
+                if (kept != teleNumber)
+                    TeleNum = kept;
+                else if (last == '-')
                 {
-                    if (last != '-')
-                        TeleNum = teleNumber.Substring(0, (teleNumber.Length - 1));
-                    else if (teleNumber.Length > 1 && (teleNumber.Substring(teleNumber.Length - 2, 2) == "--"))
+                    if (teleNumber.Length > 1 && (teleNumber.Substring(teleNumber.Length - 2, 2) == "--"))
                         TeleNum = teleNumber.Substring(0, (teleNumber.Length - 1));
                 }
             }
@@ -347,11 +352,13 @@ namespace ALVIRIO.Framework.Win.Controls
             if (e.KeyData == Keys.Delete)
             {
                 int nBegin = txtTelNum.SelectionStart;
-                // Hyphens are stripped here. UpdateTelNum, run from TextChanged, re-adds them
-                // where its rules match.
+                // Hyphens are stripped here, so the digit after the caret is counted without the
+                // hyphens before it. UpdateTelNum, run from TextChanged, re-adds them where its
+                // rules match.
                 string teleNum = TeleNum.Replace("-", "");
-                if (nBegin > 0 && teleNum.Length > nBegin)
-                    teleNum = teleNum.Remove(nBegin - 1, 1);
+                int nDigit = TeleNum.Substring(0, nBegin).Replace("-", "").Length;
+                if (teleNum.Length > nDigit)
+                    teleNum = teleNum.Remove(nDigit, 1);
                 TeleNum = teleNum;
                 e.SuppressKeyPress = true;
 

@@ -142,18 +142,22 @@ namespace ALVIRIO.Tests.FrameworkWinControls
         [Fact]
         public void TelNumBoxInsertsAreaCodeAndHyphensWhileTyping()
         {
-            TelNumBox tel = new TelNumBox();
+            TelNumBox tel = new TelNumBox(), preset = new TelNumBox();
+            preset.Value = "031-123-4567";
             Run(f =>
             {
                 TextBox box = Field<TextBox>(tel, "txtTelNum");
                 Assert.Equal("02-", tel.Value);
+                Assert.Equal("031-123-4567", preset.Value);
                 Func<string, string> typing = s => { box.Text = ""; foreach (char c in s) box.Text += c; return tel.Value; };
                 Assert.Equal("031-123-4567", typing("0311234567"));
                 Assert.Equal("031-1234-5678", typing("03112345678"));
                 Assert.Equal("12345678", tel.OnlyTelNum);
                 Assert.Equal("02-1234-5678", typing("0212345678"));
                 Assert.Equal("", typing("7"));
-            }, tel);
+                box.Text = "031-12ab3";
+                Assert.Equal("031-123", tel.Value);
+            }, tel, preset);
         }
 
         [Fact]
@@ -168,6 +172,10 @@ namespace ALVIRIO.Tests.FrameworkWinControls
                 Assert.Equal("0", tel.Value);
                 Assert.False(press("031-123", System.Windows.Forms.Keys.Back).SuppressKeyPress);
                 Assert.True(press("031-1234-5678", System.Windows.Forms.Keys.Delete).SuppressKeyPress);
+                // Delete takes the digit after the caret: the 5 here.
+                box.Select(9, 0);
+                Call(box, "OnKeyDown", new KeyEventArgs(System.Windows.Forms.Keys.Delete));
+                Assert.Equal("031-123-4678", tel.Value);
             }, tel);
         }
 
