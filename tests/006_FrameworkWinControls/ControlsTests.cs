@@ -270,9 +270,13 @@ namespace ALVIRIO.Tests.FrameworkWinControls
                 DateTime d = new DateTime(2026, 1, 5);
                 chart.Add(d.AddHours(9.5), d.AddHours(12));
                 chart.Add(d.AddHours(14), d.AddHours(17.5));
-                // 496/15 = 33 px an hour from 08:00; each new bar is brought to the front.
-                Assert.Equal(new Rectangle(49, 3, 82, 21), chart.Controls[1].Bounds);
-                Assert.Equal(new Rectangle(198, 3, 115, 21), chart.Controls[0].Bounds);
+                // 496/15 = 33.07 px an hour from 08:00; each new bar is brought to the front.
+                Assert.Equal(new Rectangle(50, 3, 83, 21), chart.Controls[1].Bounds);
+                Assert.Equal(new Rectangle(198, 3, 116, 21), chart.Controls[0].Bounds);
+                // Narrowed and widened back, the bars return to their places.
+                chart.Width = 100;
+                chart.Width = 496;
+                Assert.Equal(new Rectangle(50, 3, 83, 21), chart.Controls[1].Bounds);
                 f.Activate();
                 ruler.Invalidate();
                 chart.Invalidate(true);
@@ -297,8 +301,10 @@ namespace ALVIRIO.Tests.FrameworkWinControls
                     Assert.Equal(Color.FromArgb(125, 161, 213), shot.GetPixel(90, 21 + 12));
                     Assert.Equal(Color.FromArgb(235, 235, 235), shot.GetPixel(20, 21 + 12));
                 }
+                Control bar = chart.Controls[0];
                 chart.Clear();
                 Assert.Empty(chart.Controls);
+                Assert.True(bar.IsDisposed);
             }, ruler, chart);
         }
 

@@ -79,6 +79,8 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 			g.DrawLine(p,(float)1,(float)height -1,(float)width,(float)height -1);
 			g.DrawLine(p,(float)1,(float)1,(float)1,(float)height);
 			g.DrawLine(p,(float)width -1,(float)1,(float)width -1 ,(float)height);
+			p.Dispose();
+			g.Dispose();
 		}
 
 		private void Chart_sizechange(object sender, System.EventArgs e)
@@ -103,16 +105,20 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 				try
 				{
 					Button ctr          = (Button)o;
-					width				= ctr.Size.Width;
-					xPos                = ctr.Location.X;
+					// A bar from Add keeps its unrounded place and width in Tag, so repeated
+					// resizes scale from those and not from the last rounded bounds.
+					RectangleF bar      = ctr.Tag is RectangleF ? (RectangleF)ctr.Tag : new RectangleF(ctr.Location, ctr.Size);
+					width				= bar.Width;
+					xPos                = bar.X;
 					chartWidth			= this.Size.Width;
 					chartXPos			= this.Location.X;
 					// Growing from 496 to 992 doubles the ratio, so a bar at x=33 and 66 wide
 					// moves to x=66 and becomes 132 wide.
 					changeWidth			= (float)(width * (float)(chartWidth / nXposSize));
 					changeXPos          = (float)(xPos  * (float)(chartWidth / nXposSize));
-					ctr.Size			= new Size((int)changeWidth,ctr.Size.Height);
-					ctr.Location		= new Point((int)changeXPos,ctr.Location.Y);
+					ctr.Size			= new Size(Convert.ToInt32(changeWidth),ctr.Size.Height);
+					ctr.Location		= new Point(Convert.ToInt32(changeXPos),ctr.Location.Y);
+					ctr.Tag             = new RectangleF(changeXPos, bar.Y, changeWidth, bar.Height);
 				}
 				catch( Exception Ex)
 				{
@@ -140,6 +146,7 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 			button1.Location	= new System.Drawing.Point(CalLoc(startDT),3);
 			button1.FlatStyle	= System.Windows.Forms.FlatStyle.Flat;
 			button1.BackColor	= System.Drawing.Color.FromArgb((System.Byte)125, (System.Byte)161, (System.Byte)213);
+			button1.Tag			= new RectangleF(button1.Location, button1.Size);
 			this.Controls.Add(button1);
 			button1.BringToFront();
 		}
@@ -147,9 +154,8 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 
 		private int CalHourPos(int hourTime)
 		{
-			// The integer division truncates first: a width of 496 gives 33, not 33.07, so bars
-			// drift slightly left of the drawn grid lines.
-			float unitSize		= this.Size.Width / 15;
+			// A width of 496 gives 33.07 pixels an hour, the spacing of the drawn grid lines.
+			float unitSize		= this.Size.Width / 15f;
 			float calHourPos    = (float)hourTime * unitSize;
 
 			return Convert.ToInt32(calHourPos);
@@ -158,8 +164,9 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 		// calhour
 		private int CalHourLoc(int hourTime)
 		{
-			float unitSize		= this.Size.Width / 15;
-			// For example, 09:30 is (9-8)*33 + 17 = 50 pixels from the left at width 496.
+			float unitSize		= this.Size.Width / 15f;
+			// For example, 09:30 is (9-8)*33.07 + 16.53, rounded 33 + 17 = 50 pixels from the left
+			// at width 496.
 			float calHourLoc    = (float)(hourTime - 8) * unitSize;
 
 			return Convert.ToInt32(calHourLoc);
@@ -168,7 +175,7 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 		// calminus
 		private int CalMinPos(int minTime)
 		{
-			float unitSize		= this.Size.Width / 15;
+			float unitSize		= this.Size.Width / 15f;
 			float minTimef      = minTime;
 			float reminMinute   = minTimef/60f;
 			float calHourPos    = (float)unitSize * reminMinute;
@@ -192,6 +199,9 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 
 		public void Clear()
 		{
+			// The bars are disposed as well as removed.
+			for(int i = Controls.Count - 1; i >= 0; i --)
+				Controls[i].Dispose();
 			Controls.Clear();
 		}
 	}
