@@ -28,6 +28,7 @@ namespace ALVIRIO.Framework.Win.Controls
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.Container components = null;
+		private Font dayFont = new Font("Gulim", 8f, FontStyle.Regular, GraphicsUnit.Point,((byte)(129)));
 		public CalendarData calendarData = new CalendarData();
 		private string[] dateOfWeek = new string[] { "일" , "월", "화", "수", "목", "금", "토" };
 		public System.Windows.Forms.Label[] weekLabel = new System.Windows.Forms.Label[7];
@@ -57,6 +58,7 @@ namespace ALVIRIO.Framework.Win.Controls
 			{
 				if (components != null)
 					components.Dispose();
+				dayFont.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -178,7 +180,7 @@ namespace ALVIRIO.Framework.Win.Controls
 			for( int i = 0; i < 7; i ++)
 			{
 				weekLabel[i] = new System.Windows.Forms.Label();
-				weekLabel[i].Font = new Font("Gulim", 8f, FontStyle.Regular, GraphicsUnit.Point,((byte)(129)));
+				weekLabel[i].Font = dayFont;
 				weekLabel[i].TextAlign = System.Drawing.ContentAlignment.BottomRight;
 			}
 
@@ -186,7 +188,7 @@ namespace ALVIRIO.Framework.Win.Controls
 			{
 				dateLabel[i] = new System.Windows.Forms.Label();
 				dateLabel[i].Name = "dateLabel[" + i + "]";
-				dateLabel[i].Font = new Font("Gulim", 8f, FontStyle.Regular, GraphicsUnit.Point,((byte)(129)));
+				dateLabel[i].Font = dayFont;
 				dateLabel[i].TextAlign = System.Drawing.ContentAlignment.BottomRight;
 				dateLabel[i].Click += new System.EventHandler(dateLabel_Click);
 			}

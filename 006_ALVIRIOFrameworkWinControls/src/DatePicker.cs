@@ -104,6 +104,7 @@ namespace ALVIRIO.Framework.Win.Controls
             // Entering selects the four year digits and makes Year the current group.
             this.SelectionLength = 4;
             currentGroup = handlingGroups[(int)GroupIdx.Year];
+            currentGroup.NumberOfTyping = 0;
         }
         private void DatePicker_Leave(object sender, EventArgs e){
             SelectHandlingGroup(currentGroup.Idx,true);

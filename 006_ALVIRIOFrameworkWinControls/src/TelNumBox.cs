@@ -75,6 +75,7 @@ namespace ALVIRIO.Framework.Win.Controls
                 {
                     components.Dispose();
                 }
+                m_ToolTip.Dispose();
             }
             base.Dispose(disposing);
         }

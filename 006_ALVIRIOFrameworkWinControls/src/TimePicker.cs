@@ -121,6 +121,7 @@ namespace ALVIRIO.Framework.Win.Controls {
             this.SelectionStart = 0;
             this.SelectionLength = 2;
             currentGroup = handlingGroups[(int)GroupIdx.Hour];
+            currentGroup.NumberOfTyping = 0;
         }
 
         private void TimePicker_Leave(object sender, EventArgs e) {
