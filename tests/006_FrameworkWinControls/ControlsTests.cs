@@ -113,6 +113,15 @@ namespace ALVIRIO.Tests.FrameworkWinControls
                 Type(dp, "02");
                 Type(dp, "30");
                 Assert.Equal(new DateTime(2024, 2, 1), dp.DateTime);
+                // 2월 29일에서 해를 내리거나 1월 31일에서 달을 올리면 그 달의 말일이 된다.
+                Type(dp, "29");
+                Keys(dp, System.Windows.Forms.Keys.Right, System.Windows.Forms.Keys.Down);
+                Assert.Equal(new DateTime(2023, 2, 28), dp.DateTime);
+                Keys(dp, System.Windows.Forms.Keys.Right);
+                Type(dp, "01");
+                Type(dp, "31");
+                Keys(dp, System.Windows.Forms.Keys.Left, System.Windows.Forms.Keys.Up);
+                Assert.Equal(new DateTime(2023, 2, 28), dp.DateTime);
             }, dp);
         }
 
@@ -133,18 +142,22 @@ namespace ALVIRIO.Tests.FrameworkWinControls
         [Fact]
         public void TelNumBoxInsertsAreaCodeAndHyphensWhileTyping()
         {
-            TelNumBox tel = new TelNumBox();
+            TelNumBox tel = new TelNumBox(), preset = new TelNumBox();
+            preset.Value = "031-123-4567";
             Run(f =>
             {
                 TextBox box = Field<TextBox>(tel, "txtTelNum");
                 Assert.Equal("02-", tel.Value);
+                Assert.Equal("031-123-4567", preset.Value);
                 Func<string, string> typing = s => { box.Text = ""; foreach (char c in s) box.Text += c; return tel.Value; };
                 Assert.Equal("031-123-4567", typing("0311234567"));
                 Assert.Equal("031-1234-5678", typing("03112345678"));
                 Assert.Equal("12345678", tel.OnlyTelNum);
                 Assert.Equal("02-1234-5678", typing("0212345678"));
                 Assert.Equal("", typing("7"));
-            }, tel);
+                box.Text = "031-12ab3";
+                Assert.Equal("031-123", tel.Value);
+            }, tel, preset);
         }
 
         [Fact]
@@ -159,6 +172,10 @@ namespace ALVIRIO.Tests.FrameworkWinControls
                 Assert.Equal("0", tel.Value);
                 Assert.False(press("031-123", System.Windows.Forms.Keys.Back).SuppressKeyPress);
                 Assert.True(press("031-1234-5678", System.Windows.Forms.Keys.Delete).SuppressKeyPress);
+                // Delete takes the digit after the caret: the 5 here.
+                box.Select(9, 0);
+                Call(box, "OnKeyDown", new KeyEventArgs(System.Windows.Forms.Keys.Delete));
+                Assert.Equal("031-123-4678", tel.Value);
             }, tel);
         }
 
@@ -220,6 +237,29 @@ namespace ALVIRIO.Tests.FrameworkWinControls
         }
 
         [Fact]
+        public void TablePanelResizesRowsAndColumnsUnderMerges()
+        {
+            TablePanel tbl = new TablePanel(3, 3, new Size(80, 22));
+            Run(f =>
+            {
+                // 두 세로 병합이 0, 1행에 걸친다: 각 행을 30으로 늘리면 병합 칸은 30+1+30이 된다.
+                tbl.Combine(0, 0, 1, 0);
+                tbl.Combine(0, 2, 1, 2);
+                tbl.ChangeRowSize(0, 30);
+                tbl.ChangeRowSize(1, 30);
+                Assert.Equal(new[] { 61, 61, 86, 63 }, new[] { tbl.Cells[0, 0].Height, tbl.Cells[0, 2].Height, tbl.Height, tbl.Cells[2, 0].Top });
+                tbl.Split(0, 0);
+                Assert.Equal(new Size(80, 30), tbl.Cells[0, 0].Size);
+                // 두 가로 병합이 0, 1열에 걸친다.
+                tbl.Combine(0, 0, 0, 1);
+                tbl.Combine(2, 0, 2, 1);
+                tbl.ChangeColSize(0, 90);
+                tbl.ChangeColSize(1, 90);
+                Assert.Equal(new[] { 181, 181, 264 }, new[] { tbl.Cells[0, 0].Width, tbl.Cells[2, 0].Width, tbl.Width });
+            }, tbl);
+        }
+
+        [Fact]
         public void GanttChartPlacesBarsOnTheHourStripUnderItsRuler()
         {
             Fonts ruler = new Fonts();
@@ -230,9 +270,13 @@ namespace ALVIRIO.Tests.FrameworkWinControls
                 DateTime d = new DateTime(2026, 1, 5);
                 chart.Add(d.AddHours(9.5), d.AddHours(12));
                 chart.Add(d.AddHours(14), d.AddHours(17.5));
-                // 496/15 = 33 px an hour from 08:00; each new bar is brought to the front.
-                Assert.Equal(new Rectangle(49, 3, 82, 21), chart.Controls[1].Bounds);
-                Assert.Equal(new Rectangle(198, 3, 115, 21), chart.Controls[0].Bounds);
+                // 496/15 = 33.07 px an hour from 08:00; each new bar is brought to the front.
+                Assert.Equal(new Rectangle(50, 3, 83, 21), chart.Controls[1].Bounds);
+                Assert.Equal(new Rectangle(198, 3, 116, 21), chart.Controls[0].Bounds);
+                // Narrowed and widened back, the bars return to their places.
+                chart.Width = 100;
+                chart.Width = 496;
+                Assert.Equal(new Rectangle(50, 3, 83, 21), chart.Controls[1].Bounds);
                 f.Activate();
                 ruler.Invalidate();
                 chart.Invalidate(true);
@@ -257,8 +301,10 @@ namespace ALVIRIO.Tests.FrameworkWinControls
                     Assert.Equal(Color.FromArgb(125, 161, 213), shot.GetPixel(90, 21 + 12));
                     Assert.Equal(Color.FromArgb(235, 235, 235), shot.GetPixel(20, 21 + 12));
                 }
+                Control bar = chart.Controls[0];
                 chart.Clear();
                 Assert.Empty(chart.Controls);
+                Assert.True(bar.IsDisposed);
             }, ruler, chart);
         }
 
