@@ -47,8 +47,8 @@ namespace ALVIRIO.Framework.Win.Util
 		}
 
 		/// <summary>
-		/// Removes every child except val, but only when val is already a direct or nested child;
-		/// otherwise nothing changes.
+		/// Removes every child except val and the container holding it, but only when val is
+		/// already a direct or nested child; otherwise nothing changes.
 		/// </summary>
 		public static void RemoveOtherControl(Control parent, Control val)
 		{
@@ -61,7 +61,7 @@ namespace ALVIRIO.Framework.Win.Util
 				for(int i = parent.Controls.Count - 1; i >= 0; i--)
 				{
 					Control ctrl = parent.Controls[i];
-					if(ctrl != val) 
+					if(ctrl != val && !ctrl.Contains(val)) 
 						parent.Controls.Remove(ctrl);
 				}
 			}
@@ -157,8 +157,9 @@ namespace ALVIRIO.Framework.Win.Util
 			DataRow row = null;
 			if(!colMode)
 			{
-				// 컬럼을 모두 추가한다.
-				AddListViewColumn(lv, ds, colCount);
+				// 지정된 컬럼만 지정된 순서로 추가한다.
+				for(int j = 0; j < ar.Count; j++)
+					lv.Columns.Add(ds.Tables[0].Columns[ar[j].ToString()].ToString());
 			}
 			// Item 리스트를 초기화한다.
 			lv.Items.Clear();
@@ -291,7 +292,8 @@ namespace ALVIRIO.Framework.Win.Util
 					{
 						TabControl ctrlTab = (TabControl)ctrl;
 						// Only the selected tab page is cleared; other pages keep their values.
-						ClearAllInputControl(ctrlTab.SelectedTab);		
+						if(ctrlTab.SelectedTab != null)
+							ClearAllInputControl(ctrlTab.SelectedTab);		
 					}
 					else
 					{

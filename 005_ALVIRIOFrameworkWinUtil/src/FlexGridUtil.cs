@@ -728,9 +728,9 @@ namespace ALVIRIO.Framework.Win.Util
         public static void MergeData(C1FlexGrid grd, AllowMergingEnum mergeEnum, int[] mergeCols)
         {
             grd.AllowMerging = mergeEnum;
-            for (int col = grd.Cols.Fixed; col < mergeCols.Length + 1; col++)
+            for (int col = 0; col < mergeCols.Length; col++)
             {
-                grd.Cols[mergeCols[col - 1]].AllowMerging = true;
+                grd.Cols[mergeCols[col]].AllowMerging = true;
             }
         }
 
@@ -1055,7 +1055,7 @@ namespace ALVIRIO.Framework.Win.Util
                         colLen++;
                         // A null cell is written as a non-breaking space so the HTML cell still
                         // renders.
-                        strMsg = "&nbsp;";
+                        strMsg = "\u00A0";
 
                         // Hidden columns are skipped unless showNonVisibleColumn is true. Columns
                         // named in hideColumns are always skipped.
@@ -1169,7 +1169,7 @@ namespace ALVIRIO.Framework.Win.Util
                     for (int i = 0; i < dataTable.Columns.Count; i++)
                     {
                         colLen++;
-                        strMsg = "&nbsp;";
+                        strMsg = "\u00A0";
 
                         // DBNull is not null, so an empty database value is written through
                         // ToString as an empty string, not as a non-breaking space.

@@ -64,9 +64,9 @@ namespace ALVIRIO.Framework.Win.Util
 					{
 						notefile.Append("<TD  x:str>");	
 					}
-					// Cell text is inserted without HTML encoding, so '<' or '&' in data become
-					// markup; a null cell throws.
-					notefile.Append(objContents.ToString());
+					// '&', '<' and '>' in cell text are written as entities, so data stays text; a null
+					// cell throws.
+					notefile.Append(objContents.ToString().Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;"));
 					notefile.Append("</TD>");
 					colCnt++;
 				}

@@ -106,8 +106,8 @@ namespace ALVIRIO.Framework.Win.Util
 
 
 				// One file per day: the date text follows the current culture's short date format,
-				// so a format containing '/' would not yield a valid file name.
-				string strFilePath = strFolderPath + @"\" + System.DateTime.Now.ToShortDateString() + "TimeLog.txt";
+				// with '/' turned into '-' so that it stays a file name.
+				string strFilePath = strFolderPath + @"\" + System.DateTime.Now.ToShortDateString().Replace('/', '-') + "TimeLog.txt";
 
 
 

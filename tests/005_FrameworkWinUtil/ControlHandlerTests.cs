@@ -42,6 +42,11 @@ namespace ALVIRIO.Tests.FrameworkWinUtil
                 ControlHandler.AddListViewItem(lv, ds, false);
                 Assert.Equal("name", lv.Columns[1].Text);
                 Assert.Equal("부산", lv.Items[1].SubItems[1].Text);
+                // With a column list the headers are the listed columns, in the list's order.
+                lv.Columns.Clear();
+                ControlHandler.AddListViewItem(lv, ds, false, new System.Collections.ArrayList { "name", "code" });
+                Assert.Equal(new[] { "name", "code" }, lv.Columns.Cast<ColumnHeader>().Select(c => c.Text));
+                Assert.Equal("02", lv.Items[1].SubItems[1].Text);
                 ControlHandler.AddArrayToComboBox(cb, new string[] { "x", "y" });
                 Assert.Equal(new object[] { "", "x", "y" }, cb.Items.Cast<object>());
             }

@@ -142,6 +142,7 @@ namespace ALVIRIO.Tests.FrameworkWinUtil
             {
                 for (int c = 0; c < 4; c++)
                     for (int r = 0; r < 3; r++) g[r, c] = "r" + r + "c" + c;
+                g[1, 3] = "A&B <b>";
                 FlexGridUtil.HiddenCol(g, new int[] { 2 });
                 Assert.False(g.Cols[2].Visible);
                 Assert.True(g.Cols[3].Visible);
@@ -153,6 +154,7 @@ namespace ALVIRIO.Tests.FrameworkWinUtil
                 Assert.Contains("<TR bgcolor='#CCCCCC' >", html);
                 Assert.Contains("<TD  x:str>r2c3</TD>", html);
                 Assert.DoesNotContain("r1c2", html);
+                Assert.Contains("<TD  x:str>A&amp;B &lt;b&gt;</TD>", html);
             }
         }
 
@@ -168,6 +170,18 @@ namespace ALVIRIO.Tests.FrameworkWinUtil
                 Assert.Equal(ColorTranslator.FromHtml("#ABE69A"), g.GetCellStyleDisplay(4, 1).BackColor);
                 Assert.True(g.GetCellStyleDisplay(4, 1).Font.Bold);
                 Assert.Equal(g.Styles.Normal.BackColor, g.GetCellStyleDisplay(1, 1).BackColor);
+            }
+        }
+
+        [Fact]
+        public void MergeDataMarksEveryListedColumnWithoutFixedColumns()
+        {
+            using (UserGrid g = Grid(3, 3))
+            {
+                g.Cols.Fixed = 0;
+                FlexGridUtil.MergeData(g, AllowMergingEnum.Free, new int[] { 0, 2 });
+                Assert.True(g.Cols[0].AllowMerging && g.Cols[2].AllowMerging);
+                Assert.False(g.Cols[1].AllowMerging);
             }
         }
 
