@@ -146,7 +146,8 @@ namespace ALVIRIO.Win.Util
 
             g = Graphics.FromImage(resized);
             // Alpha is zero, so the uncovered margins stay transparent rather than black.
-            g.FillRectangle(new SolidBrush(Color.FromArgb(0, 0, 0, 0)), 0, 0, resized.Width, resized.Height);
+            using (Brush clear = new SolidBrush(Color.FromArgb(0, 0, 0, 0)))
+                g.FillRectangle(clear, 0, 0, resized.Width, resized.Height);
             g.DrawImage(imgTmp, new Rectangle(startX, startY, imgWpt, imgHpt),
                         new Rectangle(0, 0, imgTmp.Width, imgTmp.Height), GraphicsUnit.Pixel);
             g.Flush();
@@ -198,7 +199,7 @@ namespace ALVIRIO.Win.Util
             int startIndex = 0;
 
             // Only a leading sign is kept. A lone "+" or "-" returns just that sign.
-            if (s[0].Equals('+') || s[0].Equals('-'))
+            if (s.Length > 0 && (s[0].Equals('+') || s[0].Equals('-')))
             {
                 builder.Append(s[0]);
                 startIndex = 1;
@@ -401,7 +402,8 @@ namespace ALVIRIO.Win.Util
                 {
                     Control con = (Control) e.Current;
 
-                    if (con == val)
+                    // The container holding val stays too, so val is not removed with it.
+                    if (con == val || con.Contains(val))
                     {
                         continue;
                     }
@@ -549,7 +551,8 @@ namespace ALVIRIO.Win.Util
 
             if (!colMode)
             {
-                AddListViewColumn(lv, ds, colCount);
+                for (int j = 0; j < ar.Count; j++)
+                    lv.Columns.Add(ds.Tables[0].Columns[ar[j].ToString()].ToString());
             }
             lv.Items.Clear();
 

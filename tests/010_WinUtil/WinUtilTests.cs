@@ -136,6 +136,7 @@ namespace ALVIRIO.Tests.WinUtilParts
             {
                 WinUtil.AddListViewItem(lv, ds, false, new ArrayList { "name" });
                 Assert.Equal("부산", lv.Items[1].Text);
+                Assert.Equal(new[] { "name" }, lv.Columns.Cast<ColumnHeader>().Select(c => c.Text));
 
                 grid[0, 1] = "header";
                 WinUtil.AddC1GridItem(grid, ds, true, true);
