@@ -166,8 +166,8 @@ namespace ALVIRIO.Win.Forms
 				_lblTooltip.ForeColor = SystemColors.InfoText;
 				_lblTooltip.TextAlign = ContentAlignment.MiddleLeft;
 				_lblTooltip.Click += new EventHandler(_lblTooltip_Click);
-				// One label is created and added to the first grid that needs it and stays a child
-				// of that grid, so the click handler selects on that grid.
+				// One label is created and moved into whichever grid shows it below, so the click
+				// handler selects on that grid.
 				grid.Controls.Add(_lblTooltip);
 			}
 
@@ -182,6 +182,7 @@ namespace ALVIRIO.Win.Forms
 					// edge; it is drawn one pixel higher to sit over the cell border.
 					rc.Width = (int)width;
 					rc.Offset(0, -1);
+					if (_lblTooltip.Parent != grid) grid.Controls.Add(_lblTooltip);
 					_lblTooltip.Text = tooltipStr;
 					_lblTooltip.Bounds = rc;
 					_lblTooltip.Font = cs.Font;

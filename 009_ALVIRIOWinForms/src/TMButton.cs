@@ -539,7 +539,8 @@ namespace ALVIRIO.Win.Forms
 			// Draws at once through CreateGraphics instead of invalidating, so a property setter
 			// shows its change before it returns. Nothing is drawn once the control is disposed.
 			if (!this.IsDisposed)
-				OnPaint(new PaintEventArgs(this.CreateGraphics(), rect));
+				using (Graphics g = this.CreateGraphics())
+					OnPaint(new PaintEventArgs(g, rect));
 		}
 
 		/// <summary>
@@ -905,6 +906,7 @@ namespace ALVIRIO.Win.Forms
 			//Fill with baseColor, constant color
 			Brush bb = new SolidBrush(this.BackColor);
 			g.FillRectangle(bb, rect);
+			bb.Dispose(); bb = null;
 			
 			// In Normal state, or when disabled, the gradient is built from LightGray, so
 			// BackgroundBaseColor shows only on hover and press.
@@ -1227,6 +1229,7 @@ namespace ALVIRIO.Win.Forms
 				g.DrawLine(pen2, new Point(ImgRect.Right + 2, ImgRect.Top + 2), new Point(ImgRect.Right + 2, ImgRect.Bottom + 1));
 				g.DrawLine(pen1, new Point(ImgRect.Left + 1, ImgRect.Bottom + 1), new Point(ImgRect.Right, ImgRect.Bottom + 1));
 				g.DrawLine(pen2, new Point(ImgRect.Left + 1, ImgRect.Bottom + 2), new Point(ImgRect.Right + 1, ImgRect.Bottom + 2));
+				pen1.Dispose(); pen2.Dispose();
 			}
 
 			if (ImageBorderEnabled)
@@ -1590,6 +1593,7 @@ namespace ALVIRIO.Win.Forms
 				return;
 			Graphics g = this.CreateGraphics();
 			SizeF sizeText = g.MeasureString(this.Text, this.Font);
+			g.Dispose();
 			int nWidth = (int)Math.Round(sizeText.Width);
 			this.Size = new Size(nWidth + _autoResizeXOff * 2, this.Size.Height);
 		}

@@ -59,6 +59,9 @@ namespace ALVIRIO.Tests.WinForms
                     styles[(int)st] = Shot(btn);
                 }
                 for (int i = 1; i < 5; i++) Assert.False(Same(styles[i - 1], styles[i]));
+                // TestTab2, the last style, draws its caption in ForeColor in the normal state.
+                btn.ForeColor = Color.Red;
+                Assert.False(Same(styles[4], Shot(btn)));
 
                 btn.ButtonStyle = TMButtonStyle.Common;
                 Bitmap normal = Shot(btn);
@@ -79,10 +82,12 @@ namespace ALVIRIO.Tests.WinForms
         public void GridTooltipShowsOnlyTextThatDoesNotFit()
         {
             C1FlexGrid grid = new C1FlexGrid { Size = new Size(300, 150) };
-            grid.Cols.Count = 3; grid.Rows.Count = 3;
+            C1FlexGrid grid2 = new C1FlexGrid { Size = new Size(180, 100), Location = new Point(305, 0) };
+            grid.Cols.Count = grid2.Cols.Count = 3; grid.Rows.Count = grid2.Rows.Count = 3;
             grid[1, 1] = "a_file_name_much_too_long_for_the_cell.txt";
             grid[2, 1] = "ok";
-            new C1GridTooltip(grid, true);
+            grid2[1, 2] = "another_name_much_too_long_for_the_cell.txt";
+            new C1GridTooltip(grid, true).SetTooltip(grid2, true);
             Run(f =>
             {
                 Rectangle rc = grid.GetCellRect(1, 1, false);
@@ -94,7 +99,13 @@ namespace ALVIRIO.Tests.WinForms
                 rc = grid.GetCellRect(2, 1, false);
                 Call(grid, "OnMouseMove", Mouse(MouseButtons.None, rc.X + 5, rc.Y + 5));
                 Assert.False(tip.Visible);
-            }, grid);
+                // The same label shows over a clipped cell of the second grid, inside that grid.
+                rc = grid2.GetCellRect(1, 2, false);
+                Call(grid2, "OnMouseMove", Mouse(MouseButtons.None, rc.X + 5, rc.Y + 5));
+                Assert.Same(grid2, tip.Parent);
+                Assert.True(tip.Visible);
+                Assert.Equal(rc.X, tip.Left);
+            }, grid, grid2);
         }
     }
 }
