@@ -179,9 +179,15 @@ namespace ALVIRIO.Win.Control
 			// An out-of-range row is ignored without error.
 			if(row < 0 || row > this.nRowCount - 1) return;
 
-			// The delta is read from column 0 before any cell of the row is resized. Later rows
-			// are shifted by this amount.
-			Size delta = new Size(0, height - oCells[row, 0].Size.Height);
+			// The delta is read from column 0 before any cell of the row is resized, or from the
+			// kept row height when column 0 anchors a merge. Later rows are shifted by this amount.
+			int nOldHeight = oCells[row, 0].Size.Height;
+			for(int i = 0; i < oSpanneds.Count; i++)
+			{
+				SpannedPos sp = (SpannedPos) oSpanneds[i];
+				if(sp.Srow == row && sp.Scol == 0) nOldHeight = sp.OldSize.Height;
+			}
+			Size delta = new Size(0, height - nOldHeight);
 
 			for(int i = 0; i < oSpanneds.Count; i++)
 			{
@@ -191,14 +197,17 @@ namespace ALVIRIO.Win.Control
 				if(row > sp.Srow && row <= sp.Erow)
 				{
 					oCells[sp.Srow, sp.Scol].Size = new System.Drawing.Size(oCells[sp.Srow, sp.Scol].Size.Width, oCells[sp.Srow, sp.Scol].Size.Height + delta.Height);
-					break;
+				}
+				else if(row == sp.Srow)
+				{
+					sp.OldSize = new Size(sp.OldSize.Width, height);
 				}
 			}
 
-			// define new height
+			// define new height; a merged anchor in this row keeps the rows below it
 			for(int j = 0; j < this.ColCount; j++)
 			{
-				oCells[row, j].Size = new Size(oCells[row, j].Size.Width, height);
+				oCells[row, j].Size = new Size(oCells[row, j].Size.Width, oCells[row, j].Size.Height + delta.Height);
 				for(int i = row + 1; i < this.RowCount; i++)
 				{
 					oCells[i, j].Location = new Point(oCells[i, j].Location.X, oCells[i, j].Location.Y + delta.Height);
@@ -217,9 +226,15 @@ namespace ALVIRIO.Win.Control
 		{
 			if(col < 0 || col > this.nColCount - 1) return;
 
-			// The delta is read from row 0 of the column before resizing. Later columns are
-			// shifted by it.
-			Size delta = new Size(width - oCells[0, col].Size.Width, 0);
+			// The delta is read from row 0 of the column before resizing, or from the kept column
+			// width when row 0 anchors a merge. Later columns are shifted by it.
+			int nOldWidth = oCells[0, col].Size.Width;
+			for(int i = 0; i < oSpanneds.Count; i++)
+			{
+				SpannedPos sp = (SpannedPos) oSpanneds[i];
+				if(sp.Srow == 0 && sp.Scol == col) nOldWidth = sp.OldSize.Width;
+			}
+			Size delta = new Size(width - nOldWidth, 0);
 
 			for(int i = 0; i < oSpanneds.Count; i++)
 			{
@@ -229,13 +244,16 @@ namespace ALVIRIO.Win.Control
 				if(col > sp.Scol && col <= sp.Ecol)
 				{
 					oCells[sp.Srow, sp.Scol].Size = new System.Drawing.Size(oCells[sp.Srow, sp.Scol].Size.Width + delta.Width, oCells[sp.Srow, sp.Scol].Size.Height);
-					break;
+				}
+				else if(col == sp.Scol)
+				{
+					sp.OldSize = new Size(width, sp.OldSize.Height);
 				}
 			}
 			
 			for(int i = 0; i < this.RowCount; i++)
 			{
-				oCells[i, col].Size = new Size(width, oCells[i, col].Size.Height);
+				oCells[i, col].Size = new Size(oCells[i, col].Size.Width + delta.Width, oCells[i, col].Size.Height);
 				for(int j = col + 1; j < this.ColCount; j++)
 				{
 					oCells[i, j].Location = new Point(oCells[i, j].Location.X + delta.Width, oCells[i, j].Location.Y);

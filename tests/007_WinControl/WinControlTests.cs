@@ -174,6 +174,39 @@ namespace ALVIRIO.Tests.WinControl
         }
 
         [Fact]
+        public void TableControlResizesRowsAndColumnsAcrossMergedCells()
+        {
+            TMTableControl t = new TMTableControl(3, 3, new Size(50, 20));
+            TMTableControl u = new TMTableControl(3, 3, new Size(50, 20));
+            Run(f =>
+            {
+                // 두 열에서 0-1행을 합친 뒤 1행, 0행의 높이를 바꾼다.
+                t.Combine(0, 0, 1, 0);
+                t.Combine(0, 2, 1, 2);
+                t.ChangeRowSize(1, 30);
+                t.ChangeRowSize(0, 30);
+                Assert.Equal(new Size(50, 61), t.Cells[0, 0].Size);
+                Assert.Equal(new Size(50, 61), t.Cells[0, 2].Size);
+                Assert.Equal(63, t.Cells[2, 0].Top);
+                Assert.Equal(84, t.Height);
+                t.Split(0, 0);
+                Assert.Equal(new Size(50, 30), t.Cells[0, 0].Size);
+
+                // 두 행에서 0-1열을 합친 뒤 1열, 0열의 너비를 바꾼다.
+                u.Combine(0, 0, 0, 1);
+                u.Combine(2, 0, 2, 1);
+                u.ChangeColSize(1, 60);
+                u.ChangeColSize(0, 60);
+                Assert.Equal(new Size(121, 20), u.Cells[0, 0].Size);
+                Assert.Equal(new Size(121, 20), u.Cells[2, 0].Size);
+                Assert.Equal(123, u.Cells[0, 2].Left);
+                Assert.Equal(174, u.Width);
+                u.Split(0, 0);
+                Assert.Equal(new Size(60, 20), u.Cells[0, 0].Size);
+            }, t, u);
+        }
+
+        [Fact]
         public void ProgressBarMovesAndRaisesElapsedOnce()
         {
             TMProgressBar2 pb = new TMProgressBar2 { Interval = 300 };
