@@ -21,6 +21,7 @@ namespace ALVIRIO.Win.Control
 		private int nSleep = 500;
 		private bool bToggle = false;
 		private bool bContinue=false;
+		private Thread tBlink=null;
 		///////////////////////////////////////////////////////////////////////////////
 		public TMOnOffIcon()
 		{
@@ -32,8 +33,10 @@ namespace ALVIRIO.Win.Control
 		///////////////////////////////////////////////////////////////////////////////
 		protected override void Dispose( bool disposing )
 		{
-			// Ends the blink loop so it does not outlive the control.
+			// Ends the blink loop so it does not outlive the control, waking it from its sleep or
+			// its wait on the UI thread.
 			bContinue=false ;
+			if (tBlink!=null) tBlink.Interrupt();
 			if( disposing ) {
 				if( components != null ) {
 					components.Dispose();
@@ -122,6 +125,7 @@ namespace ALVIRIO.Win.Control
 				
 				g.Dispose() ;
 				g1.DrawImage(img, rcIcon) ;
+				g1.Dispose() ;
 				img.Dispose();
 			}
 		}
@@ -134,10 +138,12 @@ namespace ALVIRIO.Win.Control
 		}
 		public void Start(){
 			bContinue=true ;
-			// Each call starts another thread running Run.
-			Thread t=new Thread(new System.Threading.ThreadStart(this.Run)); 
-			t.IsBackground=true ;
-			t.Start(); 
+			// Each call starts another thread running Run; the thread of an earlier call ends at
+			// its next wait, so only one thread blinks.
+			if (tBlink!=null) tBlink.Interrupt();
+			tBlink=new Thread(new System.Threading.ThreadStart(this.Run)); 
+			tBlink.IsBackground=true ;
+			tBlink.Start(); 
 		}
 		public void Stop(){
 			// The loop ends after its current sleep. Invalidate then redraws the steady OnIcon.

@@ -255,7 +255,14 @@ namespace ALVIRIO.Tests.WinControl
             Run(f =>
             {
                 icon.Start();
+                Pump(500, () => (bool)toggle.GetValue(icon));
+                // 다시 시작해도 깜박임 스레드는 하나라서, 밀린 그리기 요청도 하나다.
+                icon.Start();
+                Thread.Sleep(250);
                 bool last = (bool)toggle.GetValue(icon);
+                Application.DoEvents();
+                Assert.NotEqual(last, (bool)toggle.GetValue(icon));
+                last = (bool)toggle.GetValue(icon);
                 DateTime end = DateTime.Now.AddMilliseconds(600);
                 while (DateTime.Now < end)
                 {
