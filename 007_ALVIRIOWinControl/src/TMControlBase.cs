@@ -212,8 +212,9 @@ namespace ALVIRIO.Win.Control
 		private void RePaint( Rectangle rect )
 		{
 			// Paints at once instead of invalidating, so the frame shows without waiting for
-			// WM_PAINT. The Graphics from CreateGraphics is never disposed here.
-			OnPaint( new PaintEventArgs( CreateGraphics(), rect ) );
+			// WM_PAINT. The Graphics from CreateGraphics is disposed once painted.
+			using ( Graphics gr = CreateGraphics() )
+				OnPaint( new PaintEventArgs( gr, rect ) );
 		}
 		/// <summary>
 		/// 컨트롤의 BackColor가 변경되었을때 새로운 색상에 대한 Brush를 작성.

@@ -231,6 +231,24 @@ namespace ALVIRIO.Tests.WinControl
             }, pb);
         }
 
+        class PaintProbe : TMControlBase
+        {
+            public Graphics Last;
+            public PaintProbe() { InitializeDesign(); }
+            protected override void OnPaint(PaintEventArgs e) { Last = e.Graphics; base.OnPaint(e); }
+        }
+
+        [Fact]
+        public void ControlBaseRePaintReleasesItsGraphics()
+        {
+            PaintProbe c = new PaintProbe { Size = new Size(50, 20) };
+            Run(f =>
+            {
+                c.TextOffset = new Point(2, 2);   // RePaint은 CreateGraphics로 바로 그린다
+                Assert.Throws<ArgumentException>(() => c.Last.DpiX);
+            }, c);
+        }
+
         [Fact]
         public void PhonePanelShowsAndUpdatesPhoneData()
         {
