@@ -336,6 +336,7 @@ namespace ALVIRIO.Win.Control
 
 				if ( _parent != null && _parent.Controls.Contains(_control) )
 					_parent.Controls.Remove(_control);
+				_control.Dispose();
 
 				if ( pBorder != null ) { pBorder.Dispose(); pBorder = null; }
 				if ( pAccent != null ) { pAccent.Dispose(); pAccent = null; }
@@ -352,6 +353,12 @@ namespace ALVIRIO.Win.Control
 		{
 			clrBorder = Color.FromArgb(0, 48, 99);
 			clrAccent = Color.FromArgb(165, 182, 198);
+
+			// A new parent replaces the pens and brushes of the old one.
+			if ( pBorder != null ) pBorder.Dispose();
+			if ( pAccent != null ) pAccent.Dispose();
+			if ( brhBackground != null ) brhBackground.Dispose();
+			if ( brhForeground != null ) brhForeground.Dispose();
 
 			pBorder = new Pen(clrBorder);
 			pAccent = new Pen(clrAccent);

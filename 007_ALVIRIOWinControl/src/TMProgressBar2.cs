@@ -259,12 +259,14 @@ namespace ALVIRIO.Win.Control
 			gr.DrawRectangle( penBorder,
 				rctFill.X, rctFill.Y, rctFill.Width - 1, rctFill.Height - 1 );
 			//  시간 칸 분할 표시.
-			gr.DrawLine( new Pen( Color.FromArgb( 123, 125, 123 ) ),
-				new Point( rctTimeFill.Left - 2, rctTimeFill.Top + 1 ),
-				new Point( rctTimeFill.Left - 2, rctTimeFill.Bottom - 1 ) );
-			gr.DrawLine( new Pen( Color.FromArgb( 206, 203, 206 ) ),
-				new Point( rctTimeFill.Left - 1, rctTimeFill.Top + 1 ),
-				new Point( rctTimeFill.Left - 1, rctTimeFill.Bottom - 1 ) );
+			using ( Pen pen = new Pen( Color.FromArgb( 123, 125, 123 ) ) )
+				gr.DrawLine( pen,
+					new Point( rctTimeFill.Left - 2, rctTimeFill.Top + 1 ),
+					new Point( rctTimeFill.Left - 2, rctTimeFill.Bottom - 1 ) );
+			using ( Pen pen = new Pen( Color.FromArgb( 206, 203, 206 ) ) )
+				gr.DrawLine( pen,
+					new Point( rctTimeFill.Left - 1, rctTimeFill.Top + 1 ),
+					new Point( rctTimeFill.Left - 1, rctTimeFill.Bottom - 1 ) );
 
 			//  시간표시
 			string sTime = Time;
@@ -399,7 +401,9 @@ namespace ALVIRIO.Win.Control
 				Height - ( nPaddingTop + nPaddingBottom ) );
 
 			// The image is rebuilt for the new height on every resize; the previous image is
-			// replaced without being disposed.
+			// disposed first.
+			if ( _bar != null )
+				_bar.Dispose();
 			_bar = GetMovingBar( rctFill.Height - 4 );
 			base.OnSizeChanged( e );
 		}
@@ -430,7 +434,7 @@ namespace ALVIRIO.Win.Control
 		private void _timer_Elapsed( object sender, ElapsedEventArgs e )
 		{
 			//  막대기가 이동하도록.
-			nBarXPos += nPixelPerElapse;
+			System.Threading.Interlocked.Add( ref nBarXPos, nPixelPerElapse );
 			// Runs on a thread-pool thread every 30 ms; RePaint marshals the paint to the UI
 			// thread.
 			RePaint();

@@ -665,6 +665,7 @@ namespace ALVIRIO.Win.Control {
 			oBrush1.Dispose();
 			oBrush2.Dispose();
 			oBrush3.Dispose();
+			oStringFormat.Dispose();
 		}
 		#region .. Setup ..
 		/// <summary>

@@ -18,6 +18,7 @@ namespace ALVIRIO.Win.Control
 
 		private int[] nRowSize;
 		private int[] nColSize;
+		private Font oCellFont;
 
 		#region User Create Controls
 
@@ -83,6 +84,10 @@ namespace ALVIRIO.Win.Control
 				if(components != null)
 				{
 					components.Dispose();
+				}
+				if(oCellFont != null)
+				{
+					oCellFont.Dispose();
 				}
 			}
 			base.Dispose( disposing );
@@ -453,6 +458,8 @@ namespace ALVIRIO.Win.Control
 			this.Controls.Clear();
 
 			oCells = new ALVIRIO.Win.Forms.TMLabel[nRowCount][];
+			// One font is shared by every cell and released with the table.
+			oCellFont = new System.Drawing.Font("돋움", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(129)));
 			for(int i = 0; i < oCells.Length; i++)
 			{
 				oCells[i] = new ALVIRIO.Win.Forms.TMLabel[nColCount];
@@ -475,7 +482,7 @@ namespace ALVIRIO.Win.Control
 					oCells[i][j].BackColor = j % 2 == 0 ? oColor1 : oColor2;
 					oCells[i][j].ForeColor = Color.FromArgb(61, 61, 61);
 					oCells[i][j].FlatStyle = FlatStyle.Flat;
-					oCells[i][j].Font = new System.Drawing.Font("돋움", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(129)));
+					oCells[i][j].Font = oCellFont;
 					// Each cell sits one pixel past every line before it, so cell j starts at the
 					// summed widths of earlier columns plus j + 1.
 					oCells[i][j].Location = new System.Drawing.Point(nColStart + j + 1, nRowStart + i + 1);
@@ -504,8 +511,9 @@ namespace ALVIRIO.Win.Control
 			if(!bSetup) return;
 
 			if(srow > erow || scol > ecol) return;
-			if(srow < 0 || erow > this.nRowCount - 1) return;
-			if(scol < 0 || ecol > this.nColCount - 1) return;
+			// The cells built by Setup bound the range; a count raised later has no cells.
+			if(srow < 0 || erow > oCells.Length - 1) return;
+			if(scol < 0 || ecol > oCells[0].Length - 1) return;
 
 			// A range that shares any cell with an existing span is rejected without any change.
 			for(int i = 0; i < oSpanItems.Count; i++)
@@ -576,8 +584,8 @@ namespace ALVIRIO.Win.Control
 		{
 			if(!bSetup) return;
 
-			if(row < 0 || row > nRowCount - 1) return;
-			if(col < 0 || col > nColCount - 1) return;
+			if(row < 0 || row > oCells.Length - 1) return;
+			if(col < 0 || col > oCells[0].Length - 1) return;
 
 			for(int i = 0; i < oSpanItems.Count; i++)
 			{

@@ -212,8 +212,10 @@ namespace ALVIRIO.Win.Control
 			{
 				// Each separator is a dark line with a white line one pixel to its right, drawn 2
 				// pixels in from the top and 3 from the bottom of the inner area.
-				gr.DrawLine( new Pen(Color.FromArgb(189, 182, 173)), new Point(x, _area.Top + 2), new Point(x, _area.Bottom - 3));
-				gr.DrawLine( new Pen(Color.White), new Point(x + 1, _area.Top + 2), new Point(x + 1, _area.Bottom - 3));
+				using ( Pen pen = new Pen(Color.FromArgb(189, 182, 173)) )
+					gr.DrawLine( pen, new Point(x, _area.Top + 2), new Point(x, _area.Bottom - 3));
+				using ( Pen pen = new Pen(Color.White) )
+					gr.DrawLine( pen, new Point(x + 1, _area.Top + 2), new Point(x + 1, _area.Bottom - 3));
 			}
 		}
 
