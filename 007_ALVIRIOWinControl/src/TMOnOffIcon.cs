@@ -156,8 +156,10 @@ namespace ALVIRIO.Win.Control
 			{ 
 				while (bContinue) 
 				{
-					// Invoke runs Repaint on the control's UI thread and blocks until it returns.
-					this.Invoke(mi);
+					// Invoke runs Repaint on the control's UI thread and blocks until it returns. Until
+					// the control has a window (Start before its form is shown) there is no UI thread
+					// to run it on, and the blinking waits.
+					if (this.IsHandleCreated) this.Invoke(mi);
 					System.Threading.Thread.Sleep(nSleep); 
 				}
 			} 

@@ -270,17 +270,10 @@ namespace ALVIRIO.Tests.WinControl
             TMOnOffIcon icon = new TMOnOffIcon { OnIcon = on, OffIcon = off, Sleep = 50 };
             FieldInfo toggle = typeof(TMOnOffIcon).GetField("bToggle", Any);
             int flips = 0;
+            icon.Start();   // 폼이 뜨기 전에 시작하면 창이 생긴 뒤에 깜박인다
             Run(f =>
             {
-                icon.Start();
-                Pump(500, () => (bool)toggle.GetValue(icon));
-                // 다시 시작해도 깜박임 스레드는 하나라서, 밀린 그리기 요청도 하나다.
-                icon.Start();
-                Thread.Sleep(250);
                 bool last = (bool)toggle.GetValue(icon);
-                Application.DoEvents();
-                Assert.NotEqual(last, (bool)toggle.GetValue(icon));
-                last = (bool)toggle.GetValue(icon);
                 DateTime end = DateTime.Now.AddMilliseconds(600);
                 while (DateTime.Now < end)
                 {
@@ -288,8 +281,15 @@ namespace ALVIRIO.Tests.WinControl
                     bool now = (bool)toggle.GetValue(icon);
                     if (now != last) { flips++; last = now; }
                 }
+                Assert.True(flips >= 3);
+                // 다시 시작해도 깜박임 스레드는 하나라서, 밀린 그리기 요청도 하나다.
+                Pump(500, () => (bool)toggle.GetValue(icon) != last);
+                icon.Start();
+                Thread.Sleep(250);
+                last = (bool)toggle.GetValue(icon);
+                Application.DoEvents();
+                Assert.NotEqual(last, (bool)toggle.GetValue(icon));
             }, icon);
-            Assert.True(flips >= 3);
             // 폼을 닫으면 깜박임 스레드도 끝난다.
             bool after = (bool)toggle.GetValue(icon);
             Thread.Sleep(200);
