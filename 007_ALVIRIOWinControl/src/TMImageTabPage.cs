@@ -391,9 +391,11 @@ namespace ALVIRIO.Win.Control
 		void RePaint(Rectangle clipRect)
 		{
 			// The page is painted at once with the parent's Graphics instead of being invalidated.
-			// With no parent there is nothing to paint on.
+			// With no parent there is nothing to paint on. The parent's Graphics is disposed once
+			// painted.
 			if ( _parent == null ) return;
-			OnPaint(new PaintEventArgs(CreateGraphics(), clipRect));
+			using ( Graphics g = CreateGraphics() )
+				OnPaint(new PaintEventArgs(g, clipRect));
 		}
 		#endregion
 		#region OnPaint

@@ -238,15 +238,26 @@ namespace ALVIRIO.Tests.WinControl
             protected override void OnPaint(PaintEventArgs e) { Last = e.Graphics; base.OnPaint(e); }
         }
 
+        class PageProbe : TMImageTabPage
+        {
+            public Graphics Last;
+            protected override void OnPaint(PaintEventArgs e) { Last = e.Graphics; base.OnPaint(e); }
+        }
+
         [Fact]
-        public void ControlBaseRePaintReleasesItsGraphics()
+        public void RePaintReleasesItsGraphics()
         {
             PaintProbe c = new PaintProbe { Size = new Size(50, 20) };
+            TMImageTabControl tc = new TMImageTabControl { Size = new Size(200, 100), Left = 60 };
+            PageProbe p = new PageProbe();
             Run(f =>
             {
                 c.TextOffset = new Point(2, 2);   // RePaint은 CreateGraphics로 바로 그린다
                 Assert.Throws<ArgumentException>(() => c.Last.DpiX);
-            }, c);
+                p.Parent = tc;
+                p.Text = "탭";                    // 탭 페이지도 부모의 Graphics로 바로 그린다
+                Assert.Throws<ArgumentException>(() => p.Last.DpiX);
+            }, c, tc);
         }
 
         [Fact]
