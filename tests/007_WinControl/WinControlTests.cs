@@ -174,6 +174,39 @@ namespace ALVIRIO.Tests.WinControl
         }
 
         [Fact]
+        public void TableControlResizesRowsAndColumnsAcrossMergedCells()
+        {
+            TMTableControl t = new TMTableControl(3, 3, new Size(50, 20));
+            TMTableControl u = new TMTableControl(3, 3, new Size(50, 20));
+            Run(f =>
+            {
+                // 두 열에서 0-1행을 합친 뒤 1행, 0행의 높이를 바꾼다.
+                t.Combine(0, 0, 1, 0);
+                t.Combine(0, 2, 1, 2);
+                t.ChangeRowSize(1, 30);
+                t.ChangeRowSize(0, 30);
+                Assert.Equal(new Size(50, 61), t.Cells[0, 0].Size);
+                Assert.Equal(new Size(50, 61), t.Cells[0, 2].Size);
+                Assert.Equal(63, t.Cells[2, 0].Top);
+                Assert.Equal(84, t.Height);
+                t.Split(0, 0);
+                Assert.Equal(new Size(50, 30), t.Cells[0, 0].Size);
+
+                // 두 행에서 0-1열을 합친 뒤 1열, 0열의 너비를 바꾼다.
+                u.Combine(0, 0, 0, 1);
+                u.Combine(2, 0, 2, 1);
+                u.ChangeColSize(1, 60);
+                u.ChangeColSize(0, 60);
+                Assert.Equal(new Size(121, 20), u.Cells[0, 0].Size);
+                Assert.Equal(new Size(121, 20), u.Cells[2, 0].Size);
+                Assert.Equal(123, u.Cells[0, 2].Left);
+                Assert.Equal(174, u.Width);
+                u.Split(0, 0);
+                Assert.Equal(new Size(60, 20), u.Cells[0, 0].Size);
+            }, t, u);
+        }
+
+        [Fact]
         public void ProgressBarMovesAndRaisesElapsedOnce()
         {
             TMProgressBar2 pb = new TMProgressBar2 { Interval = 300 };
@@ -198,6 +231,35 @@ namespace ALVIRIO.Tests.WinControl
             }, pb);
         }
 
+        class PaintProbe : TMControlBase
+        {
+            public Graphics Last;
+            public PaintProbe() { InitializeDesign(); }
+            protected override void OnPaint(PaintEventArgs e) { Last = e.Graphics; base.OnPaint(e); }
+        }
+
+        class PageProbe : TMImageTabPage
+        {
+            public Graphics Last;
+            protected override void OnPaint(PaintEventArgs e) { Last = e.Graphics; base.OnPaint(e); }
+        }
+
+        [Fact]
+        public void RePaintReleasesItsGraphics()
+        {
+            PaintProbe c = new PaintProbe { Size = new Size(50, 20) };
+            TMImageTabControl tc = new TMImageTabControl { Size = new Size(200, 100), Left = 60 };
+            PageProbe p = new PageProbe();
+            Run(f =>
+            {
+                c.TextOffset = new Point(2, 2);   // RePaint은 CreateGraphics로 바로 그린다
+                Assert.Throws<ArgumentException>(() => c.Last.DpiX);
+                p.Parent = tc;
+                p.Text = "탭";                    // 탭 페이지도 부모의 Graphics로 바로 그린다
+                Assert.Throws<ArgumentException>(() => p.Last.DpiX);
+            }, c, tc);
+        }
+
         [Fact]
         public void PhonePanelShowsAndUpdatesPhoneData()
         {
@@ -219,9 +281,9 @@ namespace ALVIRIO.Tests.WinControl
             TMOnOffIcon icon = new TMOnOffIcon { OnIcon = on, OffIcon = off, Sleep = 50 };
             FieldInfo toggle = typeof(TMOnOffIcon).GetField("bToggle", Any);
             int flips = 0;
+            icon.Start();   // 폼이 뜨기 전에 시작하면 창이 생긴 뒤에 깜박인다
             Run(f =>
             {
-                icon.Start();
                 bool last = (bool)toggle.GetValue(icon);
                 DateTime end = DateTime.Now.AddMilliseconds(600);
                 while (DateTime.Now < end)
@@ -230,8 +292,15 @@ namespace ALVIRIO.Tests.WinControl
                     bool now = (bool)toggle.GetValue(icon);
                     if (now != last) { flips++; last = now; }
                 }
+                Assert.True(flips >= 3);
+                // 다시 시작해도 깜박임 스레드는 하나라서, 밀린 그리기 요청도 하나다.
+                Pump(500, () => (bool)toggle.GetValue(icon) != last);
+                icon.Start();
+                Thread.Sleep(250);
+                last = (bool)toggle.GetValue(icon);
+                Application.DoEvents();
+                Assert.NotEqual(last, (bool)toggle.GetValue(icon));
             }, icon);
-            Assert.True(flips >= 3);
             // 폼을 닫으면 깜박임 스레드도 끝난다.
             bool after = (bool)toggle.GetValue(icon);
             Thread.Sleep(200);
