@@ -24,28 +24,28 @@ namespace PelroRex
                 // file still in use throws and is only reported.
                 Thread.Sleep(7000);
 
-                System.String sYesFileName = args[0];
+                System.String sRunFileName = args[0];
                 System.String sSource = args[1];
                 System.String sTarget = args[2];
                 System.String sCopyFileName = "";
                 bool bFailed = false;
 
                 Console.WriteLine(sSource);
-                System.IO.DirectoryInfo oYesDir = new System.IO.DirectoryInfo(sSource);
-                System.IO.FileInfo[] oYesFiles = oYesDir.GetFiles();
+                DirectoryInfo oSourceDir = new DirectoryInfo(sSource);
+                FileInfo[] oSourceFiles = oSourceDir.GetFiles();
 
-                foreach (System.IO.FileInfo oYesFile in oYesFiles)
+                foreach (FileInfo oSourceFile in oSourceFiles)
                 {
                     try
                     {
-                        Console.WriteLine(oYesFile.FullName);
-                        sCopyFileName = sTarget + @"\" + oYesFile.Name;
+                        Console.WriteLine(oSourceFile.FullName);
+                        sCopyFileName = sTarget + @"\" + oSourceFile.Name;
 
                         // Overwrites the installed file; the source is deleted only after a
                         // successful copy, so a failed file stays in staging.
-                        System.IO.File.Copy(oYesFile.FullName, sCopyFileName, true);
+                        File.Copy(oSourceFile.FullName, sCopyFileName, true);
 
-                        System.IO.File.Delete(oYesFile.FullName);
+                        File.Delete(oSourceFile.FullName);
                     }
                     catch (Exception e)
                     {
@@ -65,7 +65,7 @@ namespace PelroRex
 
                 Console.WriteLine("프로그램 업데이트가 완료 되었습니다");
                 Thread.Sleep(2000);
-                Process.Start(sTarget + @"\" + sYesFileName, "");
+                Process.Start(sTarget + @"\" + sRunFileName, "");
             }
         }
     }
