@@ -49,8 +49,7 @@ namespace PelroRex
                     }
                     catch (Exception e)
                     {
-                        System.String sException = e.ToString();
-                        Console.WriteLine(sException);
+                        Console.WriteLine(e.ToString());
                         bFailed = true;
                     }
                 }
