@@ -14,7 +14,7 @@ namespace ALVIRIO.Win.Entity
 		private object etcInfo;
 
         public const string DEFAULT_OPTION = "NAME_OPTION";
-        public const string CODE_OPTIION = "CODE_OPTION";
+        public const string CODE_OPTION = "CODE_OPTION";
         public const string CODE_NAME_OPTION = "CODE_NAME_OPTION";
         public const string SLASH_OPTION = "SLASH_OPTION";
 
@@ -75,7 +75,7 @@ namespace ALVIRIO.Win.Entity
             {
                 return Name + " / " + Code;
             }
-            else if (option.Equals(CODE_OPTIION))
+            else if (option.Equals(CODE_OPTION))
             {
                 // Code must not be null here, unlike the concatenating branches, where null shows
                 // as empty text.

@@ -14,7 +14,7 @@ namespace ALVIRIO.Tests.WinEntity
             Assert.Equal("ITQ(A001)", data.ToString());
             data.Option = CodeNameData.SLASH_OPTION;
             Assert.Equal("ITQ / A001", data.ToString());
-            data.Option = CodeNameData.CODE_OPTIION;
+            data.Option = CodeNameData.CODE_OPTION;
             Assert.Equal("A001", data.ToString());
         }
 
