@@ -39,7 +39,7 @@ namespace ALVIRIO.Win.Entity
 		/// <summary>
 		/// 생성자
 		/// </summary>
-		/// <param name="tn">뿐.-없이 번호만 넣는다. 예)0212345678, 0331234567</param>
+		/// <param name="tn">.-없이 번호만 넣는다. 예)0212345678, 0331234567</param>
 		public PhoneData(string tn) 
 		{
 			setFullNo(tn);
@@ -358,7 +358,7 @@ namespace ALVIRIO.Win.Entity
 		}
 		
 		/// <summary>
-		/// 전체번호(뿐.-없이 와서 숫자만 나오는 형태)를 가져오거나 설정한다.
+		/// 전체번호(.-없이 와서 숫자만 나오는 형태)를 가져오거나 설정한다.
 		/// </summary>
 		public string FullNo
 		{
