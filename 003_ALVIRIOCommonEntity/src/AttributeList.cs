@@ -550,7 +550,7 @@ namespace ALVIRIO.Common.Entity
             // 매개변수 문자열 공백 제거
             string key = Trim(name);
 
-            return oNameList.IndexOf((object)key);
+            return oNameList.IndexOf(key);
         }
 
         /// <summary>
@@ -989,9 +989,7 @@ namespace ALVIRIO.Common.Entity
                 ) 
                 return new AttributeList();
 
-            AttributeList list = FromDataTable(ds.Tables[tableName], keyColumnName, valueColumnName);
-
-            return list;
+            return FromDataTable(ds.Tables[tableName], keyColumnName, valueColumnName);
         }
 
         /// <summary>
@@ -1007,9 +1005,7 @@ namespace ALVIRIO.Common.Entity
             // 매개변수 체크
             if (ds == null || ds.Tables.Count <= tableIndex) return new AttributeList();
 
-            AttributeList list = FromDataTable(ds.Tables[tableIndex], keyColumnName, valueColumnName);
-
-            return list;
+            return FromDataTable(ds.Tables[tableIndex], keyColumnName, valueColumnName);
         }
 
         /// <summary>
@@ -1296,9 +1292,7 @@ namespace ALVIRIO.Common.Entity
         {
             // FromDataTable returns an empty list for a missing table, no rows or a missing
             // column, so in those cases nothing is appended.
-            AttributeList list = FromDataTable(table, keyColumnName, valueColumnName);
-
-            Append(list, overwrite);
+            Append(FromDataTable(table, keyColumnName, valueColumnName), overwrite);
         }
 
         /// <summary>
@@ -1310,9 +1304,7 @@ namespace ALVIRIO.Common.Entity
         /// <param name="overwrite">중복 항목을 덮어쓸지 여부입니다.</param>
         public void Append(DataRow[] rows, string keyColumnName, string valueColumnName, bool overwrite)
         {
-            AttributeList list = FromDataRows(rows, keyColumnName, valueColumnName);
-
-            Append(list, overwrite);
+            Append(FromDataRows(rows, keyColumnName, valueColumnName), overwrite);
         }
 
         /// <summary>
