@@ -65,11 +65,7 @@ namespace ALVIRIO.Common.Util
 
         #region Server 시험관리프로그램 > 시험작업용
 
-        /// <summary>
-        /// The identifier uses a zero, not the letter O, in "REP0RT"; references must spell it the
-        /// same way.
-        /// </summary>
-        public const int WM_SRV_TEST_REP0RT = 1425;
+        public const int WM_SRV_TEST_REPORT = 1425;
         public const int WM_SRV_TEST_MAIN = 1426;
         public const int WM_SRV_TEST_MAIN_UPDATE = 1427;
         public const int WM_SRV_TEST_STATUS = 1428;
