@@ -20,11 +20,11 @@ namespace ALVIRIO.Common.Util
         /// </summary>
         public static bool IsEmpty(params string[] args)
         {
-            foreach (string ds in args)
+            foreach (string arg in args)
             {
                 // Null, empty and whitespace-only strings all count as empty; any one such
                 // argument makes the whole call true.
-                if (null == ds || ds.Trim().Length.Equals(0)) return true;
+                if (null == arg || arg.Trim().Length.Equals(0)) return true;
             }
 
             // With no arguments at all the loop never runs and the result is false.
@@ -101,10 +101,10 @@ namespace ALVIRIO.Common.Util
             StringBuilder sbMsg = new StringBuilder();
             StringBuilder sbTotalMsg = new StringBuilder();
 
-            string addTap = "    ", tab = "  ";
+            string addTab = "    ", tab = "  ";
             // Each nesting level adds four spaces to a base of two, e.g. depth 2 gives a 10-space
             // indent.
-            for (int i = 0; i < depth; i++) tab += addTap;
+            for (int i = 0; i < depth; i++) tab += addTab;
 
             // The comment and timestamp go only on the outermost block; inner blocks receive a
             // comment that is never printed.
@@ -364,7 +364,7 @@ namespace ALVIRIO.Common.Util
             }
         }
 
-		public static void MakeLog(String FimeName, String Msg) 
+		public static void MakeLog(String FileName, String Msg) 
 		{
 			DateTime time;
 			time = new DateTime();
@@ -377,7 +377,7 @@ namespace ALVIRIO.Common.Util
 			Byte[] Input = Encoding.GetEncoding("euc-kr").GetBytes(Msg1);
 			try 
 			{
-				using (System.IO.FileStream fs = new System.IO.FileStream(FimeName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
+				using (System.IO.FileStream fs = new System.IO.FileStream(FileName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
 				{
 					// Seeking to the end makes OpenOrCreate append instead of overwriting.
 					fs.Seek(0, System.IO.SeekOrigin.End);
@@ -389,13 +389,13 @@ namespace ALVIRIO.Common.Util
 			}
 		}
 
-		public static void MakeLogTester(String FimeName, String Msg) 
+		public static void MakeLogTester(String FileName, String Msg) 
 		{
 			String Msg1 = Msg;
 			Byte[] Input = Encoding.GetEncoding("euc-kr").GetBytes(Msg1);
 			// FileMode.Create truncates any existing file, so this overwrites rather than appends,
 			// and errors are not caught.
-			using (System.IO.FileStream fs = new System.IO.FileStream(FimeName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+			using (System.IO.FileStream fs = new System.IO.FileStream(FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
 			{
 				fs.Seek(0, System.IO.SeekOrigin.End);
 				fs.Write(Input, 0, Input.Length);

@@ -50,14 +50,14 @@ namespace ALVIRIO.Common.Util
             int ret = 0;
             // Wildcards on both sides match the examinee number anywhere in the file name, e.g.
             // "A12345_1.txt" for "12345".
-            string filepath = "*" + ExamineeNo + "*.*";
+            string searchPattern = "*" + ExamineeNo + "*.*";
             try
             {
                 string dir1 = dir + "\\정상";
                 string dir2 = dir + "\\재시험자";
 
-                string[] strFile1 = Directory.GetFiles(dir1, filepath, SearchOption.AllDirectories);
-                string[] strFile2 = Directory.GetFiles(dir2, filepath, SearchOption.AllDirectories);
+                string[] strFile1 = Directory.GetFiles(dir1, searchPattern, SearchOption.AllDirectories);
+                string[] strFile2 = Directory.GetFiles(dir2, searchPattern, SearchOption.AllDirectories);
 
                 // Files in both subfolders count toward one total; any IO error yields 0.
                 ret = strFile1.Length + strFile2.Length;
@@ -74,23 +74,23 @@ namespace ALVIRIO.Common.Util
             string ret = "";
             // Unlike getAnswerCount, this pattern needs the name to start with the examinee
             // number.
-            string filepath = ExamineeNo + "*.*";
+            string searchPattern = ExamineeNo + "*.*";
             try
             {
                 string dir1 = dir + "\\정상";
                 string dir2 = dir + "\\재시험자";
 
-                string[] strFile1 = Directory.GetFiles(dir1, filepath, SearchOption.AllDirectories);
-                foreach (string ds in strFile1)
+                string[] strFile1 = Directory.GetFiles(dir1, searchPattern, SearchOption.AllDirectories);
+                foreach (string file in strFile1)
                 {
                     // Each name is followed by "@@", so the result ends with the separator, e.g.
                     // "a.txt@@b.txt@@".
-                    ret = ret + Path.GetFileName(ds) + "@@";
+                    ret = ret + Path.GetFileName(file) + "@@";
                 }
-                string[] strFile2 = Directory.GetFiles(dir2, filepath, SearchOption.AllDirectories);
-                foreach (string ss in strFile2)
+                string[] strFile2 = Directory.GetFiles(dir2, searchPattern, SearchOption.AllDirectories);
+                foreach (string file in strFile2)
                 {
-                    ret = ret + Path.GetFileName(ss) + "@@";
+                    ret = ret + Path.GetFileName(file) + "@@";
                 }
             }
             catch { }

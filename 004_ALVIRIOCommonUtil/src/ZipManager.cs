@@ -210,8 +210,8 @@ namespace ALVIRIO.Common.Util
                     fileList.Add(Dir+'/');							// Empty folder
 
             // 하위 Directory에 있는 파일을 리스트에 넣음
-            foreach (string dirs in Directory.GetDirectories(Dir))                                                
-                foreach (object obj in Util.ZipManager.GenerateFileList(dirs))                
+            foreach (string subDir in Directory.GetDirectories(Dir))                                                
+                foreach (object obj in Util.ZipManager.GenerateFileList(subDir))                
                     fileList.Add(obj);
 							 
             return fileList;                
