@@ -123,8 +123,7 @@ namespace ALVIRIO.Common.Util
             if (null != ex.InnerException && 2 > depth)
             {
                 depth++;
-                string rtExcep = GetExceptionInfo(string.Format("Inner Exception Depth : {0}", depth.ToString()), ex.InnerException, depth);
-                sbTotalMsg.Append(rtExcep);
+                sbTotalMsg.Append(GetExceptionInfo(string.Format("Inner Exception Depth : {0}", depth.ToString()), ex.InnerException, depth));
                 // Restored so the end marker carries the same depth number as its start marker.
                 depth--;
             }
@@ -391,8 +390,7 @@ namespace ALVIRIO.Common.Util
 
 		public static void MakeLogTester(String FileName, String Msg) 
 		{
-			String Msg1 = Msg;
-			Byte[] Input = Encoding.GetEncoding("euc-kr").GetBytes(Msg1);
+			Byte[] Input = Encoding.GetEncoding("euc-kr").GetBytes(Msg);
 			// FileMode.Create truncates any existing file, so this overwrites rather than appends,
 			// and errors are not caught.
 			using (System.IO.FileStream fs = new System.IO.FileStream(FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
