@@ -855,19 +855,19 @@ namespace ALVIRIO.Framework.Win.Util
             Font cfont = new Font("돋움",10.0F);
 
             #region Style
-            CellStyle tt = grd.Styles.Add("Title");
-            tt.BackColor = titleBgColor;
-            tt.ForeColor = titleFrColor;
-            tt.Font = cfont;
-            tt.TextAlign = TextAlignEnum.LeftCenter;
-            tt.Margins.Left = 2;
+            CellStyle titleStyle = grd.Styles.Add("Title");
+            titleStyle.BackColor = titleBgColor;
+            titleStyle.ForeColor = titleFrColor;
+            titleStyle.Font = cfont;
+            titleStyle.TextAlign = TextAlignEnum.LeftCenter;
+            titleStyle.Margins.Left = 2;
 
-            CellStyle dd = grd.Styles.Add("Data");
-            dd.BackColor = dataBgColor;
-            dd.ForeColor = dataFrColor;
-            dd.Font = cfont;
-            dd.TextAlign = TextAlignEnum.LeftCenter;
-            dd.Margins.Left = 2;
+            CellStyle dataStyle = grd.Styles.Add("Data");
+            dataStyle.BackColor = dataBgColor;
+            dataStyle.ForeColor = dataFrColor;
+            dataStyle.Font = cfont;
+            dataStyle.TextAlign = TextAlignEnum.LeftCenter;
+            dataStyle.Margins.Left = 2;
             #endregion
             #region Setting Row & Column
             // Removes the fixed rows and columns so every cell takes part in the form layout.

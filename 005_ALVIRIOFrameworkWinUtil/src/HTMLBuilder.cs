@@ -33,7 +33,7 @@ namespace ALVIRIO.Framework.Win.Util
 			// strings, so values like leading-zero codes are not turned into numbers.
 			notefile.Append("<HTML  xmlns:x='urn:schemas-microsoft-com:office:excel'><HEAD><meta content='text/html; charset=ks_c_5601-1987'></HEAD><BODY><TABLE border='1' bordercolor='#AAAAAA'>");
 
-			foreach(ArrayList aryCect in this)
+			foreach(ArrayList aryCells in this)
 			{
 				if(m_hstTRRows.ContainsKey(rowCnt))
 				{
@@ -53,7 +53,7 @@ namespace ALVIRIO.Framework.Win.Util
 					hstTD = null;
 				}
 
-				foreach(object objContents in aryCect)
+				foreach(object objContents in aryCells)
 				{
 					if(hstTD != null && hstTD.ContainsKey(colCnt))
 					{

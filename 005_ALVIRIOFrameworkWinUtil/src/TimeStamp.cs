@@ -75,7 +75,7 @@ namespace ALVIRIO.Framework.Win.Util
 
 
 
-				string sSymbol = null;
+				string sBasePath = null;
 
 
 
@@ -85,7 +85,7 @@ namespace ALVIRIO.Framework.Win.Util
 
 				{
 
-					sSymbol = sSymbol + sPathArr[i] + "\\";
+					sBasePath = sBasePath + sPathArr[i] + "\\";
 
 				}
 
@@ -97,7 +97,7 @@ namespace ALVIRIO.Framework.Win.Util
 
 
 
-				string strFolderPath = sSymbol + sLogFolderName;
+				string strFolderPath = sBasePath + sLogFolderName;
 
 
 

@@ -103,7 +103,7 @@ namespace ALVIRIO.Framework.Win.Util
         /// <br/>Text 의 데이터 숫자여부 확인
         /// 숫자가 아닐경우 defaultValue 를 셋팅하고 종료
         /// </summary>
-        public static bool Validate(Control control, string name, bool focus, bool cadefaultValue, int defaultValue)
+        public static bool Validate(Control control, string name, bool focus, bool useDefaultValue, int defaultValue)
         {
             if (control.GetType().Name.Equals("TextBox"))
             {
@@ -118,7 +118,7 @@ namespace ALVIRIO.Framework.Win.Util
 
                         // The default value is written only on failure, and before focus moves, so
                         // the field already shows the replacement.
-                        if (cadefaultValue == true)
+                        if (useDefaultValue == true)
                             control.Text = defaultValue.ToString();
 
                         if (focus)
