@@ -299,8 +299,7 @@ namespace ALVIRIO.Framework.Win.Util
 					{
 						if ( ctrl is ComboBox )
 						{
-							ListControl ctrlComb = (ListControl)ctrl;
-							ctrlComb.SelectedIndex = -1;	
+							((ListControl)ctrl).SelectedIndex = -1;	
 						}
 						else
 						{
@@ -312,15 +311,13 @@ namespace ALVIRIO.Framework.Win.Util
 							{
 								if ( ctrl is CheckBox)
 								{
-									CheckBox ctrlTxt = (CheckBox)ctrl;
-									ctrlTxt.Checked = false;
+									((CheckBox)ctrl).Checked = false;
 								}
 								else
 								{
 									if ( ctrl is RadioButton )
 									{
-										RadioButton ctrlTxt = (RadioButton)ctrl;
-										ctrlTxt.Checked = false;
+										((RadioButton)ctrl).Checked = false;
 									}
 								}
 							}									

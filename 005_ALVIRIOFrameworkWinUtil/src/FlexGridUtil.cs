@@ -48,8 +48,7 @@ namespace ALVIRIO.Framework.Win.Util
                 grd.Cols[i].AllowEditing = allowEditing;
 
             // 그리드 폰트 설정...
-            Font font = new Font("돋움", (float)9.0);
-            grd.Font = font;
+            grd.Font = new Font("돋움", (float)9.0);
             grd.Styles.Normal.ForeColor = ColorTranslator.FromHtml("61,61,61");
             grd.Styles.Normal.Border.Color = ColorTranslator.FromHtml("204,204,204");
             // 그리드 Fixed Cell 설정...
@@ -121,8 +120,7 @@ namespace ALVIRIO.Framework.Win.Util
         /// <param name="e"></param>
         private static void grd_AfterSort(object sender, SortColEventArgs e)
         {
-            C1FlexGrid grid = (C1FlexGrid)sender;
-            initRowsBgColor(grid);
+            initRowsBgColor((C1FlexGrid)sender);
         }
         #endregion
         #region 그리드 줄무늬
@@ -296,8 +294,7 @@ namespace ALVIRIO.Framework.Win.Util
 
             cs.ForeColor = ColorTranslator.FromHtml("#06564F");
             cs.BackColor = ColorTranslator.FromHtml("#ABE69A");
-            Font bold = new System.Drawing.Font("돋움", (float)9.0, FontStyle.Bold);
-            cs.Font = bold;
+            cs.Font = new Font("돋움", (float)9.0, FontStyle.Bold);
 
             for (int i = 0; i < indexs.Length; i++)
             {
@@ -551,16 +548,15 @@ namespace ALVIRIO.Framework.Win.Util
 
             DataTable boundTable = new DataTable();
             #region 로드할 DataTable 준비
-            switch ((int)position)
+            switch (position)
             {
-                case (int)ChkPosition.None:
+                case ChkPosition.None:
                     boundTable = newTable;
                     break;
-                case (int)ChkPosition.First:
+                case ChkPosition.First:
                     // "#select" is the marker that FlexGrid_AfterEdit and GetSelectedRows look
                     // for. It must stay either the first non-fixed column or the last column.
-                    DataColumn startChk = new DataColumn("#select", typeof(bool));
-                    boundTable.Columns.Add(startChk);
+                    boundTable.Columns.Add(new DataColumn("#select", typeof(bool)));
                     for (loop = 0; loop < newTable.Columns.Count; loop++)
                     {
                         DataColumn newColumn = new DataColumn();
@@ -581,12 +577,11 @@ namespace ALVIRIO.Framework.Win.Util
                         boundTable.Rows.Add(newRow);
                     }
                     break;
-                case (int)ChkPosition.Last:
+                case ChkPosition.Last:
                     boundTable = newTable;
                     // For Last, the checkbox column is appended straight onto the copy, so no rows
                     // need copying.
-                    DataColumn endChk = new DataColumn("#select", typeof(bool));
-                    boundTable.Columns.Add(endChk);
+                    boundTable.Columns.Add(new DataColumn("#select", typeof(bool)));
                     break;
             }
             #endregion
@@ -1033,9 +1028,8 @@ namespace ALVIRIO.Framework.Win.Util
                         templateFilePath = sb.ToString();
                     }
                 }
-                Encoding utf8 = System.Text.Encoding.UTF8;
                 // The file is opened for overwriting and written as UTF-8.
-                sw = new StreamWriter(templateFilePath, false, utf8);
+                sw = new StreamWriter(templateFilePath, false, Encoding.UTF8);
 
                 // HTML 화일 writing
                 HTMLBuilder hbuilder = new HTMLBuilder();
@@ -1091,7 +1085,7 @@ namespace ALVIRIO.Framework.Win.Util
 
                 // The content is an HTML table saved under an .xls name and opened by starting
                 // excel.exe, which must be reachable by that name.
-                Process p = Process.Start("excel.exe", "\"" + templateFilePath + "\"");
+                Process.Start("excel.exe", "\"" + templateFilePath + "\"");
             }
             finally
             {
@@ -1143,8 +1137,7 @@ namespace ALVIRIO.Framework.Win.Util
                         templateFilePath = sb.ToString();
                     }
                 }
-                Encoding utf8 = System.Text.Encoding.UTF8;
-                sw = new StreamWriter(templateFilePath, false, utf8);
+                sw = new StreamWriter(templateFilePath, false, Encoding.UTF8);
 
                 // HTML 화일 writing
                 HTMLBuilder hbuilder = new HTMLBuilder();
@@ -1155,7 +1148,7 @@ namespace ALVIRIO.Framework.Win.Util
                 hbuilder.SetTRAttribute(0, "bgcolor='#CCCCCC'");
                 for (int i = 0; i < dataTable.Columns.Count; i++)
                 {
-                    col.Add(dataTable.Columns[i].ColumnName.ToString());
+                    col.Add(dataTable.Columns[i].ColumnName);
                 }
                 hbuilder.Add(col);
 
@@ -1185,7 +1178,7 @@ namespace ALVIRIO.Framework.Win.Util
                 sw.Flush();
 
                 // Like the grid export, this opens the HTML-as-.xls file in excel.exe.
-                Process p = Process.Start("excel.exe", "\"" + templateFilePath + "\"");
+                Process.Start("excel.exe", "\"" + templateFilePath + "\"");
             }
             finally
             {
