@@ -788,36 +788,36 @@ namespace ALVIRIO.Win.Util
         /// <param name= oThisCtl></param>
         public static void InitTextBoxValue(Control oParentCtl, Control oThisCtl)
         {
-            Control ctl1 = null;
-            Control Parent = null;
+            Control Next = null;
+            Control First = null;
             Control Previous = null;
 
             // Walks the tab order through every descendant and clears each TextBox of exactly the
             // same type as oThisCtl. The cast assumes oThisCtl is a TextBox.
-            Parent = oParentCtl.GetNextControl(oParentCtl, true);
+            First = oParentCtl.GetNextControl(oParentCtl, true);
 
-            if (Parent == null)
+            if (First == null)
                 return;
 
-            if (CompareType(Parent, oThisCtl) == true)
+            if (CompareType(First, oThisCtl) == true)
             {
-                ((TextBox) Parent).Text = "";
+                ((TextBox) First).Text = "";
             }
-            Previous = Parent;
+            Previous = First;
 
             while (true)
             {
-                ctl1 = oParentCtl.GetNextControl(Previous, true);
+                Next = oParentCtl.GetNextControl(Previous, true);
 
-                if (ctl1 == null)
+                if (Next == null)
                     return;
 
-                if (CompareType(ctl1, oThisCtl) == true)
+                if (CompareType(Next, oThisCtl) == true)
                 {
-                    ((TextBox) ctl1).Text = "";
+                    ((TextBox) Next).Text = "";
                 }
 
-                Previous = ctl1;
+                Previous = Next;
             }
         }
 
