@@ -918,10 +918,10 @@ namespace ALVIRIO.Win.Util
         {
             switch (iMode)
             {
-                case 0:
+                case (int)DisplayType.DisplayInformation:
                     MessageHandler.DisplayInformationMessage(SubSystem.ALVIRIO, strMessage, 10);
                     break;
-                case 1:
+                case (int)DisplayType.DisplayException:
                     MessageHandler.DisplayExceptionMessage(strMessage);
                     break;
 
@@ -935,10 +935,10 @@ namespace ALVIRIO.Win.Util
         {
             switch (iMode)
             {
-                case 0:
+                case (int)DisplayType.DisplayInformation:
                     MessageHandler.DisplayInformationMessage(SubSystem.ALVIRIO, strMessage, displayTime);
                     break;
-                case 1:
+                case (int)DisplayType.DisplayException:
                     MessageHandler.DisplayExceptionMessage(strMessage);
                     break;
 
