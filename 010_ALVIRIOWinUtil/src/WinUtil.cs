@@ -660,7 +660,7 @@ namespace ALVIRIO.Win.Util
         {
             for (int i = 0; i < ds.Tables[0].Columns.Count; i++)
             {
-                if (ds.Tables[0].Columns[i].ColumnName.ToString().Equals(strColName))
+                if (ds.Tables[0].Columns[i].ColumnName.Equals(strColName))
                     return i.ToString();
             }
 
