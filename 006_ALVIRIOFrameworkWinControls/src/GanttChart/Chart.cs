@@ -73,12 +73,12 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 
 			for(int i = 1; i < 16; i ++)
 			{
-				g.DrawLine(p,(float)(( i) * strokeSize ),(float)1,(float)(( i ) * strokeSize),(float)height);
+				g.DrawLine(p,i * strokeSize,1,i * strokeSize,height);
 			}
-			g.DrawLine(p,(float)1,(float)1,(float)width,(float)1);
-			g.DrawLine(p,(float)1,(float)height -1,(float)width,(float)height -1);
-			g.DrawLine(p,(float)1,(float)1,(float)1,(float)height);
-			g.DrawLine(p,(float)width -1,(float)1,(float)width -1 ,(float)height);
+			g.DrawLine(p,1,1,width,1);
+			g.DrawLine(p,1,height -1,width,height -1);
+			g.DrawLine(p,1,1,1,height);
+			g.DrawLine(p,width -1,1,width -1 ,height);
 			p.Dispose();
 			g.Dispose();
 		}
@@ -114,8 +114,8 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 					chartXPos			= this.Location.X;
 					// Growing from 496 to 992 doubles the ratio, so a bar at x=33 and 66 wide
 					// moves to x=66 and becomes 132 wide.
-					changeWidth			= (float)(width * (float)(chartWidth / nXposSize));
-					changeXPos          = (float)(xPos  * (float)(chartWidth / nXposSize));
+					changeWidth			= width * (chartWidth / nXposSize);
+					changeXPos          = xPos  * (chartWidth / nXposSize);
 					ctr.Size			= new Size(Convert.ToInt32(changeWidth),ctr.Size.Height);
 					ctr.Location		= new Point(Convert.ToInt32(changeXPos),ctr.Location.Y);
 					ctr.Tag             = new RectangleF(changeXPos, bar.Y, changeWidth, bar.Height);
@@ -156,7 +156,7 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 		{
 			// A width of 496 gives 33.07 pixels an hour, the spacing of the drawn grid lines.
 			float unitSize		= this.Size.Width / 15f;
-			float calHourPos    = (float)hourTime * unitSize;
+			float calHourPos    = hourTime * unitSize;
 
 			return Convert.ToInt32(calHourPos);
 		}
@@ -167,7 +167,7 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 			float unitSize		= this.Size.Width / 15f;
 			// For example, 09:30 is (9-8)*33.07 + 16.53, rounded 33 + 17 = 50 pixels from the left
 			// at width 496.
-			float calHourLoc    = (float)(hourTime - 8) * unitSize;
+			float calHourLoc    = (hourTime - 8) * unitSize;
 
 			return Convert.ToInt32(calHourLoc);
 
@@ -178,7 +178,7 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 			float unitSize		= this.Size.Width / 15f;
 			float minTimef      = minTime;
 			float reminMinute   = minTimef/60f;
-			float calHourPos    = (float)unitSize * reminMinute;
+			float calHourPos    = unitSize * reminMinute;
 
 			return Convert.ToInt32(calHourPos);
 
@@ -186,7 +186,7 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 		//calloc
 		private int CalLoc(DateTime nowTime)
 		{
-			return (int)CalHourLoc(nowTime.Hour) + CalMinPos(nowTime.Minute);
+			return CalHourLoc(nowTime.Hour) + CalMinPos(nowTime.Minute);
 		}
 		// calsize
 		private int CalSize(DateTime startTime, DateTime endTime)
@@ -194,7 +194,7 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 			// Only Hours and Minutes are used, so any whole days in the span do not add to the bar
 			// length.
 			TimeSpan sub = endTime.Subtract(startTime);
-			return (int)CalHourPos(sub.Hours) + CalMinPos(sub.Minutes);
+			return CalHourPos(sub.Hours) + CalMinPos(sub.Minutes);
 		}
 
 		public void Clear()

@@ -57,7 +57,7 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
         protected override void OnPaint(PaintEventArgs e)
         {
 
-            float nwidth = (float)this.Size.Width;
+            float nwidth = this.Size.Width;
             float div_width = nwidth / 15;
 
             string fnum = null;
