@@ -176,8 +176,7 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 		private int CalMinPos(int minTime)
 		{
 			float unitSize		= this.Size.Width / 15f;
-			float minTimef      = minTime;
-			float reminMinute   = minTimef/60f;
+			float reminMinute   = minTime/60f;
 			float calHourPos    = unitSize * reminMinute;
 
 			return Convert.ToInt32(calHourPos);
