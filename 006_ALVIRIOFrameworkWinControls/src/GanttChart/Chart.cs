@@ -14,7 +14,7 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 		/// Width at the last rescale; ControlRePaint scales bars by the new width divided by this
 		/// one.
 		/// </summary>
-		private int nXposSize;
+		private int nLastWidth;
 
 		/// <summary> 
 		/// Required designer variable.
@@ -25,7 +25,7 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			nXposSize = this.Size.Width;
+			nLastWidth = this.Size.Width;
 		}
 
 		/// <summary> 
@@ -114,8 +114,8 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 					chartXPos			= this.Location.X;
 					// Growing from 496 to 992 doubles the ratio, so a bar at x=33 and 66 wide
 					// moves to x=66 and becomes 132 wide.
-					changeWidth			= width * (chartWidth / nXposSize);
-					changeXPos          = xPos  * (chartWidth / nXposSize);
+					changeWidth			= width * (chartWidth / nLastWidth);
+					changeXPos          = xPos  * (chartWidth / nLastWidth);
 					ctr.Size			= new Size(Convert.ToInt32(changeWidth),ctr.Size.Height);
 					ctr.Location		= new Point(Convert.ToInt32(changeXPos),ctr.Location.Y);
 					ctr.Tag             = new RectangleF(changeXPos, bar.Y, changeWidth, bar.Height);
@@ -127,7 +127,7 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 			}
 			// This must be stored after the loop so the next resize scales from the current width,
 			// not the original one.
-			nXposSize = this.Size.Width;
+			nLastWidth = this.Size.Width;
 		}
 
 
@@ -177,9 +177,9 @@ namespace ALVIRIO.Framework.Win.Controls.GanttChart
 		{
 			float unitSize		= this.Size.Width / 15f;
 			float reminMinute   = minTime/60f;
-			float calHourPos    = unitSize * reminMinute;
+			float calMinPos     = unitSize * reminMinute;
 
-			return Convert.ToInt32(calHourPos);
+			return Convert.ToInt32(calMinPos);
 
 		}
 		//calloc
