@@ -213,7 +213,7 @@ namespace ALVIRIO.Framework.Win.Controls
 						break;
 				}
 				panel4.Controls.Add(weekLabel[i]);
-				weekLabel[i].Location = new Point((int)(4 + stroke * i),1);
+				weekLabel[i].Location = new Point(4 + stroke * i,1);
 				weekLabel[i].Size = new System.Drawing.Size(20,20);
 			}
 
@@ -249,18 +249,18 @@ namespace ALVIRIO.Framework.Win.Controls
 			//------------------
 			int xsub                = panel2.Size.Width;
 			int ysub                = panel2.Size.Height;
-			int xSize				= (int)(xsub / 7);
+			int xSize				= xsub / 7;
 			int ystroke				= 0;
 			int num					= 0;
 
 			if(totalCounter > 35)
 			{
-				ystroke				= (int)ysub / 6;
+				ystroke				= ysub / 6;
 				num					= 7;
 			}
 			else
 			{
-				ystroke				= (int)ysub / 5;
+				ystroke				= ysub / 5;
 				num					= 7;
 			}
 
@@ -317,18 +317,18 @@ namespace ALVIRIO.Framework.Win.Controls
 			}
 			int xsub				= panel2.Size.Width;
 			int ysub				= panel2.Size.Height;
-			int xSize				= (int)(xsub / 7);
+			int xSize				= xsub / 7;
 			int ystroke				= 0;
 			int num					= 0;
 
 			if(totalCounter > 35)
 			{
-				ystroke				= (int)ysub / 6;
+				ystroke				= ysub / 6;
 				num					= 7;
 			}
 			else
 			{
-				ystroke				= (int)ysub / 5;
+				ystroke				= ysub / 5;
 				num					= 7;
 			}
 
@@ -398,7 +398,7 @@ namespace ALVIRIO.Framework.Win.Controls
 		private void Calendar_sizechange(object sender, System.EventArgs e)
 		{
 			int xsub				= panel4.Size.Width;
-			int xSize				= (int)(xsub / 7);
+			int xSize				= xsub / 7;
 
 			for(int i = 0; i < 7; i ++)
 			{
@@ -417,7 +417,7 @@ namespace ALVIRIO.Framework.Win.Controls
 						break;
 				}
 				panel4.Controls.Add(weekLabel[i]);
-				weekLabel[i].Location = new Point((int)(4 + xSize * i),1);
+				weekLabel[i].Location = new Point(4 + xSize * i,1);
 				weekLabel[i].Size = new Size(18,18);
 			}
 			setCalender(calendarData);
@@ -431,10 +431,10 @@ namespace ALVIRIO.Framework.Win.Controls
 
 			foreach(Label label in dateLabel)
 			{
-				width			= (float)(this.Size.Width / xposSize);
-				height			= (float)(this.Size.Height / yposSize);
-				changedHeightSize		= (float)(label.Size.Height * height);
-				changedWidthSize		= (float)(label.Size.Width * width);
+				width			= this.Size.Width / xposSize;
+				height			= this.Size.Height / yposSize;
+				changedHeightSize		= label.Size.Height * height;
+				changedWidthSize		= label.Size.Width * width;
 				label.Size		= new Size(Convert.ToInt32(changedWidthSize),Convert.ToInt32(changedHeightSize));
 			}
 		}
