@@ -19,8 +19,8 @@ namespace ALVIRIO.Framework.Win.Controls
 		public System.Windows.Forms.Panel panel4;
 		public System.Windows.Forms.Panel panel2;
 
-		private float xposSize;
-		private float yposSize;
+		private float initialWidth;
+		private float initialHeight;
 		private float changedWidthSize;
 		private float changedHeightSize;
 
@@ -44,8 +44,8 @@ namespace ALVIRIO.Framework.Win.Controls
 			//
 			InitializeComponent();
 			ShowCalender(calendarData);
-			xposSize = this.Size.Width;
-			yposSize = this.Size.Height;
+			initialWidth = this.Size.Width;
+			initialHeight = this.Size.Height;
 		}
 
 
@@ -431,8 +431,8 @@ namespace ALVIRIO.Framework.Win.Controls
 
 			foreach(Label label in dateLabel)
 			{
-				width			= this.Size.Width / xposSize;
-				height			= this.Size.Height / yposSize;
+				width			= this.Size.Width / initialWidth;
+				height			= this.Size.Height / initialHeight;
 				changedHeightSize		= label.Size.Height * height;
 				changedWidthSize		= label.Size.Width * width;
 				label.Size		= new Size(Convert.ToInt32(changedWidthSize),Convert.ToInt32(changedHeightSize));
