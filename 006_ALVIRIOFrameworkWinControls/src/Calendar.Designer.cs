@@ -222,14 +222,14 @@ namespace ALVIRIO.Framework.Win.Controls
 
 			for(int i = 0; i < last; i ++)
 			{
-				dateLabel[totalCounter].Text = new String("".ToCharArray());
+				dateLabel[totalCounter].Text = "";
 				totalCounter ++;
 			}
 
 			for(int i = 1; i <= calendarData.getMonthDay(calendarData.getMonth()); i ++)
 			{
 
-				dateLabel[totalCounter ++].Text = new String((i + "").ToCharArray());
+				dateLabel[totalCounter ++].Text = i + "";
 				switch((last + i) % 7) 
 				{
 					case 0:
@@ -291,7 +291,7 @@ namespace ALVIRIO.Framework.Win.Controls
 
 			for(int i = 0; i < last; i ++)
 			{
-				dateLabel[totalCounter++].Text = new String("".ToCharArray());
+				dateLabel[totalCounter++].Text = "";
 
 			}
 			for(int i = 1; i <= calendar.getMonthDay(calendar.getMonth()); i ++)
@@ -359,7 +359,7 @@ namespace ALVIRIO.Framework.Win.Controls
 				calendarData.setCalender(calendarData.getYear(),calendarData.getMonth() -1);
 			for(int i = 0; i < 42; i ++)
 			{
-				dateLabel[i].Text = new String("".ToCharArray());
+				dateLabel[i].Text = "";
 				dateLabel[i].BackColor = System.Drawing.Color.Transparent;
 			}
 			setCalender(calendarData);
@@ -375,7 +375,7 @@ namespace ALVIRIO.Framework.Win.Controls
 
 			for(int i = 0; i < 42; i ++)
 			{
-				dateLabel[i].Text = new String("".ToCharArray());
+				dateLabel[i].Text = "";
 				dateLabel[i].BackColor = System.Drawing.Color.Transparent;
 			}
 			setCalender(calendarData);
