@@ -115,7 +115,7 @@ namespace ALVIRIO.Framework.Win.Controls
 			this.setFebruaryDay(); 
 
 			// Month must be 1 to 12 or the index goes out of range.
-			return (int)this.monthDay[month-1]; 
+			return this.monthDay[month-1]; 
 		}
 
 		// 윤년 체크 

@@ -253,8 +253,8 @@ namespace ALVIRIO.Framework.Win.Controls
             this.SelectionLength = currentGroup.Length;
         }
         private void ChangeGroupString(GroupIdx groupIdx, int interval){
-            HandlingGroup group = (HandlingGroup)handlingGroups[(int)groupIdx];
-            string curIntervalStr = GetGroupString((GroupIdx)groupIdx);
+            HandlingGroup group = handlingGroups[(int)groupIdx];
+            string curIntervalStr = GetGroupString(groupIdx);
             int tempInt = int.Parse(curIntervalStr) + interval;
 			
             // Day's upper bound is the real last day of the month, e.g. 29 for February 2024;

@@ -175,7 +175,7 @@ namespace ALVIRIO.Framework.Win.Controls
 					// 2 + 1 = 247.
 					oCells[i, j].Location = new Point(j * size.Width + j + 1, i * size.Height + i + 1);
                     oCells[i, j].Name = "oCells" + i + j;
-                    oCells[i, j].TabIndex = i * (int)col + j;
+                    oCells[i, j].TabIndex = i * col + j;
                     oCells[i, j].TextAlign = ContentAlignment.MiddleLeft;					
                     Controls.Add(oCells[i, j]);					
                 }
