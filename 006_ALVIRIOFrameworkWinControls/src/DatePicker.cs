@@ -259,7 +259,7 @@ namespace ALVIRIO.Framework.Win.Controls
 			
             // Day's upper bound is the real last day of the month, e.g. 29 for February 2024;
             // December 9999 is handled apart because AddMonths(1) would pass DateTime.MaxValue.
-            if (group.Idx==2){
+            if (group.Idx==(int)GroupIdx.Day){
                 // Reads the year and month from the text, so both must already be valid, or the
                 // DateTime constructor throws.
                 DateTime tempDt = new DateTime(this.Year, this.Month,1);
@@ -281,7 +281,7 @@ namespace ALVIRIO.Framework.Win.Controls
             //1월 31일에서
             //2월로 month를 옮기는 경우에는 31일 값을 29로 바꿔주어
             //2월 31일 같은 잘못된 입력이 되지 않게끔 한다.
-            if (group.Idx!=2){
+            if (group.Idx!=(int)GroupIdx.Day){
                 // A month or year change steps the day back by what it passes the new month's
                 // last day, so 31 becomes 29 in February 2024 and February 29 becomes 28 in 2023.
                 ChangeGroupString(GroupIdx.Day, Math.Min(0, DateTime.DaysInMonth(this.Year, this.Month) - this.Day));
