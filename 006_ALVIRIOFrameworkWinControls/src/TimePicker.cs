@@ -61,7 +61,7 @@ namespace ALVIRIO.Framework.Win.Controls {
         /// fixed positions.
         /// </summary>
         public TimePicker() {
-            SetDefaultDate();
+            SetDefaultTime();
             this.InitializeComponent();
         }
 
@@ -264,7 +264,7 @@ namespace ALVIRIO.Framework.Win.Controls {
         /// <summary>
         /// Set Default time value. it's current time
         /// </summary>
-        private void SetDefaultDate() {
+        private void SetDefaultTime() {
             DateTime dt = DateTime.Now;
             // Builds "HH시 mm분 ss초", whose offsets 0, 4 and 8 the groups rely on.
             this.Text = getLPadString(dt.Hour.ToString(), 2)
