@@ -141,21 +141,21 @@ namespace ALVIRIO.Framework.Win.Controls
 		public int getLastMonthDate()
 		{
 			int dates = 0; 
-			int dates2 = 0;
-			int everyDay; 
+			int daysBeforeMonth = 0;
+			int weekDay; 
 
 			setFebruaryDay();
 
 			int tempYear = this.year - 1; 
 			for( int i = 1 ; i < this.month ; i ++ ) 
 			{
-				dates2 = this.getMonthDay(i) + dates2;
+				daysBeforeMonth = this.getMonthDay(i) + daysBeforeMonth;
 			}
 			// Counts days in all years before this one, e.g. year 2 gives 365, so (dates + 1) % 7
 			// is the weekday of January 1, with 0 for Sunday.
 			dates = tempYear*365 + tempYear/4 - tempYear/100 + tempYear/400;
-			everyDay = (dates + dates2 + 1)%7;
-			return everyDay; 
+			weekDay = (dates + daysBeforeMonth + 1)%7;
+			return weekDay; 
 		}
 
 		// 해당 월에 오늘날이 무슨 요일인지 구하기 
