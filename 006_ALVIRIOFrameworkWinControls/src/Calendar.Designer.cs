@@ -19,8 +19,8 @@ namespace ALVIRIO.Framework.Win.Controls
 		public System.Windows.Forms.Panel panel4;
 		public System.Windows.Forms.Panel panel2;
 
-		private float xposSize;
-		private float yposSize;
+		private float initialWidth;
+		private float initialHeight;
 		private float changedWidthSize;
 		private float changedHeightSize;
 
@@ -44,8 +44,8 @@ namespace ALVIRIO.Framework.Win.Controls
 			//
 			InitializeComponent();
 			ShowCalender(calendarData);
-			xposSize = this.Size.Width;
-			yposSize = this.Size.Height;
+			initialWidth = this.Size.Width;
+			initialHeight = this.Size.Height;
 		}
 
 
@@ -213,7 +213,7 @@ namespace ALVIRIO.Framework.Win.Controls
 						break;
 				}
 				panel4.Controls.Add(weekLabel[i]);
-				weekLabel[i].Location = new Point((int)(4 + stroke * i),1);
+				weekLabel[i].Location = new Point(4 + stroke * i,1);
 				weekLabel[i].Size = new System.Drawing.Size(20,20);
 			}
 
@@ -222,14 +222,14 @@ namespace ALVIRIO.Framework.Win.Controls
 
 			for(int i = 0; i < last; i ++)
 			{
-				dateLabel[totalCounter].Text = new String("".ToCharArray());
+				dateLabel[totalCounter].Text = "";
 				totalCounter ++;
 			}
 
 			for(int i = 1; i <= calendarData.getMonthDay(calendarData.getMonth()); i ++)
 			{
 
-				dateLabel[totalCounter ++].Text = new String((i + "").ToCharArray());
+				dateLabel[totalCounter ++].Text = i + "";
 				switch((last + i) % 7) 
 				{
 					case 0:
@@ -249,18 +249,18 @@ namespace ALVIRIO.Framework.Win.Controls
 			//------------------
 			int xsub                = panel2.Size.Width;
 			int ysub                = panel2.Size.Height;
-			int xSize				= (int)(xsub / 7);
+			int xSize				= xsub / 7;
 			int ystroke				= 0;
 			int num					= 0;
 
 			if(totalCounter > 35)
 			{
-				ystroke				= (int)ysub / 6;
+				ystroke				= ysub / 6;
 				num					= 7;
 			}
 			else
 			{
-				ystroke				= (int)ysub / 5;
+				ystroke				= ysub / 5;
 				num					= 7;
 			}
 
@@ -291,7 +291,7 @@ namespace ALVIRIO.Framework.Win.Controls
 
 			for(int i = 0; i < last; i ++)
 			{
-				dateLabel[totalCounter++].Text = new String("".ToCharArray());
+				dateLabel[totalCounter++].Text = "";
 
 			}
 			for(int i = 1; i <= calendar.getMonthDay(calendar.getMonth()); i ++)
@@ -317,18 +317,18 @@ namespace ALVIRIO.Framework.Win.Controls
 			}
 			int xsub				= panel2.Size.Width;
 			int ysub				= panel2.Size.Height;
-			int xSize				= (int)(xsub / 7);
+			int xSize				= xsub / 7;
 			int ystroke				= 0;
 			int num					= 0;
 
 			if(totalCounter > 35)
 			{
-				ystroke				= (int)ysub / 6;
+				ystroke				= ysub / 6;
 				num					= 7;
 			}
 			else
 			{
-				ystroke				= (int)ysub / 5;
+				ystroke				= ysub / 5;
 				num					= 7;
 			}
 
@@ -359,7 +359,7 @@ namespace ALVIRIO.Framework.Win.Controls
 				calendarData.setCalender(calendarData.getYear(),calendarData.getMonth() -1);
 			for(int i = 0; i < 42; i ++)
 			{
-				dateLabel[i].Text = new String("".ToCharArray());
+				dateLabel[i].Text = "";
 				dateLabel[i].BackColor = System.Drawing.Color.Transparent;
 			}
 			setCalender(calendarData);
@@ -375,7 +375,7 @@ namespace ALVIRIO.Framework.Win.Controls
 
 			for(int i = 0; i < 42; i ++)
 			{
-				dateLabel[i].Text = new String("".ToCharArray());
+				dateLabel[i].Text = "";
 				dateLabel[i].BackColor = System.Drawing.Color.Transparent;
 			}
 			setCalender(calendarData);
@@ -398,7 +398,7 @@ namespace ALVIRIO.Framework.Win.Controls
 		private void Calendar_sizechange(object sender, System.EventArgs e)
 		{
 			int xsub				= panel4.Size.Width;
-			int xSize				= (int)(xsub / 7);
+			int xSize				= xsub / 7;
 
 			for(int i = 0; i < 7; i ++)
 			{
@@ -417,7 +417,7 @@ namespace ALVIRIO.Framework.Win.Controls
 						break;
 				}
 				panel4.Controls.Add(weekLabel[i]);
-				weekLabel[i].Location = new Point((int)(4 + xSize * i),1);
+				weekLabel[i].Location = new Point(4 + xSize * i,1);
 				weekLabel[i].Size = new Size(18,18);
 			}
 			setCalender(calendarData);
@@ -431,10 +431,10 @@ namespace ALVIRIO.Framework.Win.Controls
 
 			foreach(Label label in dateLabel)
 			{
-				width			= (float)(this.Size.Width / xposSize);
-				height			= (float)(this.Size.Height / yposSize);
-				changedHeightSize		= (float)(label.Size.Height * height);
-				changedWidthSize		= (float)(label.Size.Width * width);
+				width			= this.Size.Width / initialWidth;
+				height			= this.Size.Height / initialHeight;
+				changedHeightSize		= label.Size.Height * height;
+				changedWidthSize		= label.Size.Width * width;
 				label.Size		= new Size(Convert.ToInt32(changedWidthSize),Convert.ToInt32(changedHeightSize));
 			}
 		}
