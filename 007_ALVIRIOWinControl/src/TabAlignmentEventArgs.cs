@@ -1,0 +1,31 @@
+using System;
+using System.Windows.Forms;
+
+namespace ALVIRIO.Win.Control
+{
+	#region TabAlignmentEventArgs Class
+
+	///////////////////////////////////////////////////////////////////////////////
+	public class TabAlignmentEventArgs : EventArgs
+	{
+		///////////////////////////////////////////////////////////////////////////////
+		public TabAlignment Alignment
+		{
+			get
+			{
+				return _align;
+			}
+		}
+
+		///////////////////////////////////////////////////////////////////////////////
+		private TabAlignment _align = TabAlignment.Top;
+
+		///////////////////////////////////////////////////////////////////////////////
+		public TabAlignmentEventArgs(TabAlignment align)
+		{
+			_align = align;
+		}	
+	}
+
+	#endregion TabAlignmentEventArgs Class
+}
