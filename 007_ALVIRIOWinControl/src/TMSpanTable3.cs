@@ -27,7 +27,7 @@ namespace ALVIRIO.Win.Control
 
 		ColorBlend _blend = null;
 
-		System.Drawing.StringAlignment	_Linelignment = StringAlignment.Center;
+		System.Drawing.StringAlignment	_lineAlignment = StringAlignment.Center;
 
 		TMSpanTableTextCollection 		_texts = null;
 		#endregion
@@ -64,10 +64,10 @@ namespace ALVIRIO.Win.Control
 		]
 		public StringAlignment LineAlignment
 		{
-			get { return _Linelignment; }
+			get { return _lineAlignment; }
 			set 
 			{ 
-				_Linelignment = value;
+				_lineAlignment = value;
 				Invalidate();
 			}
 		}
@@ -180,11 +180,11 @@ namespace ALVIRIO.Win.Control
 			// Only the first label is measured; every label shares this height, so labels of
 			// differing height will not each be centred.
 			SizeF size = g.MeasureString( Texts[0].Text, Font );
-			Size szFond = new Size((int)Math.Round(size.Width), (int)Math.Round(size.Height));
+			Size szText = new Size((int)Math.Round(size.Width), (int)Math.Round(size.Height));
 
 			int x = 0;
 			int y = 0;
-			switch ( _Linelignment )
+			switch ( _lineAlignment )
 			{
 				case StringAlignment.Near:
 					y = ptTextOffset.Y;
@@ -192,10 +192,10 @@ namespace ALVIRIO.Win.Control
 				case StringAlignment.Center:
 					// With Height 27 and a 12-pixel label, (27 - 12) / 2 + 2 gives y = 9, the
 					// vertical offset from ptTextOffset added after centring.
-					y = ((this.Height - szFond.Height)/2) + ptTextOffset.Y;
+					y = ((this.Height - szText.Height)/2) + ptTextOffset.Y;
 					break;
 				case StringAlignment.Far:
-					y = this.Height - szFond.Height + ptTextOffset.Y;
+					y = this.Height - szText.Height + ptTextOffset.Y;
 					break;
 			}
 
