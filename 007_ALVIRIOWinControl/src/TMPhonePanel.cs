@@ -259,14 +259,14 @@ namespace ALVIRIO.Win.Control
 			
 			// The fixed part is the area code box, two dashes and four margins: 35 + 10*2 + 2*4 =
 			// 63 pixels.
-			int prefixW = dddW + dashW*2 + margin*4;
+			int fixedW = dddW + dashW*2 + margin*4;
 
 			// The prefix box gets 45% of the remaining width, truncated; at the default width of
 			// 224, (224 - 63) * 0.45 = 72.45 becomes 72.
-			int areaW = (int)((w - prefixW)*0.45);
+			int prefixW = (int)((w - fixedW)*0.45);
 			// The last box takes the remainder so the row ends exactly at the right edge despite
 			// truncation; at 224 it is 161 - 72 = 89 wide and starts at 135.
-			int lastW = w - prefixW - areaW;
+			int lastW = w - fixedW - prefixW;
 
 			// DDD
 			this.txtDdd.Location = new System.Drawing.Point(0,0);
@@ -279,14 +279,14 @@ namespace ALVIRIO.Win.Control
 
 			// Prefix
 			this.txtPrefix.Location = new System.Drawing.Point(dddW + dashW + margin*2,0);
-			this.txtPrefix.Size = new Size(areaW, 20);
+			this.txtPrefix.Size = new Size(prefixW, 20);
 
 			// Dash
-			this.lblDash2.Location = new System.Drawing.Point(dddW + dashW + areaW + margin*3, 0);
+			this.lblDash2.Location = new System.Drawing.Point(dddW + dashW + prefixW + margin*3, 0);
 			this.lblDash2.Size = new Size(dashW, 20);
 
 			// Last
-			this.txtLastNum.Location = new System.Drawing.Point(dddW + dashW + areaW + dashW + margin*4,0);
+			this.txtLastNum.Location = new System.Drawing.Point(dddW + dashW + prefixW + dashW + margin*4,0);
 			this.txtLastNum.Size = new Size(lastW, 20);
 		}
 
