@@ -241,13 +241,13 @@ namespace ALVIRIO.Win.Control
 			this.Controls.Add(this.txtLastNum);
 			this.Name = "TMPhonePanel";
 			this.Size = new System.Drawing.Size(224, 20);
-			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.TMPhonePhone_Layout);
+			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.TMPhonePanel_Layout);
 			this.ResumeLayout(false);
 
 		}
 		#endregion
 
-		private void TMPhonePhone_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
+		private void TMPhonePanel_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
 		{
 			int w = this.Width;
 			int h = this.Height;
