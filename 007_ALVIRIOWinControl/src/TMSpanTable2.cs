@@ -540,9 +540,8 @@ namespace ALVIRIO.Win.Control
 			// The anchor's size before merging is kept so Split can restore it.
 			oSpanItems.Add(new TMSpanItem2(srow, scol, erow, ecol, oCells[srow][scol].Size)); 
 
-			// These locals hide the fields and hold the height and width of the merged range.
-			int nRowCount = erow - srow + 1;
-			int nColCount = ecol - scol + 1;
+			int nRowSpan = erow - srow + 1;
+			int nColSpan = ecol - scol + 1;
 
 			int nWidth = 0;
 			int nHeight = 0;
@@ -557,8 +556,8 @@ namespace ALVIRIO.Win.Control
 						// are summed along the first row only and heights down the first column
 						// only. A 2x2 range of 100x26 cells gives 100 + 1 + 100 = 201 by 26 + 1 +
 						// 26 = 53.
-						nWidth = oCells[i][j].Width + nColCount - 1;
-						nHeight = oCells[i][j].Height + nRowCount - 1;
+						nWidth = oCells[i][j].Width + nColSpan - 1;
+						nHeight = oCells[i][j].Height + nRowSpan - 1;
 					}
 					else if(i == srow)
 					{

@@ -306,8 +306,8 @@ namespace ALVIRIO.Win.Control
 			// add this to spanned list
 			oSpanneds.Add(new SpannedPos(srow, scol, erow, ecol, oCells[srow, scol].Size));
 
-			int nHeightDelta = erow - srow + 1;
-			int nWidthDelta = ecol - scol + 1;
+			int nRowSpan = erow - srow + 1;
+			int nColSpan = ecol - scol + 1;
 			int nWidth = 0;
 			int nHeight = 0;
 			
@@ -320,8 +320,8 @@ namespace ALVIRIO.Win.Control
 						// Starting at the anchor's size plus (count - 1) absorbs the one-pixel
 						// gaps between merged cells. Three 122-wide columns give 122 + 2 + 122 +
 						// 122 = 368.
-						nWidth = oCells[i, j].Width + nWidthDelta - 1;
-						nHeight = oCells[i, j].Height + nHeightDelta - 1;
+						nWidth = oCells[i, j].Width + nColSpan - 1;
+						nHeight = oCells[i, j].Height + nRowSpan - 1;
 						continue;
 					}
 					else if(i == srow)
