@@ -11,9 +11,9 @@ namespace ALVIRIO.Win.Control {
 		private int nRowCount;
 		private int nColCount;
 		private Size oCellSize;
-		private Color oColor1;
-		private Color oColor2;
-		private Color oColor3;
+		private Color oNameColor;
+		private Color oValueColor;
+		private Color oGridColor;
 		private int[] nRowSize;
 		private int[] nColSize;
 		private bool bSetup = false;
@@ -51,9 +51,9 @@ namespace ALVIRIO.Win.Control {
 			nRowCount = row;
 			nColCount = col;
 			oCellSize = size;
-			oColor1 = color1;
-			oColor2 = color2;
-			oColor3 = Color.FromArgb(204, 204, 204);
+			oNameColor = color1;
+			oValueColor = color2;
+			oGridColor = Color.FromArgb(204, 204, 204);
 			// Must run after the size arrays are filled, since default cells take their size from
 			// them.
 			Setup();
@@ -208,7 +208,7 @@ namespace ALVIRIO.Win.Control {
 			for (int i = 0; i < oCells.Length; i++) {
 				for (int j = 0; j < oCells[0].Length; j++) {
 					cell = oCells[i][j];
-					cell.BackColor = (j %2 == 0)? oColor1: oColor2;
+					cell.BackColor = (j %2 == 0)? oNameColor: oValueColor;
 				}
 			}
 			this.Refresh();
@@ -217,10 +217,10 @@ namespace ALVIRIO.Win.Control {
 		#region .. NameColor ..
 		public Color NameColor {
 			get {
-				return oColor1;
+				return oNameColor;
 			}
 			set {
-				oColor1 = value;
+				oNameColor = value;
 				RefreshColor();
 			}
 		}
@@ -228,10 +228,10 @@ namespace ALVIRIO.Win.Control {
 		#region .. ValueColor ..
 		public Color ValueColor {
 			get {
-				return oColor2;
+				return oValueColor;
 			}
 			set {
-				oColor2 = value;
+				oValueColor = value;
 				RefreshColor();
 			}
 		}
@@ -239,10 +239,10 @@ namespace ALVIRIO.Win.Control {
 		#region .. GridColor ..
 		public Color GridColor {
 			get {
-				return oColor3;
+				return oGridColor;
 			}
 			set {
-				oColor3 = value;
+				oGridColor = value;
 				this.Refresh();
 			}
 		}
@@ -507,7 +507,7 @@ namespace ALVIRIO.Win.Control {
 		#endregion #### Event - protected override void OnResize(EventArgs e) ####
 
 		private void DrawGrid(Graphics g) {
-			Pen oPen = new Pen(oColor3, 1);
+			Pen oPen = new Pen(oGridColor, 1);
 			Pen oPenDark3D = new Pen(Color.FromArgb(128, 128, 128), 1);
 			Pen oPenLight3D = new Pen(Color.FromArgb(235, 235, 235), 1);
 			Pen oPenWhite3D = new Pen(Color.FromArgb(255, 255, 255), 1);
@@ -550,8 +550,8 @@ namespace ALVIRIO.Win.Control {
 
 			iCellX = 0;
 			iCellY = 0;
-			SolidBrush oBrush1 = new SolidBrush(oColor1);
-			SolidBrush oBrush2 = new SolidBrush(oColor2);
+			SolidBrush oBrush1 = new SolidBrush(oNameColor);
+			SolidBrush oBrush2 = new SolidBrush(oValueColor);
 			SolidBrush oBrush3 = new SolidBrush(Color.FromArgb(61, 61, 61));
 			StringFormat oStringFormat = new StringFormat();
 			for (int i = 0; i < nRowCount; i++) {
@@ -709,7 +709,7 @@ namespace ALVIRIO.Win.Control {
 
 		private TMSpanCell GetDefaultSpanCell(int row, int col) {
 			TMSpanCell oTMSpanCell = new TMSpanCell();
-			oTMSpanCell.BackColor = (col%2==0)? oColor1: oColor2;
+			oTMSpanCell.BackColor = (col%2==0)? oNameColor: oValueColor;
 			oTMSpanCell.Font = new Font("돋움", 9, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(129)));
 			oTMSpanCell.ForeColor = Color.FromArgb(61, 61, 61); 
 			oTMSpanCell.Size = new Size(nColSize[col], nRowSize[row]);

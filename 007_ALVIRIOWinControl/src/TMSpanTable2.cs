@@ -12,9 +12,9 @@ namespace ALVIRIO.Win.Control
 		private int nRowCount;
 		private int nColCount;
 		private Size oCellSize;
-		private Color oColor1;
-		private Color oColor2;
-		private Color oColor3;
+		private Color oNameColor;
+		private Color oValueColor;
+		private Color oGridColor;
 
 		private int[] nRowSize;
 		private int[] nColSize;
@@ -66,9 +66,9 @@ namespace ALVIRIO.Win.Control
 			nColCount = col;
 
 			oCellSize = size;
-			oColor1 = color1;
-			oColor2 = color2;
-			oColor3 = Color.FromArgb(157, 157, 157);
+			oNameColor = color1;
+			oValueColor = color2;
+			oGridColor = Color.FromArgb(157, 157, 157);
 		}
 
 		#endregion
@@ -207,12 +207,12 @@ namespace ALVIRIO.Win.Control
 		{
 			get
 			{
-				return oColor1;
+				return oNameColor;
 			}
 
 			set
 			{
-				oColor1 = value;
+				oNameColor = value;
 				this.Refresh();
 			}
 		}
@@ -221,12 +221,12 @@ namespace ALVIRIO.Win.Control
 		{
 			get
 			{
-				return oColor2;
+				return oValueColor;
 			}
 
 			set
 			{
-				oColor2 = value;
+				oValueColor = value;
 				this.Refresh();
 			}
 		}
@@ -235,12 +235,12 @@ namespace ALVIRIO.Win.Control
 		{
 			get
 			{
-				return oColor3;
+				return oGridColor;
 			}
 
 			set
 			{
-				oColor3 = value;
+				oGridColor = value;
 				this.Refresh();
 			}
 		}
@@ -317,7 +317,7 @@ namespace ALVIRIO.Win.Control
 
 		private void DrawGrid(Graphics g)
 		{
-			Pen oGridPen = new Pen(oColor3, 1);
+			Pen oGridPen = new Pen(oGridColor, 1);
 			Pen oSoftShadow = new Pen(Color.FromArgb(128, 128, 128), 1);
 			Pen oBevelShadow = new Pen(Color.FromArgb(235, 235, 235), 1);
 			Pen oBevelHilight = new Pen(Color.FromArgb(255, 255, 255), 1);
@@ -368,8 +368,8 @@ namespace ALVIRIO.Win.Control
 			nColStart = 0;
 			nRowStart = 0;
 
-			SolidBrush oNameBrush = new SolidBrush(oColor1);
-			SolidBrush oValueBrush = new SolidBrush(oColor2);
+			SolidBrush oNameBrush = new SolidBrush(oNameColor);
+			SolidBrush oValueBrush = new SolidBrush(oValueColor);
 			SolidBrush oBorderBrush = new SolidBrush(Color.FromArgb(61, 61, 61));
 
 			for(int i = 0; i < nRowCount; i++)
@@ -479,7 +479,7 @@ namespace ALVIRIO.Win.Control
 
 					oCells[i][j] = new ALVIRIO.Win.Forms.TMLabel();
 					oCells[i][j].Size = new System.Drawing.Size(nColSize[j], nRowSize[i]);
-					oCells[i][j].BackColor = j % 2 == 0 ? oColor1 : oColor2;
+					oCells[i][j].BackColor = j % 2 == 0 ? oNameColor : oValueColor;
 					oCells[i][j].ForeColor = Color.FromArgb(61, 61, 61);
 					oCells[i][j].FlatStyle = FlatStyle.Flat;
 					oCells[i][j].Font = oCellFont;
@@ -496,7 +496,7 @@ namespace ALVIRIO.Win.Control
 
 			// The gaps between labels show the control's background, so that background is what
 			// draws the grid lines.
-			this.BackColor = oColor3;
+			this.BackColor = oGridColor;
 
 			if(this.Dock == DockStyle.None)
 			{
