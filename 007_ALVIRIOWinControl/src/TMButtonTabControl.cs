@@ -293,7 +293,7 @@ namespace ALVIRIO.Win.Control
 						// Each button starts at the previous button's right edge, so buttons must
 						// be placed in index order; reordering the loop would read stale
 						// positions.
-						pageCtrl.ButtonLocation = new Point(pagePrev.ButtonRIght, 2);
+						pageCtrl.ButtonLocation = new Point(pagePrev.ButtonRight, 2);
 					}
 					break;
 				case TMTabControlStyle.Information:
@@ -311,9 +311,9 @@ namespace ALVIRIO.Win.Control
 						TMButtonTabPage pageCtrl = TabPages[i];
 
 						if (pageCtrl.Selected)
-							pageCtrl.ButtonLocation = new Point(pagePrev.ButtonRIght - 1, 3);
+							pageCtrl.ButtonLocation = new Point(pagePrev.ButtonRight - 1, 3);
 						else
-							pageCtrl.ButtonLocation = new Point(pagePrev.ButtonRIght - 1, 4);
+							pageCtrl.ButtonLocation = new Point(pagePrev.ButtonRight - 1, 4);
 					}
 					break;
 			}

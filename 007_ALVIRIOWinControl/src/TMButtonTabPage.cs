@@ -68,7 +68,7 @@ namespace ALVIRIO.Win.Control
 		}
 
 		[Browsable(false)]
-		public int ButtonRIght
+		public int ButtonRight
 		{
 			get { return _button.Right; }
 		}
