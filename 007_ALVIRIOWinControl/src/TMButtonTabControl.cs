@@ -10,8 +10,8 @@ namespace ALVIRIO.Win.Control
 	public sealed class TMButtonTabControl : TMControlBase
 	{
 		private Color clrBorder = Color.Empty;
-		private Color clrLine0 = Color.Empty;
-		private Color clrLine1 = Color.Empty;
+		private Color clrTopLine = Color.Empty;
+		private Color clrBtmLine = Color.Empty;
 
 		private bool bTabAutoResize = true;
 		private int nTabAutoResizeXOff = 15;
@@ -169,12 +169,12 @@ namespace ALVIRIO.Win.Control
 				case TMTabControlStyle.DetailTest:
 					if (Enabled) {
 						clrBorder = Color.Black;
-						clrLine0  = Color.FromArgb(173, 182, 198);
-						clrLine1  = Color.FromArgb(66, 85, 99   );
+						clrTopLine = Color.FromArgb(173, 182, 198);
+						clrBtmLine = Color.FromArgb(66, 85, 99   );
 					} else {
 						clrBorder = Color.FromArgb(74, 93, 107);
-						clrLine0  = Color.FromArgb(132, 150, 173);
-						clrLine1  = Color.FromArgb(99, 117, 140);
+						clrTopLine = Color.FromArgb(132, 150, 173);
+						clrBtmLine = Color.FromArgb(99, 117, 140);
 					}
 					break;
 				case TMTabControlStyle.Information:
@@ -217,8 +217,8 @@ namespace ALVIRIO.Win.Control
 					cr.Inflate(-2, -2);
 
 					Pen              penBorder  = new Pen(clrBorder);
-					Pen              penTopLine = new Pen(clrLine0);
-					Pen              penBtmLine = new Pen(clrLine1);
+					Pen              penTopLine = new Pen(clrTopLine);
+					Pen              penBtmLine = new Pen(clrBtmLine);
 
 					g.DrawPolygon(penBorder , parrPoint);
 					g.DrawRectangle(penTopLine, cr);
