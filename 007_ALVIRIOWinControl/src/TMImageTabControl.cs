@@ -862,7 +862,7 @@ namespace ALVIRIO.Win.Control
 			TMImageTabPage tpage = null;
 			for ( index = 0; index < TabPages.Count; index ++ )
 			{
-				tpage = TabPages[index] as TMImageTabPage;
+				tpage = TabPages[index];
 				// Pages are matched by hash code, and the first match wins.
 				if ( tpage.GetHashCode().Equals(page.GetHashCode()))
 				{

@@ -478,7 +478,7 @@ namespace ALVIRIO.Win.Control {
 			Image OffscreenImage = new Bitmap(rect.Width, rect.Height);
 			Graphics offscreen = Graphics.FromImage(OffscreenImage);
 			
-			offscreen.TranslateTransform((float)-rect.X, (float)-rect.Y);
+			offscreen.TranslateTransform(-rect.X, -rect.Y);
 			offscreen.SetClip(rect);
 	
 			DrawGrid(offscreen);

@@ -109,12 +109,12 @@ namespace ALVIRIO.Win.Control
 		{
 			get
 			{
-				return ((Label) oCells[i][j]).Text.Replace("&&", "&");
+				return oCells[i][j].Text.Replace("&&", "&");
 			}
 
 			set
 			{
-				((Label) oCells[i][j]).Text = value.Replace("&", "&&");
+				oCells[i][j].Text = value.Replace("&", "&&");
 			}
 		}
 		
@@ -588,7 +588,7 @@ namespace ALVIRIO.Win.Control
 
 			for(int i = 0; i < oSpanItems.Count; i++)
 			{
-				TMSpanItem2 oItem = (TMSpanItem2) oSpanItems[i];
+				TMSpanItem2 oItem = oSpanItems[i];
 				// Only the top-left anchor cell of a span undoes it; any other position inside a
 				// span does nothing.
 				if(oItem.Srow == row && oItem.Scol == col)
