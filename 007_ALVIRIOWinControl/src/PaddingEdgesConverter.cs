@@ -17,8 +17,7 @@ namespace ALVIRIO.Win.Control {
             PropertyDescriptorCollection defaultProps = TypeDescriptor.GetProperties(typeof(PaddingEdges), attributes);
             // Fixes the display order as All, Left, Top, Right, Bottom. Without it, the grid would
             // list the properties alphabetically.
-            PropertyDescriptorCollection pd = defaultProps.Sort(new string[] {"All", "Left", "Top", "Right", "Bottom"});
-            return pd;
+            return defaultProps.Sort(new string[] {"All", "Left", "Top", "Right", "Bottom"});
         }
     }
 }

@@ -326,15 +326,11 @@ namespace ALVIRIO.Win.Control
 		/// <returns></returns>
 		public TMButtonTabPage GetPreviousPage(TMButtonTabPage page)
 		{
-			TMButtonTabPage pageRet = null;
-		
 			int nCurIdx = GetPageIndex(page);
 
 			// Covers both the first page and a page that is not in this control.
 			if (nCurIdx <= 0) return null;
-			pageRet = TabPages[nCurIdx-1];
-
-			return pageRet ;
+			return TabPages[nCurIdx-1];
 		}
 
 		/// <summary>
@@ -344,15 +340,11 @@ namespace ALVIRIO.Win.Control
 		/// <returns></returns>
 		public TMButtonTabPage GetNextPage(TMButtonTabPage page)
 		{
-			TMButtonTabPage pageRet = null;
-		
 			int nCurIdx = GetPageIndex(page);
 			// A page not in this control gives index -1, so the next page returned is the first
 			// page rather than null.
 			if (nCurIdx >= TabPages.Count-1) return null;
-			pageRet = TabPages[nCurIdx+1];
-
-			return pageRet;
+			return TabPages[nCurIdx+1];
 		}
 
 		/// <summary>

@@ -54,9 +54,7 @@ namespace ALVIRIO.Win.Control
 				throw new ArgumentNullException("val");
 
 			val.Parent = _owner;
-			int index = List.Add(val);
-
-			return index;
+			return List.Add(val);
 		}
 		
 		///////////////////////////////////////////////////////////////////////////////
@@ -65,9 +63,7 @@ namespace ALVIRIO.Win.Control
 			if ( val == null )
 				throw new ArgumentNullException("val");
 
-			int index = List.IndexOf(val);
-
-			return index;
+			return List.IndexOf(val);
 		}
 		
 		///////////////////////////////////////////////////////////////////////////////

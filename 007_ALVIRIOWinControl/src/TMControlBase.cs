@@ -194,10 +194,9 @@ namespace ALVIRIO.Win.Control
 			{
 				if ( InvokeRequired )
 				{
-					MethodInvoker method = new MethodInvoker( InvokeRePaint );
 					// Invoke blocks the calling thread until the UI thread has painted, so each
 					// repaint finishes before the caller goes on.
-					Invoke( method );
+					Invoke( new MethodInvoker( InvokeRePaint ) );
 				}
 				else
 				{

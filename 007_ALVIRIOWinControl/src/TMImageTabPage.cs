@@ -523,8 +523,7 @@ namespace ALVIRIO.Win.Control
 					adjustedClient.Offset(0, -1);
 					break;
 			}
-			Point[] accent = GetBorder(accentPoints, adjustedClient);
-			g.DrawPolygon(pAccent, accent);
+			g.DrawPolygon(pAccent, GetBorder(accentPoints, adjustedClient));
 
 			// Darknavy border
 			g.DrawPolygon(pBorder, bg);

@@ -57,9 +57,7 @@ namespace ALVIRIO.Win.Control
 			// Parent is set before the list changes, so IListItemInsertedEvent handlers see the
 			// page already attached.
 			val.Parent = _owner;
-			int index = List.Add(val);
-
-			return index;
+			return List.Add(val);
 		}
 		
 		///////////////////////////////////////////////////////////////////////////////
@@ -68,9 +66,7 @@ namespace ALVIRIO.Win.Control
 			if ( val == null )
 				throw new ArgumentNullException("val");
 
-			int index = List.IndexOf(val);
-
-			return index;
+			return List.IndexOf(val);
 		}
 		
 		///////////////////////////////////////////////////////////////////////////////

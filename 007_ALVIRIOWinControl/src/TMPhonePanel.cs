@@ -72,9 +72,7 @@ namespace ALVIRIO.Win.Control
                 // are joined with no separator, so "02", "123" and "4567" give "021234567".
                 if ( !pData.Ddd.Equals(txtDdd.Text) || !pData.TnPrefix.Equals(txtPrefix.Text) || !pData.TnLast.Equals(txtLastNum.Text) )
                 {
-                    string	str = txtDdd.Text + txtPrefix.Text + txtLastNum.Text;
-
-                    pData.FullNo	= str;
+                    pData.FullNo	= txtDdd.Text + txtPrefix.Text + txtLastNum.Text;
                 }
 
                 return pData; 

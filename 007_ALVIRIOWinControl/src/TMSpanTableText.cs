@@ -95,9 +95,7 @@ namespace ALVIRIO.Win.Control
 
 				// int.Parse throws FormatException when the offset part is not an integer, such as
 				// "x,Total".
-				TMSpanTableText val = new TMSpanTableText(int.Parse(parts[0]), parts[1]);
-			
-				return val;
+				return new TMSpanTableText(int.Parse(parts[0]), parts[1]);
 			}
 
 			return base.ConvertFrom(context, culture, value);
