@@ -719,9 +719,9 @@ namespace ALVIRIO.Win.Control
 		{
 			border = null;
 			accent = null;
-			// The marker square is a TabHeight x 22 box shrunk by 6 on each side and moved 1
-			// right. With TabHeight 22 it is 10x10 at (7, TabStart+6).
-			icon = new Rectangle(0, _parent.TabStart, _parent.TabHeight, 22);
+			// The marker square is the TabHeight x TabHeight box at the top of the button, shrunk
+			// by 6 on each side and moved 1 right. With TabHeight 22 it is 10x10 at (7, TabStart+6).
+			icon = new Rectangle(0, _parent.TabStart, _parent.TabHeight, _parent.TabHeight);
 			icon.Inflate(-6, -6);
 			icon.Offset(1, 0);
 
