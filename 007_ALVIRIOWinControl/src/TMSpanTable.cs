@@ -550,9 +550,9 @@ namespace ALVIRIO.Win.Control {
 
 			iCellX = 0;
 			iCellY = 0;
-			SolidBrush oBrush1 = new SolidBrush(oNameColor);
-			SolidBrush oBrush2 = new SolidBrush(oValueColor);
-			SolidBrush oBrush3 = new SolidBrush(Color.FromArgb(61, 61, 61));
+			SolidBrush oNameBrush = new SolidBrush(oNameColor);
+			SolidBrush oValueBrush = new SolidBrush(oValueColor);
+			SolidBrush oTextBrush = new SolidBrush(Color.FromArgb(61, 61, 61));
 			StringFormat oStringFormat = new StringFormat();
 			for (int i = 0; i < nRowCount; i++) {
 				iCellX = 0;
@@ -596,10 +596,10 @@ namespace ALVIRIO.Win.Control {
 						// Cells hidden by a merge are skipped; their area is covered by the
 						// anchor's enlarged rectangle.
 						if (oCells[i][j].Visible) {
-							// oBrush2 is reused per cell, so from here on it no longer holds the
+							// oValueBrush is reused per cell, so from here on it no longer holds the
 							// value colour.
-							oBrush2.Color = oCells[i][j].BackColor;
-							oBrush3.Color = oCells[i][j].ForeColor;
+							oValueBrush.Color = oCells[i][j].BackColor;
+							oTextBrush.Color = oCells[i][j].ForeColor;
 							switch (oCells[i][j].TextAlign) {
 								case ContentAlignment.BottomCenter: {
 									oStringFormat.Alignment = StringAlignment.Center;
@@ -652,19 +652,19 @@ namespace ALVIRIO.Win.Control {
 									break;
 								}
 							}
-							g.FillRectangle(oBrush2, new Rectangle(new Point(drawX, drawY), oCells[i][j].Size));
+							g.FillRectangle(oValueBrush, new Rectangle(new Point(drawX, drawY), oCells[i][j].Size));
 							g.DrawString(oCells[i][j].Text, 
-								oCells[i][j].Font, oBrush3, new RectangleF(new PointF(drawX, drawY), oCells[i][j].Size), oStringFormat);
+								oCells[i][j].Font, oTextBrush, new RectangleF(new PointF(drawX, drawY), oCells[i][j].Size), oStringFormat);
 						}
 					}
 					else {
-						g.FillRectangle((j%2==0)? oBrush1: oBrush2, drawX, drawY, cellW, cellH);
+						g.FillRectangle((j%2==0)? oNameBrush: oValueBrush, drawX, drawY, cellW, cellH);
 					}
 				}
 			}
-			oBrush1.Dispose();
-			oBrush2.Dispose();
-			oBrush3.Dispose();
+			oNameBrush.Dispose();
+			oValueBrush.Dispose();
+			oTextBrush.Dispose();
 			oStringFormat.Dispose();
 		}
 		#region .. Setup ..
