@@ -1,14 +1,4 @@
-using System.Windows.Forms;
-
 namespace ALVIRIO.Win.Control {
-	#region TMTabControlStyle
-	public enum TMTabControlStyle {
-		/// <summary>상세조회</summary>
-		DetailTest,
-		/// <summary>정보</summary>
-		Information
-	}
-	#endregion
 	#region TableTitleStyle
 	/// <summary>
 	/// Table and Table1 both draw a table-type grid; Table1 differs only in its colour scheme.
