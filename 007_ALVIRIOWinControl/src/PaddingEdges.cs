@@ -28,7 +28,7 @@ namespace ALVIRIO.Win.Control {
                 // the same uniform value again skips the redraw.
                 if (!IsAll || Top != value) {
                     _bottom = _right = _left = _top = value;
-                    OwnerPerformLayout();
+                    OwnerInvalidate();
                 }
             }
         }
@@ -40,7 +40,7 @@ namespace ALVIRIO.Win.Control {
                 // value.
                 if (IsAll || Left != value) {
                     _left = value;
-                    OwnerPerformLayout();
+                    OwnerInvalidate();
                 }
             }
         }
@@ -51,7 +51,7 @@ namespace ALVIRIO.Win.Control {
                 if (IsAll || Top != value) {
                     _top = value;
 
-                    OwnerPerformLayout();
+                    OwnerInvalidate();
                 }
             }
         }
@@ -61,7 +61,7 @@ namespace ALVIRIO.Win.Control {
             set {
                 if (IsAll || Right != value) {
                     _right = value;
-                    OwnerPerformLayout();
+                    OwnerInvalidate();
                 }
             }
         }
@@ -71,7 +71,7 @@ namespace ALVIRIO.Win.Control {
             set {
                 if (IsAll || Bottom != value) {
                     _bottom = value;
-                    OwnerPerformLayout();
+                    OwnerInvalidate();
                 }
             }
         }
@@ -130,7 +130,7 @@ namespace ALVIRIO.Win.Control {
         /// <summary>
         /// Only repaints the owner through Invalidate. Nothing is redrawn when there is no owner.
         /// </summary>
-        protected void OwnerPerformLayout() {
+        protected void OwnerInvalidate() {
             if (_owner != null)
                 _owner.Invalidate();
         }
