@@ -10,8 +10,8 @@ namespace ALVIRIO.Win.Control
 	public sealed class TMButtonTabControl : TMControlBase
 	{
 		private Color clrBorder = Color.Empty;
-		private Color clrLine0 = Color.Empty;
-		private Color clrLine1 = Color.Empty;
+		private Color clrTopLine = Color.Empty;
+		private Color clrBtmLine = Color.Empty;
 
 		private bool bTabAutoResize = true;
 		private int nTabAutoResizeXOff = 15;
@@ -169,12 +169,12 @@ namespace ALVIRIO.Win.Control
 				case TMTabControlStyle.DetailTest:
 					if (Enabled) {
 						clrBorder = Color.Black;
-						clrLine0  = Color.FromArgb(173, 182, 198);
-						clrLine1  = Color.FromArgb(66, 85, 99   );
+						clrTopLine = Color.FromArgb(173, 182, 198);
+						clrBtmLine = Color.FromArgb(66, 85, 99   );
 					} else {
 						clrBorder = Color.FromArgb(74, 93, 107);
-						clrLine0  = Color.FromArgb(132, 150, 173);
-						clrLine1  = Color.FromArgb(99, 117, 140);
+						clrTopLine = Color.FromArgb(132, 150, 173);
+						clrBtmLine = Color.FromArgb(99, 117, 140);
 					}
 					break;
 				case TMTabControlStyle.Information:
@@ -217,8 +217,8 @@ namespace ALVIRIO.Win.Control
 					cr.Inflate(-2, -2);
 
 					Pen              penBorder  = new Pen(clrBorder);
-					Pen              penTopLine = new Pen(clrLine0);
-					Pen              penBtmLine = new Pen(clrLine1);
+					Pen              penTopLine = new Pen(clrTopLine);
+					Pen              penBtmLine = new Pen(clrBtmLine);
 
 					g.DrawPolygon(penBorder , parrPoint);
 					g.DrawRectangle(penTopLine, cr);
@@ -293,7 +293,7 @@ namespace ALVIRIO.Win.Control
 						// Each button starts at the previous button's right edge, so buttons must
 						// be placed in index order; reordering the loop would read stale
 						// positions.
-						pageCtrl.ButtonLocation = new Point(pagePrev.ButtonRIght, 2);
+						pageCtrl.ButtonLocation = new Point(pagePrev.ButtonRight, 2);
 					}
 					break;
 				case TMTabControlStyle.Information:
@@ -311,9 +311,9 @@ namespace ALVIRIO.Win.Control
 						TMButtonTabPage pageCtrl = TabPages[i];
 
 						if (pageCtrl.Selected)
-							pageCtrl.ButtonLocation = new Point(pagePrev.ButtonRIght - 1, 3);
+							pageCtrl.ButtonLocation = new Point(pagePrev.ButtonRight - 1, 3);
 						else
-							pageCtrl.ButtonLocation = new Point(pagePrev.ButtonRIght - 1, 4);
+							pageCtrl.ButtonLocation = new Point(pagePrev.ButtonRight - 1, 4);
 					}
 					break;
 			}
@@ -326,15 +326,11 @@ namespace ALVIRIO.Win.Control
 		/// <returns></returns>
 		public TMButtonTabPage GetPreviousPage(TMButtonTabPage page)
 		{
-			TMButtonTabPage pageRet = null;
-		
 			int nCurIdx = GetPageIndex(page);
 
 			// Covers both the first page and a page that is not in this control.
 			if (nCurIdx <= 0) return null;
-			pageRet = TabPages[nCurIdx-1];
-
-			return pageRet ;
+			return TabPages[nCurIdx-1];
 		}
 
 		/// <summary>
@@ -344,15 +340,11 @@ namespace ALVIRIO.Win.Control
 		/// <returns></returns>
 		public TMButtonTabPage GetNextPage(TMButtonTabPage page)
 		{
-			TMButtonTabPage pageRet = null;
-		
 			int nCurIdx = GetPageIndex(page);
 			// A page not in this control gives index -1, so the next page returned is the first
 			// page rather than null.
 			if (nCurIdx >= TabPages.Count-1) return null;
-			pageRet = TabPages[nCurIdx+1];
-
-			return pageRet;
+			return TabPages[nCurIdx+1];
 		}
 
 		/// <summary>

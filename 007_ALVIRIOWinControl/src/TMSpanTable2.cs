@@ -12,9 +12,9 @@ namespace ALVIRIO.Win.Control
 		private int nRowCount;
 		private int nColCount;
 		private Size oCellSize;
-		private Color oColor1;
-		private Color oColor2;
-		private Color oColor3;
+		private Color oNameColor;
+		private Color oValueColor;
+		private Color oGridColor;
 
 		private int[] nRowSize;
 		private int[] nColSize;
@@ -66,9 +66,9 @@ namespace ALVIRIO.Win.Control
 			nColCount = col;
 
 			oCellSize = size;
-			oColor1 = color1;
-			oColor2 = color2;
-			oColor3 = Color.FromArgb(157, 157, 157);
+			oNameColor = color1;
+			oValueColor = color2;
+			oGridColor = Color.FromArgb(157, 157, 157);
 		}
 
 		#endregion
@@ -109,12 +109,12 @@ namespace ALVIRIO.Win.Control
 		{
 			get
 			{
-				return ((Label) oCells[i][j]).Text.Replace("&&", "&");
+				return oCells[i][j].Text.Replace("&&", "&");
 			}
 
 			set
 			{
-				((Label) oCells[i][j]).Text = value.Replace("&", "&&");
+				oCells[i][j].Text = value.Replace("&", "&&");
 			}
 		}
 		
@@ -207,12 +207,12 @@ namespace ALVIRIO.Win.Control
 		{
 			get
 			{
-				return oColor1;
+				return oNameColor;
 			}
 
 			set
 			{
-				oColor1 = value;
+				oNameColor = value;
 				this.Refresh();
 			}
 		}
@@ -221,12 +221,12 @@ namespace ALVIRIO.Win.Control
 		{
 			get
 			{
-				return oColor2;
+				return oValueColor;
 			}
 
 			set
 			{
-				oColor2 = value;
+				oValueColor = value;
 				this.Refresh();
 			}
 		}
@@ -235,12 +235,12 @@ namespace ALVIRIO.Win.Control
 		{
 			get
 			{
-				return oColor3;
+				return oGridColor;
 			}
 
 			set
 			{
-				oColor3 = value;
+				oGridColor = value;
 				this.Refresh();
 			}
 		}
@@ -317,7 +317,7 @@ namespace ALVIRIO.Win.Control
 
 		private void DrawGrid(Graphics g)
 		{
-			Pen oGridPen = new Pen(oColor3, 1);
+			Pen oGridPen = new Pen(oGridColor, 1);
 			Pen oSoftShadow = new Pen(Color.FromArgb(128, 128, 128), 1);
 			Pen oBevelShadow = new Pen(Color.FromArgb(235, 235, 235), 1);
 			Pen oBevelHilight = new Pen(Color.FromArgb(255, 255, 255), 1);
@@ -368,8 +368,8 @@ namespace ALVIRIO.Win.Control
 			nColStart = 0;
 			nRowStart = 0;
 
-			SolidBrush oNameBrush = new SolidBrush(oColor1);
-			SolidBrush oValueBrush = new SolidBrush(oColor2);
+			SolidBrush oNameBrush = new SolidBrush(oNameColor);
+			SolidBrush oValueBrush = new SolidBrush(oValueColor);
 			SolidBrush oBorderBrush = new SolidBrush(Color.FromArgb(61, 61, 61));
 
 			for(int i = 0; i < nRowCount; i++)
@@ -479,7 +479,7 @@ namespace ALVIRIO.Win.Control
 
 					oCells[i][j] = new ALVIRIO.Win.Forms.TMLabel();
 					oCells[i][j].Size = new System.Drawing.Size(nColSize[j], nRowSize[i]);
-					oCells[i][j].BackColor = j % 2 == 0 ? oColor1 : oColor2;
+					oCells[i][j].BackColor = j % 2 == 0 ? oNameColor : oValueColor;
 					oCells[i][j].ForeColor = Color.FromArgb(61, 61, 61);
 					oCells[i][j].FlatStyle = FlatStyle.Flat;
 					oCells[i][j].Font = oCellFont;
@@ -496,7 +496,7 @@ namespace ALVIRIO.Win.Control
 
 			// The gaps between labels show the control's background, so that background is what
 			// draws the grid lines.
-			this.BackColor = oColor3;
+			this.BackColor = oGridColor;
 
 			if(this.Dock == DockStyle.None)
 			{
@@ -540,9 +540,8 @@ namespace ALVIRIO.Win.Control
 			// The anchor's size before merging is kept so Split can restore it.
 			oSpanItems.Add(new TMSpanItem2(srow, scol, erow, ecol, oCells[srow][scol].Size)); 
 
-			// These locals hide the fields and hold the height and width of the merged range.
-			int nRowCount = erow - srow + 1;
-			int nColCount = ecol - scol + 1;
+			int nRowSpan = erow - srow + 1;
+			int nColSpan = ecol - scol + 1;
 
 			int nWidth = 0;
 			int nHeight = 0;
@@ -557,8 +556,8 @@ namespace ALVIRIO.Win.Control
 						// are summed along the first row only and heights down the first column
 						// only. A 2x2 range of 100x26 cells gives 100 + 1 + 100 = 201 by 26 + 1 +
 						// 26 = 53.
-						nWidth = oCells[i][j].Width + nColCount - 1;
-						nHeight = oCells[i][j].Height + nRowCount - 1;
+						nWidth = oCells[i][j].Width + nColSpan - 1;
+						nHeight = oCells[i][j].Height + nRowSpan - 1;
 					}
 					else if(i == srow)
 					{
@@ -589,7 +588,7 @@ namespace ALVIRIO.Win.Control
 
 			for(int i = 0; i < oSpanItems.Count; i++)
 			{
-				TMSpanItem2 oItem = (TMSpanItem2) oSpanItems[i];
+				TMSpanItem2 oItem = oSpanItems[i];
 				// Only the top-left anchor cell of a span undoes it; any other position inside a
 				// span does nothing.
 				if(oItem.Srow == row && oItem.Scol == col)
