@@ -593,7 +593,6 @@ namespace ALVIRIO.Win.Forms
 		/// </summary>
 		protected void InPaint_Common(Graphics g, Rectangle clip)
 		{
-			PaintEventArgs ee = new PaintEventArgs(g, clip);
 			this.CreateRegion(0);
 
 			DrawBackground_Common(g, clip);
@@ -1292,7 +1291,6 @@ namespace ALVIRIO.Win.Forms
 					g.DrawImage(PaintImg, rect, 0, 0, PaintImg.Width, PaintImg.Height, GraphicsUnit.Pixel);
 				else
 				{
-					Rectangle immgRect = GetImageDestinationRect();
 					g.DrawImage(PaintImg, rect, 0, 0, PaintImg.Width, PaintImg.Height, GraphicsUnit.Pixel);
 				}
 				// The border is drawn after the image so it lies on top of the image edge.
