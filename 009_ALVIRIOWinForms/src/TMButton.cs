@@ -674,8 +674,8 @@ namespace ALVIRIO.Win.Forms
 				brush.WrapMode = System.Drawing.Drawing2D.WrapMode.TileFlipXY;
 				brush.RotateTransform(55);
 
-				Graphics bm = Graphics.FromImage(_bm);
-				bm.FillRectangle(brush, 0, 0, _bm.Width, _bm.Height);
+				Graphics bm_g = Graphics.FromImage(_bm);
+				bm_g.FillRectangle(brush, 0, 0, _bm.Width, _bm.Height);
 				try
 				{
 					g.DrawImage(_bm, rect);
@@ -683,7 +683,7 @@ namespace ALVIRIO.Win.Forms
 				catch {}
 
 				brush.Dispose(); brush = null;
-				bm.Dispose(); bm = null;
+				bm_g.Dispose(); bm_g = null;
 			}
 			Pen p1 = new Pen(upper);
 			Pen p2 = new Pen(lower);
