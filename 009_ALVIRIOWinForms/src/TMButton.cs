@@ -50,8 +50,8 @@ namespace ALVIRIO.Win.Forms
 		private bool _defaultStyleApply = true;
 		private int _autoResizeXOff = 5;
 
-		private Image _imgTestButton1Icon_Nr = null;
-		private Image _imgTestButton1Icon_Ps = null;
+		private Image _imgTest2Icon_Nr = null;
+		private Image _imgTest2Icon_Ps = null;
 
 		private System.ComponentModel.Container components = null;
 		#endregion
@@ -716,16 +716,16 @@ namespace ALVIRIO.Win.Forms
 			{
 				// The two arrow bitmaps are built only on the first Test2 paint. They keep the
 				// background and fore colours in effect at that moment.
-				if (_imgTestButton1Icon_Nr == null)
+				if (_imgTest2Icon_Nr == null)
 				{
-					_imgTestButton1Icon_Nr = new Bitmap(16, 5);
-					_imgTestButton1Icon_Ps = new Bitmap(16, 5);
+					_imgTest2Icon_Nr = new Bitmap(16, 5);
+					_imgTest2Icon_Ps = new Bitmap(16, 5);
 					
-					Graphics nr_g = Graphics.FromImage(_imgTestButton1Icon_Nr);
-					Graphics ps_g = Graphics.FromImage(_imgTestButton1Icon_Ps);
+					Graphics nr_g = Graphics.FromImage(_imgTest2Icon_Nr);
+					Graphics ps_g = Graphics.FromImage(_imgTest2Icon_Ps);
 					Brush bb = new SolidBrush(this._BackgroundBaseColor);
-					nr_g.FillRectangle(bb,0,0,_imgTestButton1Icon_Nr.Width, _imgTestButton1Icon_Nr.Height);
-					ps_g.FillRectangle(bb,0,0,_imgTestButton1Icon_Ps.Width, _imgTestButton1Icon_Ps.Height);
+					nr_g.FillRectangle(bb,0,0,_imgTest2Icon_Nr.Width, _imgTest2Icon_Nr.Height);
+					ps_g.FillRectangle(bb,0,0,_imgTest2Icon_Ps.Width, _imgTest2Icon_Ps.Height);
 					// Each triple is one three-pixel chevron. Drawn at x 10..12 and 13..15, they
 					// make a double arrow at the right end of the 16x5 bitmap.
 					Point[] pts_nr = new Point[3]{
@@ -751,9 +751,9 @@ namespace ALVIRIO.Win.Forms
 				// In Test2 style this replaces the ImageNormal field with the arrow icon on every
 				// paint, so any image the caller set there is overwritten.
 				if(this.ButtonState == TMButtonState.Pushed)
-					this._imgNormal = this._imgTestButton1Icon_Ps;
+					this._imgNormal = this._imgTest2Icon_Ps;
 				else
-					this._imgNormal = this._imgTestButton1Icon_Nr;
+					this._imgNormal = this._imgTest2Icon_Nr;
 			}
 			this.DrawImage(g, clip);
 		}
