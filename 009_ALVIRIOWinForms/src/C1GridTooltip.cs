@@ -192,11 +192,11 @@ namespace ALVIRIO.Win.Forms
 		}
 		private void _lblTooltip_Click(object sender, System.EventArgs e)
 		{
-			Label _lblTooltip = sender as Label;
-			if (_lblTooltip == null) return;
-			_lblTooltip.Visible = false;
+			Label lblTooltip = sender as Label;
+			if (lblTooltip == null) return;
+			lblTooltip.Visible = false;
 
-			C1FlexGrid Grid = _lblTooltip.Parent as C1FlexGrid;
+			C1FlexGrid Grid = lblTooltip.Parent as C1FlexGrid;
 			// Selects the cell the label was covering, since the label takes the click that would
 			// otherwise reach the grid.
 			if (Grid != null) Grid.Select(_lastRow, _lastCol);
