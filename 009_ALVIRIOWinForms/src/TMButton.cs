@@ -1575,12 +1575,12 @@ namespace ALVIRIO.Win.Forms
 		/// Copies length points starting at startIndex. The range must lie within pnts, or the copy
 		/// throws.
 		/// </summary>
-		private Point[] GetPointFs(Point[] pnts, int startIndex, int length)
+		private Point[] GetPoints(Point[] pnts, int startIndex, int length)
 		{
-			Point[] retPFs = new Point[length];
+			Point[] retPts = new Point[length];
 			for (int ix = 0; ix < length; ix++)
-				retPFs[ix] = pnts[ix+startIndex];
-			return retPFs;
+				retPts[ix] = pnts[ix+startIndex];
+			return retPts;
 		}
 		protected void AutoResizeWidth()
 		{
