@@ -126,7 +126,7 @@ namespace ALVIRIO.XTQ.Client.Win
                 if (File.Exists(sExaminePath + ansFileName))       //파일이 존재할 경우 덮어쓰기 여부 확인
                 {
                     Program.WriteLog(sExaminePath + ansFileName);
-                    DialogResult dlgResult = (DialogResult)WinUtil.TmMessage((int)TmMessageType.DialogYesNo, "다음 파일이 " + Program.examInfo["LocalDir"] +
+                    DialogResult dlgResult = WinUtil.TmMessage((int)TmMessageType.DialogYesNo, "다음 파일이 " + Program.examInfo["LocalDir"] +
                                             " 폴더에 존재합니다.\r\n\r\n파일을 덮어 쓰시겠습니까?\r\n" + ansFileName, "예, 아니오");
                     Program.WriteLog("다음 파일이 " + Program.examInfo["LocalDir"] + " 폴더에 존재합니다. 파일을 덮어 쓰시겠습니까?\r\n" + ansFileName);
 
@@ -175,7 +175,7 @@ namespace ALVIRIO.XTQ.Client.Win
             if (File.Exists(sExaminePath + Program.examInfo["AnswerFileName"]))       //파일이 존재할 경우 덮어쓰기 여부 확인
             {
                 Program.WriteLog(sExaminePath + Program.examInfo["AnswerFileName"]);
-                DialogResult dlgResult = (DialogResult)WinUtil.TmMessage((int)TmMessageType.DialogYesNo, "다음 파일이 " + Program.examInfo["LocalDir"] +
+                DialogResult dlgResult = WinUtil.TmMessage((int)TmMessageType.DialogYesNo, "다음 파일이 " + Program.examInfo["LocalDir"] +
                                         " 폴더에 존재합니다.\r\n\r\n파일을 덮어 쓰시겠습니까?\r\n" + Program.examInfo["AnswerFileName"], "예, 아니오");
                 Program.WriteLog("다음 파일이 " + Program.examInfo["LocalDir"] + " 폴더에 존재합니다. 파일을 덮어 쓰시겠습니까?\r\n" + Program.examInfo["AnswerFileName"]);
 

@@ -538,19 +538,19 @@ namespace ALVIRIO.XTQ.Client.Win
                     }
                     // The message boxes appear only for the button-triggered fetch.
                     if (showMsgFlag)
-                        dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "첨부파일을 성공적으로 가져왔습니다.", "확인");
+                        dlgResult = WinUtil.TmMessage((int)MsgType.Info, "첨부파일을 성공적으로 가져왔습니다.", "확인");
                 }
                 else
                 {
                     if (showMsgFlag)
-                        dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "첨부파일 가져오기를 실패하였습니다.", "확인");
+                        dlgResult = WinUtil.TmMessage((int)MsgType.Info, "첨부파일 가져오기를 실패하였습니다.", "확인");
                 }
             }
             else
             {
                 Program.WriteLog("첨부파일 가져오기를 실패하였습니다");
                 if (showMsgFlag)
-                    dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "첨부파일 가져오기를 실패하였습니다.", "확인");
+                    dlgResult = WinUtil.TmMessage((int)MsgType.Info, "첨부파일 가져오기를 실패하였습니다.", "확인");
             }
 
         }
@@ -630,7 +630,7 @@ namespace ALVIRIO.XTQ.Client.Win
         {
             Program.WriteLog("답안파일 전송 버튼");
             Program.WriteLog("작업중인 파일을 저장한 후 전송하세요. 지금 전송하시겠습니까?");
-            DialogResult dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "작업중인 파일을 저장한 후 전송하세요.\r\n\r\n지금 전송하시겠습니까?", "예,아니오");
+            DialogResult dlgResult = WinUtil.TmMessage((int)MsgType.Info, "작업중인 파일을 저장한 후 전송하세요.\r\n\r\n지금 전송하시겠습니까?", "예,아니오");
             // Any result other than Cancel counts as confirmation.
             if (dlgResult == DialogResult.Cancel)
             {
@@ -851,7 +851,7 @@ namespace ALVIRIO.XTQ.Client.Win
         {
             //프로그램에서 KOAS종료를 선택하면 ....
             Program.WriteLog("ITQ/GTQ 정보기술자격시험 프로그램을 종료하시겠습니까? 종료시 수험자PC는 잠금으로 되어 사용이 불가능합니다.");
-            DialogResult dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "ITQ/GTQ 정보기술자격시험 프로그램을 종료하시겠습니까?\r\n\r\n종료시 수험자PC는 잠금으로 되어 사용이 불가능합니다.", "KOAS종료,취소");
+            DialogResult dlgResult = WinUtil.TmMessage((int)MsgType.Info, "ITQ/GTQ 정보기술자격시험 프로그램을 종료하시겠습니까?\r\n\r\n종료시 수험자PC는 잠금으로 되어 사용이 불가능합니다.", "KOAS종료,취소");
             if (dlgResult == DialogResult.Cancel)
             {
                 Program.WriteLog("취소버튼");
@@ -860,7 +860,7 @@ namespace ALVIRIO.XTQ.Client.Win
             {
                 Program.WriteLog("확인버튼");
                 Program.WriteLog("시험을 종료하시겠습니까? 종료시 수험자PC는 잠금으로 되어 사용이 불가능합니다.");
-                dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "시험을 종료하시겠습니까?\r\n\r\n종료시 수험자PC는 잠금으로 되어 사용이 불가능합니다.", "예,아니오");
+                dlgResult = WinUtil.TmMessage((int)MsgType.Info, "시험을 종료하시겠습니까?\r\n\r\n종료시 수험자PC는 잠금으로 되어 사용이 불가능합니다.", "예,아니오");
                 if (dlgResult == DialogResult.Cancel)
                 {
                     Program.WriteLog("취소버튼");
@@ -894,7 +894,7 @@ namespace ALVIRIO.XTQ.Client.Win
         {
             Program.WriteLog("프로그램 종료 버튼");
             Program.WriteLog("프로그램을 종료 하시겠습니까?");
-            DialogResult dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "수험자 프로그램을 종료 하시겠습니까?", "예,아니오");
+            DialogResult dlgResult = WinUtil.TmMessage((int)MsgType.Info, "수험자 프로그램을 종료 하시겠습니까?", "예,아니오");
             if (dlgResult == DialogResult.Cancel)
             {
                 Program.WriteLog("취소 버튼");
