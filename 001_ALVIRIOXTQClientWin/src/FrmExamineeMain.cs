@@ -292,7 +292,7 @@ namespace ALVIRIO.XTQ.Client.Win
                     // stopped after the Stop above.
                     if (int.Parse(Program.examInfo["RemainTime"]) > 0)
                     {
-                        ALVIRIO.Common.Util.WinAPIManager.ExamStartTime(int.Parse(Program.examInfo["RemainTime"].ToString()));
+                        ALVIRIO.Common.Util.WinAPIManager.ExamStartTime(int.Parse(Program.examInfo["RemainTime"]));
                         this.tmrTset.Start();
                     }
 
@@ -325,7 +325,7 @@ namespace ALVIRIO.XTQ.Client.Win
                     Program.examInfo["RemainTime"] = lparam2.ExamTime;
                     if (int.Parse(Program.examInfo["RemainTime"]) > 0)
                     {
-                        ALVIRIO.Common.Util.WinAPIManager.ExamStartTime(int.Parse(Program.examInfo["RemainTime"].ToString()));
+                        ALVIRIO.Common.Util.WinAPIManager.ExamStartTime(int.Parse(Program.examInfo["RemainTime"]));
                         this.tmrTset.Start();
                     }
                     
@@ -426,13 +426,13 @@ namespace ALVIRIO.XTQ.Client.Win
         private void Thread_InitTmrTset()
         {
             Program.examInfo["RemainTime"] = string.Format("{0}",int.Parse(Program.examInfo["RemainTime"]));
-            if (int.Parse(Program.examInfo["RemainTime"].ToString()) % 60 < 10)
+            if (int.Parse(Program.examInfo["RemainTime"]) % 60 < 10)
             {
-                lblTestTime.Text = string.Format("{0}:0{1}", int.Parse(Program.examInfo["RemainTime"].ToString()) / 60, int.Parse(Program.examInfo["RemainTime"].ToString()) % 60);
+                lblTestTime.Text = string.Format("{0}:0{1}", int.Parse(Program.examInfo["RemainTime"]) / 60, int.Parse(Program.examInfo["RemainTime"]) % 60);
             }
             else
             {
-                lblTestTime.Text = string.Format("{0}:{1}", int.Parse(Program.examInfo["RemainTime"].ToString()) / 60, int.Parse(Program.examInfo["RemainTime"].ToString()) % 60);
+                lblTestTime.Text = string.Format("{0}:{1}", int.Parse(Program.examInfo["RemainTime"]) / 60, int.Parse(Program.examInfo["RemainTime"]) % 60);
             }
         }
 
@@ -491,7 +491,7 @@ namespace ALVIRIO.XTQ.Client.Win
                                 FileInfo file = fileInfo[i] ;
                                 // Any file whose name contains "zip" anywhere, in any letter case,
                                 // is treated as an inner archive.
-                                if (file.Name.ToString().ToLower().IndexOf("zip") > -1)
+                                if (file.Name.ToLower().IndexOf("zip") > -1)
                                 {
                                     ZipManager.UnZipFiles(path + file.Name, Program.examInfo["LocalDir"], "", false);
                                 }
@@ -511,7 +511,7 @@ namespace ALVIRIO.XTQ.Client.Win
                             for ( int i=0 ; i<fileInfo.Length  ; i++)
                             {
                                 FileInfo file = fileInfo[i] ;
-                                if (file.Name.ToString().ToLower().IndexOf("zip") > -1)
+                                if (file.Name.ToLower().IndexOf("zip") > -1)
                                 {
                                     // GTQ archives go to a staging folder first. From there, only
                                     // the bundle for this subject family is extracted to LocalDir.
@@ -562,13 +562,13 @@ namespace ALVIRIO.XTQ.Client.Win
         private void tmrTset_Tick(object sender, EventArgs e)
         {
             Program.examInfo["RemainTime"] = string.Format("{0}", WinAPIManager.GetRestExamTime());
-            if (int.Parse(Program.examInfo["RemainTime"].ToString()) % 60 < 10)
+            if (int.Parse(Program.examInfo["RemainTime"]) % 60 < 10)
             {
-                lblTestTime.Text = string.Format("{0}:0{1}", int.Parse(Program.examInfo["RemainTime"].ToString()) / 60, int.Parse(Program.examInfo["RemainTime"].ToString()) % 60);
+                lblTestTime.Text = string.Format("{0}:0{1}", int.Parse(Program.examInfo["RemainTime"]) / 60, int.Parse(Program.examInfo["RemainTime"]) % 60);
             }
             else
             {
-                lblTestTime.Text = string.Format("{0}:{1}", int.Parse(Program.examInfo["RemainTime"].ToString()) / 60, int.Parse(Program.examInfo["RemainTime"].ToString()) % 60);
+                lblTestTime.Text = string.Format("{0}:{1}", int.Parse(Program.examInfo["RemainTime"]) / 60, int.Parse(Program.examInfo["RemainTime"]) % 60);
             }
             // Below zero the main time is over. A pending extension restarts the native timer with
             // the extension seconds and clears ExtendTime, so it is used only once.
@@ -578,7 +578,7 @@ namespace ALVIRIO.XTQ.Client.Win
                 {
                     Program.examInfo["RemainTime"] = Program.examInfo["ExtendTime"];
                     Program.examInfo["ExtendTime"] = "0";
-                    ALVIRIO.Common.Util.WinAPIManager.ExamStartTime(int.Parse(Program.examInfo["RemainTime"].ToString()));
+                    ALVIRIO.Common.Util.WinAPIManager.ExamStartTime(int.Parse(Program.examInfo["RemainTime"]));
 
                     // ExtendTime was already cleared above, so this always logs 0.
                     Program.WriteLog("연장 시험 시간이 시작 되었습니다 (" + Program.examInfo["ExtendTime"] + ")");
