@@ -283,7 +283,7 @@ namespace ALVIRIO.XTQ.Client.Win
             {
                 // lParam points to a struct holding an ANSI string of remaining seconds. int.Parse
                 // throws if the text is not a number.
-                case 1134: //시험시작
+                case WinAPIStruct.WM_EXAM_START: //시험시작
                     this.tmrTset.Stop() ;
                     timeLparam lparam1 = new timeLparam();
                     lparam1 = (timeLparam)m.GetLParam(lparam1.GetType());
@@ -300,7 +300,7 @@ namespace ALVIRIO.XTQ.Client.Win
                     break;
                 // Clears any pending extension, so a pause drops extra time that has not been used
                 // yet.
-                case 1136: //시험정지
+                case WinAPIStruct.WM_EXAM_PAUSE: //시험정지
                     Program.WriteLog("시험이 일시 정지 되었습니다");
                     Program.examInfo["ExtendTime"] = "0";
                     this.tmrTset.Stop();
@@ -308,7 +308,7 @@ namespace ALVIRIO.XTQ.Client.Win
                 // Despite the label, this message re-opens the candidate menu and the sending
                 // flag. It restarts the countdown from the seconds given, then drops the lock
                 // screen's timer.
-                case 1137: //시험종료
+                case WinAPIStruct.WM_EXAM_RESUME: //시험종료
                     //답안전송, 첨부버튼 활성화
                     this.btnAnswerSend.Enabled = true;
                     this.tmBtnFolderView.Enabled = true;
@@ -336,7 +336,7 @@ namespace ALVIRIO.XTQ.Client.Win
                 // The extension is only stored here. tmrTset_Tick switches to ExtendTime once
                 // RemainTime goes below zero. The sum is computed only for the log line, e.g. 600
                 // + 300 = 900.
-                case 1138: //시험시간 연장
+                case WinAPIStruct.WM_EXAM_EXTEND: //시험시간 연장
                     this.tmrTset.Stop();
                     timeLparam lparam3 = new timeLparam();
                     lparam3 = (timeLparam)m.GetLParam(lparam3.GetType());
@@ -351,50 +351,51 @@ namespace ALVIRIO.XTQ.Client.Win
 
                 // lParam carries an ANSI text notice. It is shown non-modally so message handling
                 // continues.
-                case 1174: //공지사항 수신 
+                case WinAPIStruct.WM_EXAM_NOTICE: //공지사항 수신 
                     noticeLparam lparam4 = new noticeLparam();
                     lparam4 = (noticeLparam)m.GetLParam(lparam4.GetType());
                     FrmAlarmMessage msg = new FrmAlarmMessage(lparam4.noticeMsg);
                     msg.Show();
                     Program.WriteLog("공지사항 수신:" + lparam4.noticeMsg);
                     break;
-                case 1183: //답안전송 버튼 비활성화
+                case WinAPIStruct.WM_MENU_DISABLE: //답안전송 버튼 비활성화
                     MenuDisable();
                     break;
                 // Deletes everything under LocalDir, which is the candidate's working folder.
-                case 1185: //답안파일전송 후 C:\XTQ 폴더 내 파일 모두 삭제
+                case WinAPIStruct.WM_ANSWER_DELETE: //답안파일전송 후 C:\XTQ 폴더 내 파일 모두 삭제
                     UtilManager.deleteAllFiles(Program.examInfo["LocalDir"]);
                     Program.WriteLog("수험자 답안파일을 모두 삭제 합니다 -" + Program.examInfo["LocalDir"]);
                     break;
-                // Messages 1186 and 1187 do the same thing: stop both timers, remove the lock
+                // WM_PC_INIT and WM_APP_EXIT do the same thing: stop both timers, remove the lock
                 // screen and close the form.
-                case 1186: //고사실로 부터 PC 초기화 요청
+                case WinAPIStruct.WM_PC_INIT: //고사실로 부터 PC 초기화 요청
                     Program.WriteLog("고사실로 부터 PC초기화 명령을 받아서 프로그램을 종료 합니다");
                     this.tmrTset.Stop();
                     this.tmrTlog.Stop();
                     ALVIRIO.Common.Util.WinAPIManager.DestoryLockScreen();
                     this.Close();
                     break;
-                case 1187: //고사실 프로그램 종료 요청 수험자 PC 메시지
+                case WinAPIStruct.WM_APP_EXIT: //고사실 프로그램 종료 요청 수험자 PC 메시지
                     Program.WriteLog("고사실로 부터 프로그램 종료 명령을 받아서 프로그램을 종료 합니다");
                     this.tmrTset.Stop();
                     this.tmrTlog.Stop();
                     ALVIRIO.Common.Util.WinAPIManager.DestoryLockScreen();
                     this.Close();
                     break;
-                // Unlike 1186 and 1187, this keeps the program open but ends the sending phase.
-                case 1188: //고사실 프로그램 시험종료 수험자 PC 메시지
+                // Unlike WM_PC_INIT and WM_APP_EXIT, this keeps the program open but ends the sending
+                // phase.
+                case WinAPIStruct.WM_EXAM_EXIT: //고사실 프로그램 시험종료 수험자 PC 메시지
                     Program.WriteLog("고사실로 부터 프로그램 시험종료 명령을 받아서 메뉴 비활성화 합니다");
                     this.tmrTset.Stop();
                     this.tmrTlog.Stop();
                     MenuDisable();
                     break;
                 // lParam is a raw ANSI string pointer, not a struct, and is only logged.
-                case 1184:
+                case WinAPIStruct.WM_LOG_MESSAGE:
                     string tmpMsg = Marshal.PtrToStringAnsi(m.LParam) ;
                     Program.WriteLog(tmpMsg);
                     break;
-                case 1135: //수험자 PC 시험종료 메시지
+                case WinAPIStruct.WM_EXAM_END: //수험자 PC 시험종료 메시지
                     break;
             }
             base.WndProc(ref m);
@@ -639,8 +640,8 @@ namespace ALVIRIO.XTQ.Client.Win
             else
             {
                 Program.WriteLog("확인 버튼");
-                // False after the server ends the sending phase (1183/1188). Message 1137 sets it
-                // back to true.
+                // False after the server ends the sending phase (WM_MENU_DISABLE, WM_EXAM_EXIT).
+                // WM_EXAM_RESUME sets it back to true.
                 if (!IsAnswerSending)
                 {
                     Program.WriteLog("시험시간이 종료되어 답안파일 전송을 할 수 없습니다");
