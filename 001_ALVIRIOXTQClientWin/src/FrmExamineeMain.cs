@@ -392,8 +392,7 @@ namespace ALVIRIO.XTQ.Client.Win
                     break;
                 // lParam is a raw ANSI string pointer, not a struct, and is only logged.
                 case WinAPIStruct.WM_LOG_MESSAGE:
-                    string tmpMsg = Marshal.PtrToStringAnsi(m.LParam) ;
-                    Program.WriteLog(tmpMsg);
+                    Program.WriteLog(Marshal.PtrToStringAnsi(m.LParam));
                     break;
                 case WinAPIStruct.WM_EXAM_END: //수험자 PC 시험종료 메시지
                     break;
