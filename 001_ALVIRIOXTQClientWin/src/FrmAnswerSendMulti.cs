@@ -39,7 +39,7 @@ namespace ALVIRIO.XTQ.Client.Win
             Program.WriteLog("답안전송버튼");
             string topMessage = "";
             string popMessage = "";
-            string chkFilefer = "";
+            string equalsChk = "";
             string outSize = "";
             string outDate = "";
             int ansFileChk = 0;
@@ -50,28 +50,28 @@ namespace ALVIRIO.XTQ.Client.Win
 
             foreach (string str in tmpList)
             {
-                chkFilefer = getEqualsChk(str, out outSize, out outDate);
-                if (chkFilefer.Equals(""))
+                equalsChk = getEqualsChk(str, out outSize, out outDate);
+                if (equalsChk.Equals(""))
                 {
                 }
-                else if (chkFilefer.Equals("2"))
+                else if (equalsChk.Equals("2"))
                 {
                     // outSize holds the file length as text, so "1024" is listed as 1024 bytes.
                     popMessage = popMessage + str + " ( " + int.Parse(outSize) + " byte)\r\n\r\n";
                     ansFileChk++;
                 }
             }
-            FrmAnsSendMultiSub tmTopMessage;
+            FrmAnsSendMultiSub frmMultiSub;
             DialogResult dResult;
             // With no repeated file, the sub form stays hidden and only its ServerFileSend result
             // is used.
             if (ansFileChk == 0)
             {
                 topMessage = "파일을 전송 중 입니다!!";
-                tmTopMessage = new FrmAnsSendMultiSub(topMessage, popMessage, tmpList);
-                tmTopMessage.Hide();
-                dResult = tmTopMessage.ServerFileSend();
-                tmTopMessage.Close();
+                frmMultiSub = new FrmAnsSendMultiSub(topMessage, popMessage, tmpList);
+                frmMultiSub.Hide();
+                dResult = frmMultiSub.ServerFileSend();
+                frmMultiSub.Close();
             }
             else
             {
@@ -80,9 +80,9 @@ namespace ALVIRIO.XTQ.Client.Win
                 topMessage = "세부 정보를 보려면[자세히 보기]버튼을 클릭하세요.";
                 popMessage += "*파일 크기 및 전송 일시가 같은 파일";
                 Program.WriteLog("이전 파일 용량과 동일함\r\n" + popMessage);
-                tmTopMessage = new FrmAnsSendMultiSub(topMessage, popMessage, tmpList);
-                dResult = tmTopMessage.ShowDialog();
-                tmTopMessage.Dispose();
+                frmMultiSub = new FrmAnsSendMultiSub(topMessage, popMessage, tmpList);
+                dResult = frmMultiSub.ShowDialog();
+                frmMultiSub.Dispose();
             }
 
             // Any result other than OK, Cancel or No is shown as failure.
