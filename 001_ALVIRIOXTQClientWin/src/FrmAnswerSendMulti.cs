@@ -294,14 +294,14 @@ namespace ALVIRIO.XTQ.Client.Win
         private void FrmAnswerSendMulti_Load(object sender, EventArgs e)
         {
             ansFilePath = Program.examInfo["LocalDir"];
-            InitGrideAnsFiles();
+            InitGridAnsFiles();
         }
 
         /// <summary>
         /// Fills rows from 1 onward, one per name, then trims the grid to those rows. The designer
         /// starts it at 9 rows, the header plus 8.
         /// </summary>
-        private void InitGrideAnsFiles()
+        private void InitGridAnsFiles()
         {
             int i = 1;
             tmAnsFileList.Cols[0].Width = 40;
@@ -341,7 +341,7 @@ namespace ALVIRIO.XTQ.Client.Win
 
         private void btnAnswerList_Click(object sender, EventArgs e)
         {
-            InitGrideAnsFiles();
+            InitGridAnsFiles();
         }
     }
 }
