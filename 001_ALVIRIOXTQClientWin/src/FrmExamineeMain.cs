@@ -91,9 +91,8 @@ namespace ALVIRIO.XTQ.Client.Win
             FrmExamineeMain thr = new FrmExamineeMain();
             thrLoginWait = new Thread(new ThreadStart(thr.Thread_LoginWait));
             thrLoginWait.Start();
-            // Runs on the UI thread despite its name. It only normalises and shows the starting
-            // time.
-            Thread_InitTmrTset();
+            // It only normalises and shows the starting time.
+            InitTmrTset();
 
             // Overrides the designer's 1000 ms. The log file is uploaded every 600000 ms, which is
             // 10 minutes.
@@ -423,7 +422,7 @@ namespace ALVIRIO.XTQ.Client.Win
         /// shows minutes and seconds, padding seconds below 10 with a zero, e.g. 605 shows as
         /// "10:05".
         /// </summary>
-        private void Thread_InitTmrTset()
+        private void InitTmrTset()
         {
             Program.examInfo["RemainTime"] = string.Format("{0}",int.Parse(Program.examInfo["RemainTime"]));
             if (int.Parse(Program.examInfo["RemainTime"]) % 60 < 10)
