@@ -5,9 +5,11 @@ using System.Drawing;
 using ALVIRIO.Common.Entity;
 using ALVIRIO.Common.Util;
 using ALVIRIO.Framework.Win.Util;
+using ALVIRIO.Win.Code;
 using ALVIRIO.Win.Util;
 using ALVIRIO.Win.Forms;
 using ALVIRIO.Win.Control;
+using ALVIRIO.XTQ.Common.Entity;
 
 namespace ALVIRIO.XTQ.Client.Win
 {
@@ -54,7 +56,7 @@ namespace ALVIRIO.XTQ.Client.Win
             }
             // A Cancel result from the confirmation message means the operator declined, and
             // nothing is sent to the server.
-            if (WinUtil.TmMessage(0, "수험번호 : "+txtLicenseNumber.Text.ToUpper() +"\r\n\r\n구분 : "+Program.examInfo["type"]+"\r\n\r\n위 지정 사항이 맞습니까?", "예,아니오") == DialogResult.Cancel)
+            if (WinUtil.TmMessage((int)TmMessageType.DialogYesNo, "수험번호 : "+txtLicenseNumber.Text.ToUpper() +"\r\n\r\n구분 : "+Program.examInfo["type"]+"\r\n\r\n위 지정 사항이 맞습니까?", "예,아니오") == DialogResult.Cancel)
             {
                 return;
             }
@@ -98,7 +100,7 @@ namespace ALVIRIO.XTQ.Client.Win
                 // operator can correct the choice and retry.
                 if (!strExaminer.Equals(spEXACLS.ToString()))
                 {
-                    WinUtil.TmMessage(0, "수험자 시험구분이 일치하지 않습니다.\r\n\r\n시험구분을 확인하세요.", "확인");
+                    WinUtil.TmMessage(TmMessageBoxType.Ok, "수험자 시험구분이 일치하지 않습니다.\r\n\r\n시험구분을 확인하세요.", "확인");
                     return;
                 }
 
@@ -209,7 +211,7 @@ namespace ALVIRIO.XTQ.Client.Win
             {
                 // On a failed login the server's message is shown and the dialog closes with
                 // DialogResult.No.
-                WinUtil.TmMessage(0, outMsg.ToString(), "확인");
+                WinUtil.TmMessage(TmMessageBoxType.Ok, outMsg.ToString(), "확인");
                 this.DialogResult = DialogResult.No;
             }
             

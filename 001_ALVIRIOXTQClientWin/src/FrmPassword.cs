@@ -4,6 +4,7 @@ using System;
 using System.Windows.Forms;
 using ALVIRIO.Common.Util;
 using ALVIRIO.Framework.Win.Util;
+using ALVIRIO.Win.Code;
 using ALVIRIO.Win.Util;
 
 #endregion
@@ -29,7 +30,7 @@ namespace ALVIRIO.XTQ.Client.Win
             // 비밀번호가 없으면(레지스트리에 값이 없으면) 어떤 입력도 맞지 않는다.
             if (!txtPassword.Text.Equals(UtilManager.getRegistryValue("AdminPassword")))
             {
-                WinUtil.TmMessage(0, "비밀번호가 맞지 않습니다.", "확인");
+                WinUtil.TmMessage(TmMessageBoxType.Ok, "비밀번호가 맞지 않습니다.", "확인");
                 txtPassword.Text = "";
                 txtPassword.Focus();
                 return;

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ALVIRIO.Common.Entity;
 using ALVIRIO.Common.Util;
+using ALVIRIO.Win.Code;
 using ALVIRIO.Win.Util;
 
 namespace ALVIRIO.XTQ.Client.Win
@@ -84,7 +85,7 @@ namespace ALVIRIO.XTQ.Client.Win
                 else
                 {
                     // 이미 실행되고 있을때
-                    WinUtil.TmMessage(0, "Alvirio.Client.exe 프로그램이 \r\n이미 실행되고 있습니다", "확인");
+                    WinUtil.TmMessage(TmMessageBoxType.Ok, "Alvirio.Client.exe 프로그램이 \r\n이미 실행되고 있습니다", "확인");
                 }
             }
             catch (Exception ex)
