@@ -88,8 +88,8 @@ namespace ALVIRIO.XTQ.Client.Win
             Program.WriteLog("고사실 서버로 시험 준비 완료 메시지 전송");
             // The ready message is sent on a worker thread so the blocking ExamReady call does not
             // freeze the form. The thread runs on a separate, never-shown instance of this form.
-            FrmExamineeMain thr = new FrmExamineeMain();
-            thrLoginWait = new Thread(new ThreadStart(thr.Thread_LoginWait));
+            FrmExamineeMain frmLoginWait = new FrmExamineeMain();
+            thrLoginWait = new Thread(new ThreadStart(frmLoginWait.Thread_LoginWait));
             thrLoginWait.Start();
             // It only normalises and shows the starting time.
             InitTmrTset();
