@@ -88,12 +88,11 @@ namespace ALVIRIO.XTQ.Client.Win
             Program.WriteLog("고사실 서버로 시험 준비 완료 메시지 전송");
             // The ready message is sent on a worker thread so the blocking ExamReady call does not
             // freeze the form. The thread runs on a separate, never-shown instance of this form.
-            FrmExamineeMain thr = new FrmExamineeMain();
-            thrLoginWait = new Thread(new ThreadStart(thr.Thread_LoginWait));
+            FrmExamineeMain frmLoginWait = new FrmExamineeMain();
+            thrLoginWait = new Thread(new ThreadStart(frmLoginWait.Thread_LoginWait));
             thrLoginWait.Start();
-            // Runs on the UI thread despite its name. It only normalises and shows the starting
-            // time.
-            Thread_InitTmrTset();
+            // It only normalises and shows the starting time.
+            InitTmrTset();
 
             // Overrides the designer's 1000 ms. The log file is uploaded every 600000 ms, which is
             // 10 minutes.
@@ -283,7 +282,7 @@ namespace ALVIRIO.XTQ.Client.Win
             {
                 // lParam points to a struct holding an ANSI string of remaining seconds. int.Parse
                 // throws if the text is not a number.
-                case 1134: //시험시작
+                case WinAPIStruct.WM_EXAM_START: //시험시작
                     this.tmrTset.Stop() ;
                     timeLparam lparam1 = new timeLparam();
                     lparam1 = (timeLparam)m.GetLParam(lparam1.GetType());
@@ -292,7 +291,7 @@ namespace ALVIRIO.XTQ.Client.Win
                     // stopped after the Stop above.
                     if (int.Parse(Program.examInfo["RemainTime"]) > 0)
                     {
-                        ALVIRIO.Common.Util.WinAPIManager.ExamStartTime(int.Parse(Program.examInfo["RemainTime"].ToString()));
+                        ALVIRIO.Common.Util.WinAPIManager.ExamStartTime(int.Parse(Program.examInfo["RemainTime"]));
                         this.tmrTset.Start();
                     }
 
@@ -300,7 +299,7 @@ namespace ALVIRIO.XTQ.Client.Win
                     break;
                 // Clears any pending extension, so a pause drops extra time that has not been used
                 // yet.
-                case 1136: //시험정지
+                case WinAPIStruct.WM_EXAM_PAUSE: //시험정지
                     Program.WriteLog("시험이 일시 정지 되었습니다");
                     Program.examInfo["ExtendTime"] = "0";
                     this.tmrTset.Stop();
@@ -308,7 +307,7 @@ namespace ALVIRIO.XTQ.Client.Win
                 // Despite the label, this message re-opens the candidate menu and the sending
                 // flag. It restarts the countdown from the seconds given, then drops the lock
                 // screen's timer.
-                case 1137: //시험종료
+                case WinAPIStruct.WM_EXAM_RESUME: //시험종료
                     //답안전송, 첨부버튼 활성화
                     this.btnAnswerSend.Enabled = true;
                     this.tmBtnFolderView.Enabled = true;
@@ -325,7 +324,7 @@ namespace ALVIRIO.XTQ.Client.Win
                     Program.examInfo["RemainTime"] = lparam2.ExamTime;
                     if (int.Parse(Program.examInfo["RemainTime"]) > 0)
                     {
-                        ALVIRIO.Common.Util.WinAPIManager.ExamStartTime(int.Parse(Program.examInfo["RemainTime"].ToString()));
+                        ALVIRIO.Common.Util.WinAPIManager.ExamStartTime(int.Parse(Program.examInfo["RemainTime"]));
                         this.tmrTset.Start();
                     }
                     
@@ -336,7 +335,7 @@ namespace ALVIRIO.XTQ.Client.Win
                 // The extension is only stored here. tmrTset_Tick switches to ExtendTime once
                 // RemainTime goes below zero. The sum is computed only for the log line, e.g. 600
                 // + 300 = 900.
-                case 1138: //시험시간 연장
+                case WinAPIStruct.WM_EXAM_EXTEND: //시험시간 연장
                     this.tmrTset.Stop();
                     timeLparam lparam3 = new timeLparam();
                     lparam3 = (timeLparam)m.GetLParam(lparam3.GetType());
@@ -351,50 +350,50 @@ namespace ALVIRIO.XTQ.Client.Win
 
                 // lParam carries an ANSI text notice. It is shown non-modally so message handling
                 // continues.
-                case 1174: //공지사항 수신 
+                case WinAPIStruct.WM_EXAM_NOTICE: //공지사항 수신 
                     noticeLparam lparam4 = new noticeLparam();
                     lparam4 = (noticeLparam)m.GetLParam(lparam4.GetType());
                     FrmAlarmMessage msg = new FrmAlarmMessage(lparam4.noticeMsg);
                     msg.Show();
                     Program.WriteLog("공지사항 수신:" + lparam4.noticeMsg);
                     break;
-                case 1183: //답안전송 버튼 비활성화
+                case WinAPIStruct.WM_MENU_DISABLE: //답안전송 버튼 비활성화
                     MenuDisable();
                     break;
                 // Deletes everything under LocalDir, which is the candidate's working folder.
-                case 1185: //답안파일전송 후 C:\XTQ 폴더 내 파일 모두 삭제
+                case WinAPIStruct.WM_ANSWER_DELETE: //답안파일전송 후 C:\XTQ 폴더 내 파일 모두 삭제
                     UtilManager.deleteAllFiles(Program.examInfo["LocalDir"]);
                     Program.WriteLog("수험자 답안파일을 모두 삭제 합니다 -" + Program.examInfo["LocalDir"]);
                     break;
-                // Messages 1186 and 1187 do the same thing: stop both timers, remove the lock
+                // WM_PC_INIT and WM_APP_EXIT do the same thing: stop both timers, remove the lock
                 // screen and close the form.
-                case 1186: //고사실로 부터 PC 초기화 요청
+                case WinAPIStruct.WM_PC_INIT: //고사실로 부터 PC 초기화 요청
                     Program.WriteLog("고사실로 부터 PC초기화 명령을 받아서 프로그램을 종료 합니다");
                     this.tmrTset.Stop();
                     this.tmrTlog.Stop();
                     ALVIRIO.Common.Util.WinAPIManager.DestoryLockScreen();
                     this.Close();
                     break;
-                case 1187: //고사실 프로그램 종료 요청 수험자 PC 메시지
+                case WinAPIStruct.WM_APP_EXIT: //고사실 프로그램 종료 요청 수험자 PC 메시지
                     Program.WriteLog("고사실로 부터 프로그램 종료 명령을 받아서 프로그램을 종료 합니다");
                     this.tmrTset.Stop();
                     this.tmrTlog.Stop();
                     ALVIRIO.Common.Util.WinAPIManager.DestoryLockScreen();
                     this.Close();
                     break;
-                // Unlike 1186 and 1187, this keeps the program open but ends the sending phase.
-                case 1188: //고사실 프로그램 시험종료 수험자 PC 메시지
+                // Unlike WM_PC_INIT and WM_APP_EXIT, this keeps the program open but ends the sending
+                // phase.
+                case WinAPIStruct.WM_EXAM_EXIT: //고사실 프로그램 시험종료 수험자 PC 메시지
                     Program.WriteLog("고사실로 부터 프로그램 시험종료 명령을 받아서 메뉴 비활성화 합니다");
                     this.tmrTset.Stop();
                     this.tmrTlog.Stop();
                     MenuDisable();
                     break;
                 // lParam is a raw ANSI string pointer, not a struct, and is only logged.
-                case 1184:
-                    string tmpMsg = Marshal.PtrToStringAnsi(m.LParam) ;
-                    Program.WriteLog(tmpMsg);
+                case WinAPIStruct.WM_LOG_MESSAGE:
+                    Program.WriteLog(Marshal.PtrToStringAnsi(m.LParam));
                     break;
-                case 1135: //수험자 PC 시험종료 메시지
+                case WinAPIStruct.WM_EXAM_END: //수험자 PC 시험종료 메시지
                     break;
             }
             base.WndProc(ref m);
@@ -423,16 +422,16 @@ namespace ALVIRIO.XTQ.Client.Win
         /// shows minutes and seconds, padding seconds below 10 with a zero, e.g. 605 shows as
         /// "10:05".
         /// </summary>
-        private void Thread_InitTmrTset()
+        private void InitTmrTset()
         {
             Program.examInfo["RemainTime"] = string.Format("{0}",int.Parse(Program.examInfo["RemainTime"]));
-            if (int.Parse(Program.examInfo["RemainTime"].ToString()) % 60 < 10)
+            if (int.Parse(Program.examInfo["RemainTime"]) % 60 < 10)
             {
-                lblTestTime.Text = string.Format("{0}:0{1}", int.Parse(Program.examInfo["RemainTime"].ToString()) / 60, int.Parse(Program.examInfo["RemainTime"].ToString()) % 60);
+                lblTestTime.Text = string.Format("{0}:0{1}", int.Parse(Program.examInfo["RemainTime"]) / 60, int.Parse(Program.examInfo["RemainTime"]) % 60);
             }
             else
             {
-                lblTestTime.Text = string.Format("{0}:{1}", int.Parse(Program.examInfo["RemainTime"].ToString()) / 60, int.Parse(Program.examInfo["RemainTime"].ToString()) % 60);
+                lblTestTime.Text = string.Format("{0}:{1}", int.Parse(Program.examInfo["RemainTime"]) / 60, int.Parse(Program.examInfo["RemainTime"]) % 60);
             }
         }
 
@@ -491,7 +490,7 @@ namespace ALVIRIO.XTQ.Client.Win
                                 FileInfo file = fileInfo[i] ;
                                 // Any file whose name contains "zip" anywhere, in any letter case,
                                 // is treated as an inner archive.
-                                if (file.Name.ToString().ToLower().IndexOf("zip") > -1)
+                                if (file.Name.ToLower().IndexOf("zip") > -1)
                                 {
                                     ZipManager.UnZipFiles(path + file.Name, Program.examInfo["LocalDir"], "", false);
                                 }
@@ -511,7 +510,7 @@ namespace ALVIRIO.XTQ.Client.Win
                             for ( int i=0 ; i<fileInfo.Length  ; i++)
                             {
                                 FileInfo file = fileInfo[i] ;
-                                if (file.Name.ToString().ToLower().IndexOf("zip") > -1)
+                                if (file.Name.ToLower().IndexOf("zip") > -1)
                                 {
                                     // GTQ archives go to a staging folder first. From there, only
                                     // the bundle for this subject family is extracted to LocalDir.
@@ -538,19 +537,19 @@ namespace ALVIRIO.XTQ.Client.Win
                     }
                     // The message boxes appear only for the button-triggered fetch.
                     if (showMsgFlag)
-                        dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "첨부파일을 성공적으로 가져왔습니다.", "확인");
+                        dlgResult = WinUtil.TmMessage((int)MsgType.Info, "첨부파일을 성공적으로 가져왔습니다.", "확인");
                 }
                 else
                 {
                     if (showMsgFlag)
-                        dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "첨부파일 가져오기를 실패하였습니다.", "확인");
+                        dlgResult = WinUtil.TmMessage((int)MsgType.Info, "첨부파일 가져오기를 실패하였습니다.", "확인");
                 }
             }
             else
             {
                 Program.WriteLog("첨부파일 가져오기를 실패하였습니다");
                 if (showMsgFlag)
-                    dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "첨부파일 가져오기를 실패하였습니다.", "확인");
+                    dlgResult = WinUtil.TmMessage((int)MsgType.Info, "첨부파일 가져오기를 실패하였습니다.", "확인");
             }
 
         }
@@ -562,13 +561,13 @@ namespace ALVIRIO.XTQ.Client.Win
         private void tmrTset_Tick(object sender, EventArgs e)
         {
             Program.examInfo["RemainTime"] = string.Format("{0}", WinAPIManager.GetRestExamTime());
-            if (int.Parse(Program.examInfo["RemainTime"].ToString()) % 60 < 10)
+            if (int.Parse(Program.examInfo["RemainTime"]) % 60 < 10)
             {
-                lblTestTime.Text = string.Format("{0}:0{1}", int.Parse(Program.examInfo["RemainTime"].ToString()) / 60, int.Parse(Program.examInfo["RemainTime"].ToString()) % 60);
+                lblTestTime.Text = string.Format("{0}:0{1}", int.Parse(Program.examInfo["RemainTime"]) / 60, int.Parse(Program.examInfo["RemainTime"]) % 60);
             }
             else
             {
-                lblTestTime.Text = string.Format("{0}:{1}", int.Parse(Program.examInfo["RemainTime"].ToString()) / 60, int.Parse(Program.examInfo["RemainTime"].ToString()) % 60);
+                lblTestTime.Text = string.Format("{0}:{1}", int.Parse(Program.examInfo["RemainTime"]) / 60, int.Parse(Program.examInfo["RemainTime"]) % 60);
             }
             // Below zero the main time is over. A pending extension restarts the native timer with
             // the extension seconds and clears ExtendTime, so it is used only once.
@@ -578,7 +577,7 @@ namespace ALVIRIO.XTQ.Client.Win
                 {
                     Program.examInfo["RemainTime"] = Program.examInfo["ExtendTime"];
                     Program.examInfo["ExtendTime"] = "0";
-                    ALVIRIO.Common.Util.WinAPIManager.ExamStartTime(int.Parse(Program.examInfo["RemainTime"].ToString()));
+                    ALVIRIO.Common.Util.WinAPIManager.ExamStartTime(int.Parse(Program.examInfo["RemainTime"]));
 
                     // ExtendTime was already cleared above, so this always logs 0.
                     Program.WriteLog("연장 시험 시간이 시작 되었습니다 (" + Program.examInfo["ExtendTime"] + ")");
@@ -630,7 +629,7 @@ namespace ALVIRIO.XTQ.Client.Win
         {
             Program.WriteLog("답안파일 전송 버튼");
             Program.WriteLog("작업중인 파일을 저장한 후 전송하세요. 지금 전송하시겠습니까?");
-            DialogResult dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "작업중인 파일을 저장한 후 전송하세요.\r\n\r\n지금 전송하시겠습니까?", "예,아니오");
+            DialogResult dlgResult = WinUtil.TmMessage((int)MsgType.Info, "작업중인 파일을 저장한 후 전송하세요.\r\n\r\n지금 전송하시겠습니까?", "예,아니오");
             // Any result other than Cancel counts as confirmation.
             if (dlgResult == DialogResult.Cancel)
             {
@@ -639,8 +638,8 @@ namespace ALVIRIO.XTQ.Client.Win
             else
             {
                 Program.WriteLog("확인 버튼");
-                // False after the server ends the sending phase (1183/1188). Message 1137 sets it
-                // back to true.
+                // False after the server ends the sending phase (WM_MENU_DISABLE, WM_EXAM_EXIT).
+                // WM_EXAM_RESUME sets it back to true.
                 if (!IsAnswerSending)
                 {
                     Program.WriteLog("시험시간이 종료되어 답안파일 전송을 할 수 없습니다");
@@ -851,7 +850,7 @@ namespace ALVIRIO.XTQ.Client.Win
         {
             //프로그램에서 KOAS종료를 선택하면 ....
             Program.WriteLog("ITQ/GTQ 정보기술자격시험 프로그램을 종료하시겠습니까? 종료시 수험자PC는 잠금으로 되어 사용이 불가능합니다.");
-            DialogResult dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "ITQ/GTQ 정보기술자격시험 프로그램을 종료하시겠습니까?\r\n\r\n종료시 수험자PC는 잠금으로 되어 사용이 불가능합니다.", "KOAS종료,취소");
+            DialogResult dlgResult = WinUtil.TmMessage((int)MsgType.Info, "ITQ/GTQ 정보기술자격시험 프로그램을 종료하시겠습니까?\r\n\r\n종료시 수험자PC는 잠금으로 되어 사용이 불가능합니다.", "KOAS종료,취소");
             if (dlgResult == DialogResult.Cancel)
             {
                 Program.WriteLog("취소버튼");
@@ -860,7 +859,7 @@ namespace ALVIRIO.XTQ.Client.Win
             {
                 Program.WriteLog("확인버튼");
                 Program.WriteLog("시험을 종료하시겠습니까? 종료시 수험자PC는 잠금으로 되어 사용이 불가능합니다.");
-                dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "시험을 종료하시겠습니까?\r\n\r\n종료시 수험자PC는 잠금으로 되어 사용이 불가능합니다.", "예,아니오");
+                dlgResult = WinUtil.TmMessage((int)MsgType.Info, "시험을 종료하시겠습니까?\r\n\r\n종료시 수험자PC는 잠금으로 되어 사용이 불가능합니다.", "예,아니오");
                 if (dlgResult == DialogResult.Cancel)
                 {
                     Program.WriteLog("취소버튼");
@@ -894,7 +893,7 @@ namespace ALVIRIO.XTQ.Client.Win
         {
             Program.WriteLog("프로그램 종료 버튼");
             Program.WriteLog("프로그램을 종료 하시겠습니까?");
-            DialogResult dlgResult = (DialogResult)WinUtil.TmMessage((int)MsgType.Info, "수험자 프로그램을 종료 하시겠습니까?", "예,아니오");
+            DialogResult dlgResult = WinUtil.TmMessage((int)MsgType.Info, "수험자 프로그램을 종료 하시겠습니까?", "예,아니오");
             if (dlgResult == DialogResult.Cancel)
             {
                 Program.WriteLog("취소 버튼");
