@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using ALVIRIO.XTQ.Client.Win;
+using ALVIRIO.Win.Code;
 using ALVIRIO.Win.Util;
 using ALVIRIO.Common.Util;
 using System.Threading;
@@ -72,7 +73,7 @@ namespace ALVIRIO.XTQ.ClientTestIP.Win
                 else
                 {
                     // 이미 실행되고 있을때
-                    WinUtil.TmMessage(0, "Alvirio.ClientTest.exe 프로그램이 \r\n이미 실행되고 있습니다", "확인");
+                    WinUtil.TmMessage(TmMessageBoxType.Ok, "Alvirio.ClientTest.exe 프로그램이 \r\n이미 실행되고 있습니다", "확인");
                 }
 
 
